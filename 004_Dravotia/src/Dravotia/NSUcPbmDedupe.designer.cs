@@ -1,0 +1,12 @@
+using MonoMac.Foundation;
+using System.CodeDom.Compiler;
+namespace DravoTia
+{
+	[Register ("NSUcPbmDedupe")]
+	partial class NSUcPbmDedupe
+	{
+		void ReleaseDesignerOutlets ()
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace DravoTia.belsaRen
+{
+    /// <summary>
+    /// Thrown with an error-type text as its message.
+    /// </summary>
+    class pbmQuotaExpiredException : Exception
+    {
+        public pbmQuotaExpiredException(string errorType) : base(errorType)
+        {
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Linq;
+using MonoMac.Foundation;
+using MonoMac.AppKit;
+
+namespace DravoTia
+{
+	/// <summary>
+	/// Window class bound to the cswInstagram XIB by its registered name; it adds no behaviour.
+	/// </summary>
+	[Register ("cswInstagram")]
+	public class cswInstagram : NSWindow
+	{
+		#region Constructors
+		
+		// Called when created from unmanaged code
+		public cswInstagram (IntPtr handle) : base (handle)
+		{
+			Initialize ();
+		}
+		
+		// Called when created directly from a XIB file
+		[Export ("initWithCoder:")]
+		public cswInstagram (NSCoder coder) : base (coder)
+		{
+			Initialize ();
+		}
+		
+		// Shared initialization code
+		void Initialize ()
+		{
+		}
+		
+		#endregion
+
+		void ReleaseDesignerOutlets ()
+		{
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Linq;
+using MonoMac.Foundation;
+using MonoMac.AppKit;
+
+namespace DravoTia
+{
+	/// <summary>
+	/// Window class bound to the pbmSkydrive XIB by its registered name; it adds no behaviour.
+	/// </summary>
+	[Register ("pbmSkydrive")]
+	public class pbmSkydrive : NSWindow
+	{
+		#region Constructors
+		
+		// Called when created from unmanaged code
+		public pbmSkydrive (IntPtr handle) : base (handle)
+		{
+			Initialize ();
+		}
+		
+		// Called when created directly from a XIB file
+		[Export ("initWithCoder:")]
+		public pbmSkydrive (NSCoder coder) : base (coder)
+		{
+			Initialize ();
+		}
+		
+		// Shared initialization code
+		void Initialize ()
+		{
+		}
+		
+
+		#endregion
+
+		void ReleaseDesignerOutlets ()
+		{
+		}
+	}
+}
