@@ -1,0 +1,264 @@
+// Stand-in for the FlickrNet library (the Flickr API client), with only the members DravoTia calls.
+// It works on a local store: $DRAVOTIA_CLOUD/flickr/<user id>/<photoset title>/<file>; an uploaded photo
+// lies in the user folder until it is put in a set. The auth token names its user (a token is handed out
+// for a user id and is that id). Photo and photoset ids are the hex of the path below the user folder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace FlickrNet
+{
+    public enum AuthLevel { Delete }
+    public enum MediaType { Photos, Videos }
+    public enum PermissionComment { Nobody }
+    public enum PermissionAddMeta { Owner }
+
+    public static class Cache
+    {
+        public static bool CacheDisabled { get; set; }
+    }
+
+    public class FoundUser
+    {
+        public string UserId { get; set; }
+        public string UserName { get; set; }
+    }
+
+    public class Auth
+    {
+        public FoundUser User { get; set; }
+    }
+
+    public class UserStatus
+    {
+        public long BandwidthMax { get; set; }
+        public long BandwidthUsed { get; set; }
+        public long BandwidthRemaining { get; set; }
+        public long FileSizeMax { get; set; }
+        public bool IsPro { get; set; }
+        public bool IsUnlimited { get; set; }
+    }
+
+    public class Photoset
+    {
+        public string PhotosetId { get; set; }
+        public string Title { get; set; }
+        public int NumberOfPhotos { get; set; }
+        public int NumberOfVideos { get; set; }
+    }
+
+    public class Photo
+    {
+        public string PhotoId { get; set; }
+        public string Title { get; set; }
+        public DateTime DateTaken { get; set; }
+        public string Media { get; set; }
+        public string OriginalUrl { get; internal set; }
+        // The store keeps only the original, no resized copies.
+        public string LargeUrl { get; internal set; }
+        public string MediumUrl { get; internal set; }
+    }
+
+    public class Size
+    {
+        public string Label { get; set; }
+        public string Source { get; set; }
+        public MediaType MediaType { get; set; }
+    }
+
+    public class PhotosetCollection : List<Photoset> { }
+    public class PhotosetPhotoCollection : List<Photo> { }
+    public class SizeCollection : List<Size> { }
+
+    public class Flickr
+    {
+        // Limits of a free account: 1 TB of storage, 200 MB per file.
+        private const long StorageMax = 1L << 40;
+        private const long FileMax = 200L << 20;
+        private static readonly string[] VideoExtensions = { ".mp4", ".mov", ".avi", ".wmv", ".m4v", ".3gp", ".mpg", ".mpeg", ".mkv", ".flv" };
+        private readonly string apiKey;
+        private readonly string sharedSecret;
+
+        public Flickr(string apiKey, string sharedSecret)
+        {
+            this.apiKey = apiKey;
+            this.sharedSecret = sharedSecret;
+        }
+
+        public static bool CacheDisabled { get; set; }
+        public bool InstanceCacheDisabled { get; set; }
+        public string AuthToken { get; set; }
+
+        private string UserDir
+        {
+            get { return Path.Combine(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD"), "flickr", AuthToken); }
+        }
+
+        public string AuthGetFrob()
+        {
+            return Guid.NewGuid().ToString("N");
+        }
+
+        public string AuthCalcUrl(string frob, AuthLevel level)
+        {
+            string perms = level.ToString().ToLower();
+            byte[] hash = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(sharedSecret + "api_key" + apiKey + "frob" + frob + "perms" + perms));
+            return "http://www.flickr.com/services/auth/?api_key=" + apiKey + "&perms=" + perms + "&frob=" + frob + "&api_sig=" + Hex(hash);
+        }
+
+        public Auth AuthCheckToken(string token)
+        {
+            if (string.IsNullOrEmpty(token))
+            {
+                throw new Exception("Invalid auth token");
+            }
+
+            return new Auth { User = new FoundUser { UserId = token, UserName = token } };
+        }
+
+        public UserStatus PeopleGetUploadStatus()
+        {
+            long used = Directory.Exists(UserDir) ? Directory.GetFiles(UserDir, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length) : 0;
+            return new UserStatus { BandwidthMax = StorageMax, BandwidthUsed = used, BandwidthRemaining = StorageMax - used, FileSizeMax = FileMax };
+        }
+
+        public PhotosetCollection PhotosetsGetList()
+        {
+            var sets = new PhotosetCollection();
+            if (Directory.Exists(UserDir))
+            {
+                foreach (string dir in Directory.GetDirectories(UserDir).OrderBy(d => d))
+                {
+                    string[] files = Directory.GetFiles(dir);
+                    int videos = files.Count(IsVideo);
+                    sets.Add(new Photoset { PhotosetId = Id(Path.GetFileName(dir)), Title = Path.GetFileName(dir), NumberOfVideos = videos, NumberOfPhotos = files.Length - videos });
+                }
+            }
+
+            return sets;
+        }
+
+        public Photoset PhotosetsCreate(string title, string description, string primaryPhotoId)
+        {
+            Directory.CreateDirectory(Path.Combine(UserDir, title));
+            PhotosetsAddPhoto(Id(title), primaryPhotoId);
+            return new Photoset { PhotosetId = Id(title), Title = title, NumberOfPhotos = Directory.GetFiles(Path.Combine(UserDir, title)).Length };
+        }
+
+        public void PhotosetsAddPhoto(string photosetId, string photoId)
+        {
+            string source = FullPath(photoId);
+            string target = Path.Combine(FullPath(photosetId), Path.GetFileName(source));
+            if (File.Exists(target))
+            {
+                throw new Exception("Photo already in set");
+            }
+
+            if (!File.Exists(source))
+            {
+                throw new Exception("Photo not found");
+            }
+
+            File.Move(source, target);
+        }
+
+        public PhotosetPhotoCollection PhotosetsGetPhotos(string photosetId, int page, int perPage)
+        {
+            var photos = new PhotosetPhotoCollection();
+            string title = Path.GetFileName(FullPath(photosetId));
+            foreach (string file in Directory.GetFiles(FullPath(photosetId)).OrderBy(f => f).Skip((page - 1) * perPage).Take(perPage))
+            {
+                photos.Add(new Photo
+                {
+                    PhotoId = Id(title + "/" + Path.GetFileName(file)),
+                    Title = Path.GetFileNameWithoutExtension(file),
+                    DateTaken = File.GetLastWriteTime(file),
+                    Media = IsVideo(file) ? "video" : "photo",
+                    OriginalUrl = new Uri(file).AbsoluteUri
+                });
+            }
+
+            return photos;
+        }
+
+        public SizeCollection PhotosGetSizes(string photoId)
+        {
+            string file = FullPath(photoId);
+            if (!File.Exists(file))
+            {
+                throw new Exception("Photo not found");
+            }
+
+            bool video = IsVideo(file);
+            return new SizeCollection { new Size { Label = video ? "Video Original" : "Original", Source = new Uri(file).AbsoluteUri, MediaType = video ? MediaType.Videos : MediaType.Photos } };
+        }
+
+        public void PhotosDelete(string photoId)
+        {
+            string file = FullPath(photoId);
+            if (!File.Exists(file))
+            {
+                throw new Exception("Photo not found");
+            }
+
+            File.Delete(file);
+        }
+
+        // The local store keeps no permissions, so there is nothing to set.
+        public void PhotosSetPerms(string photoId, int isPublic, int isFriend, int isFamily, PermissionComment permComment, PermissionAddMeta permAddMeta)
+        {
+        }
+
+        public string UploadPicture(string filename, string title, string description, string tags, bool isPublic, bool isFamily, bool isFriend, Action<long, long, DateTime, bool> progress)
+        {
+            Directory.CreateDirectory(UserDir);
+            string name = Path.GetFileName(filename);
+            DateTime start = DateTime.Now;
+            using (FileStream input = File.OpenRead(filename))
+            using (FileStream output = File.Create(Path.Combine(UserDir, name)))
+            {
+                var buffer = new byte[65536];
+                int read;
+                while ((read = input.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    output.Write(buffer, 0, read);
+                    if (progress != null)
+                    {
+                        progress(input.Length, output.Length, start, true);
+                    }
+                }
+            }
+
+            return Id(name);
+        }
+
+        private static bool IsVideo(string file)
+        {
+            return VideoExtensions.Contains(Path.GetExtension(file).ToLower());
+        }
+
+        private static string Id(string relativePath)
+        {
+            return Hex(Encoding.UTF8.GetBytes(relativePath));
+        }
+
+        private string FullPath(string id)
+        {
+            var bytes = new byte[id.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] = Convert.ToByte(id.Substring(2 * i, 2), 16);
+            }
+
+            return Path.Combine(UserDir, Encoding.UTF8.GetString(bytes));
+        }
+
+        private static string Hex(byte[] bytes)
+        {
+            return BitConverter.ToString(bytes).Replace("-", string.Empty).ToLower();
+        }
+    }
+}
