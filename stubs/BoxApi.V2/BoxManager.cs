@@ -1,0 +1,130 @@
+// Stand-in for the BoxApi.V2 library (the Box content API client), with only the members DravoTia calls.
+// It works on a local store: $DRAVOTIA_CLOUD/box/<user id>/<folder>/.../<file>. The access token names its
+// user (a token is handed out for a user id and is that id). The root folder has the id "0"; every other
+// folder or file has as id its path below the user folder, e.g. "TRIPS/ROME/a.jpg".
+// Uploads do not go through this library: the program posts them to upload.box.com with RestSharp.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using BoxApi.V2.Model;
+using BoxApi.V2.Model.Enum;
+using File = BoxApi.V2.Model.File;
+
+namespace BoxApi.V2.Model.Enum
+{
+    public enum BoxManagerOptions { None }
+
+    public enum ResourceType { file, folder }
+}
+
+namespace BoxApi.V2.Authentication.OAuth2
+{
+    public class OAuthToken
+    {
+        public string AccessToken { get; set; }
+        public string RefreshToken { get; set; }
+    }
+
+    public class TokenProvider
+    {
+        public TokenProvider(string clientId, string clientSecret, IWebProxy proxy = null, BoxManagerOptions options = BoxManagerOptions.None)
+        {
+        }
+
+        // A refresh hands back a fresh token pair for the same user.
+        public OAuthToken RefreshAccessToken(string refreshToken)
+        {
+            return new OAuthToken { AccessToken = refreshToken, RefreshToken = refreshToken };
+        }
+    }
+}
+
+namespace BoxApi.V2
+{
+    public class BoxManager
+    {
+        // Limits of a free account: 10 GB of storage, 250 MB per file.
+        private const double SpaceMax = 10L << 30;
+        private const double FileMax = 250L << 20;
+
+        private readonly string userId;
+        private readonly string root;
+
+        public BoxManager(string accessToken, IWebProxy proxy = null, BoxManagerOptions options = BoxManagerOptions.None, string onBehalfOf = null)
+        {
+            userId = accessToken;
+            root = Path.Combine(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD"), "box", userId);
+            Directory.CreateDirectory(root);
+        }
+
+        public User Me()
+        {
+            long used = new DirectoryInfo(root).EnumerateFiles("*", SearchOption.AllDirectories).Sum(f => f.Length);
+            return new User { Id = userId, Name = userId, SpaceAmount = SpaceMax, SpaceUsed = used, MaxUploadSize = FileMax };
+        }
+
+        public Folder GetFolder(string id)
+        {
+            string path = FullPath(id);
+            if (!Directory.Exists(path))
+            {
+                throw new DirectoryNotFoundException("Box folder not found: " + id);
+            }
+
+            var items = new DirectoryInfo(path).EnumerateDirectories().OrderBy(d => d.Name)
+                .Select(d => new Entity { Id = IdOf(d.FullName), Name = d.Name, Type = ResourceType.folder })
+                .Concat(new DirectoryInfo(path).EnumerateFiles().OrderBy(f => f.Name)
+                .Select(f => new Entity { Id = IdOf(f.FullName), Name = f.Name, Type = ResourceType.file }))
+                .ToList();
+            return new Folder
+            {
+                Id = id,
+                Name = id == "0" ? "All Files" : Path.GetFileName(path),
+                Type = ResourceType.folder,
+                ItemCollection = new ItemCollection { TotalCount = items.Count, Entries = items }
+            };
+        }
+
+        public Folder CreateFolder(string parentId, string name)
+        {
+            string path = Path.Combine(FullPath(parentId), name);
+            if (!Directory.Exists(FullPath(parentId)) || Directory.Exists(path) || System.IO.File.Exists(path))
+            {
+                throw new IOException("Box folder cannot be created: " + name);
+            }
+
+            Directory.CreateDirectory(path);
+            return GetFolder(IdOf(path));
+        }
+
+        public File GetFile(string id)
+        {
+            string path = FullPath(id);
+            if (!System.IO.File.Exists(path))
+            {
+                throw new FileNotFoundException("Box file not found: " + id);
+            }
+
+            return new File { Id = id, Name = Path.GetFileName(path), Type = ResourceType.file };
+        }
+
+        // The shared link of a stored file is its address in the store.
+        public File ShareLink(File file, SharedLink sharedLink)
+        {
+            File shared = GetFile(file.Id);
+            sharedLink.DownloadUrl = new Uri(FullPath(file.Id)).AbsoluteUri;
+            return shared;
+        }
+
+        private string FullPath(string id)
+        {
+            return id == "0" ? root : Path.Combine(root, id);
+        }
+
+        private string IdOf(string path)
+        {
+            return path.Substring(root.Length + 1).Replace(Path.DirectorySeparatorChar, '/');
+        }
+    }
+}
