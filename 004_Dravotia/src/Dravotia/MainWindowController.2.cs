@@ -8,14 +8,12 @@ using FlickrNet;
 using Google.GData.Photos;
 using Google.GData.Client;
 using PhotobucketNet;
-using Dropbox.Api;
 using Newtonsoft.Json;
 using RestSharp;
 using DotNetOpenAuth.OAuth2;
 using Google.Apis.Authentication.OAuth2;
 using Google.Apis.Authentication.OAuth2.DotNetOpenAuth;
 using Google.Apis.Drive.v2;
-using Google.Apis.Services;
 using Google.Apis.Drive.v2.Data;
 using System.Dynamic;
 using Mono.Data.Sqlite;
@@ -23,14 +21,12 @@ using NLog;
 
 using MonoMac.Foundation;
 using MonoMac.AppKit;
-using DravoTia.FacebookConn;
 using System.Web.UI.WebControls;
 
 
 
 namespace DravoTia
 {
-	[Register ("MainWindowController")]
 	public partial class MainWindowController : NSWindowController
 	{
 		public void macInitialize()

@@ -8,9 +8,7 @@ using System.Drawing;
 
 using OAuthProtocol;
 using BoxApi.V2.Authentication.OAuth2;
-using Dropbox.Api;
 using BoxApi.V2;
-using DotNetOpenAuth.OAuth;
 using FlickrNet;
 using System.Diagnostics.Contracts;
 
@@ -497,7 +495,7 @@ namespace DravoTia
 			{
 				// Any error is only logged, so a failed CREATE does not stop the later upgrade
 				// steps.
-				string result = pbmSqliteHelper.scalarQuery (query);
+				string result = Convert.ToString (pbmSqliteHelper.scalarQuery (query));
 			}
 			catch (Exception exc)
 			{
@@ -513,7 +511,7 @@ namespace DravoTia
 				// and the catch adds it. Running this again on an upgraded database changes
 				// nothing.
 				string query = "SELECT "+columnName+" FROM "+tableName+" LIMIT 1";
-				string result = pbmSqliteHelper.scalarQuery (query);
+				string result = Convert.ToString (pbmSqliteHelper.scalarQuery (query));
 			}
 			catch (Exception exc)
 			{
@@ -522,7 +520,7 @@ namespace DravoTia
 					// alterQuery holds the column type and default, e.g. "BOOL DEFAULT 0" gives
 					// "alter table lUpload add column isMigrate BOOL DEFAULT 0".
 					string query = "alter table "+tableName+" add column "+columnName+" "+alterQuery;
-					string result = pbmSqliteHelper.scalarQuery (query);
+					string result = Convert.ToString (pbmSqliteHelper.scalarQuery (query));
 				}
 				catch(Exception ece)
 				{
@@ -635,7 +633,7 @@ namespace DravoTia
 				Window.Animations = NSDictionary.FromObjectAndKey(ShakeAnimation(Window.Frame),  new NSString("frameOrigin"));
 				// Setting the origin to where it already is through the animator is what starts
 				// the shake; the window ends where it began.
-				Window.Animator.SetFrameOrigin(Window.Frame.Location);
+				((NSWindow)Window.Animator).SetFrameOrigin(Window.Frame.Location);
 				// The alert is a sheet on this window, so it does not block other windows.
 				NSAlert.WithMessage("Login email and/or password are incorrect. Please try again.", "OK", string.Empty, null, string.Empty).RunSheetModal(Window);
 				
@@ -649,7 +647,7 @@ namespace DravoTia
 				InvokeOnMainThread(delegate {
 
 					Window.Animations = NSDictionary.FromObjectAndKey(ShakeAnimation(Window.Frame),  new NSString("frameOrigin"));
-					Window.Animator.SetFrameOrigin(Window.Frame.Location);
+					((NSWindow)Window.Animator).SetFrameOrigin(Window.Frame.Location);
 					NSAlert.WithMessage("Login email and/or password are incorrect. Please try again.", "OK", string.Empty, null, string.Empty).RunSheetModal(Window);
 				});
 

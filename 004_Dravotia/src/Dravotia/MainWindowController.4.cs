@@ -11,7 +11,6 @@ using FlickrNet;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DravoTia.Updater;
 using System.Linq.Expressions;
 using MonoMac.WebKit;
 
@@ -455,7 +454,7 @@ namespace DravoTia
                 {
                     // A non-success status from the lookup is logged with the entered email and
                     // the external IP. The user gets no alert.
-                    this.Registerlogger.Error("Registration Failure Mac: " + nstxtbxRegisterEmail.StringValue + " : " + belsaRen.pbmActivity.externalIP.ToString());
+                    Registerlogger.Error("Registration Failure Mac: " + nstxtbxRegisterEmail.StringValue + " : " + belsaRen.pbmActivity.externalIP.ToString());
                 }
 
 

@@ -7,7 +7,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using DravoTia.pbmDLClass;
 using DravoTia;
 using System.Diagnostics;
 using SyncIO = System.IO;

@@ -15,7 +15,6 @@ using MonoMac.AppKit;
 using MonoMac.ObjCRuntime;
 using MonoMac.CoreGraphics;
 using ExifLib;
-using DravoTia.Localization;
 
 namespace DravoTia
 {
@@ -410,7 +409,7 @@ namespace DravoTia
                 message.Subject = subject;
                 message.IsBodyHtml = isHtml;
                 message.Body = mailBody;
-                SmtpClient client = new SmtpClient("203.0.113.10", 6610);
+                SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["smtpHost"], Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["smtpPort"]));
                 client.Credentials = new NetworkCredential("SMTP_USERNAME", "SMTP_PASSWORD");
                 client.Send(message);
                 Console.WriteLine(DateTime.Now.ToString() + " : mail sent ");

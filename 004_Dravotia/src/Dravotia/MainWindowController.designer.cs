@@ -3,7 +3,6 @@ namespace DravoTia
 	using System;
 	using MonoMac.Foundation;
 	
-	[MonoMac.Foundation.RegisterAttribute("MainWindowController")]
 	public partial class MainWindowController : MonoMac.AppKit.NSWindowController
 	{
 		void ReleaseDesignerOutlets() {

@@ -2,7 +2,6 @@ using MonoMac.Foundation;
 using System.CodeDom.Compiler;
 namespace DravoTia
 {
-	[Register ("NSUcFlickrMultiTemp1Controller")]
 	partial class NSUcFlickrMultiTemp1Controller
 	{
 		[Outlet]

@@ -2,7 +2,6 @@ using MonoMac.Foundation;
 using System.CodeDom.Compiler;
 namespace DravoTia
 {
-	[Register ("NSUcPbmDedupeController")]
 	partial class NSUcPbmDedupeController
 	{
 		[Outlet]

@@ -8,6 +8,7 @@ using MonoMac.Foundation;
 using MonoMac.AppKit;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+using OAuthProtocol;
 
 namespace DravoTia
 {

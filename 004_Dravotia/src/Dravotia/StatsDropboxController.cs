@@ -5,7 +5,6 @@ using MonoMac.Foundation;
 using MonoMac.AppKit;
 using System.Security.Cryptography;
 
-using Dropbox.Api;
 
 namespace DravoTia
 {

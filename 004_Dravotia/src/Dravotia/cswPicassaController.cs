@@ -9,6 +9,7 @@ namespace DravoTia
 	using MonoMac.WebKit;
 
 	using Google.GData.Client;
+	using minera_OAuthUtil = Google.GData.Client.OAuthUtil;
 
 
 	/// <summary>
@@ -163,15 +164,15 @@ namespace DravoTia
 					string oauthToken = staticGlobalConst.Picasa_parameters.Token;
 					string oauthTokenSecret = staticGlobalConst.Picasa_parameters.TokenSecret;
 					// The new account becomes the default only when no PICASA token exists yet.
-					bool isDefault = staticGlobalConst.mineraUserObj.getDefaultClass(utilityFn.liTokenSearch("PICASA")) == null ? true : false;
+					bool isDefault = staticGlobalConst.pbmUserObj.getDefaultClass(utilityFn.liTokenSearch("PICASA")) == null ? true : false;
 					TokenCl tc = new TokenCl("PICASA", isDefault, string.Empty, oauthToken, oauthTokenSecret, string.Empty, string.Empty, string.Empty, string.Empty);
 
-					belsaRen.mineraServiceTokenRelated.validateAccount(tc);
+					belsaRen.pbmServiceTokenRelated.validateAccount(tc);
 					// The account is saved and authenticated set only when validation leaves the
 					// token unexpired; the window closes either way.
 					if (tc.tokenExpired == false)
 					{
-						staticGlobalConst.mineraUserObj.addUser(tc);
+						staticGlobalConst.pbmUserObj.addUser(tc);
 						authenticated=true;
 						urlToPass=t.ToString();
 					}

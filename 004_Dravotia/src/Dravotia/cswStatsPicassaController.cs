@@ -84,20 +84,21 @@ namespace DravoTia
 		{			
 			try
 			{
-				// Queries the user's feed through the shared service; the quota limit comes from a
-				// feed extension.
+				// Queries the user's feed through the shared service; quota used and limit come from
+				// feed extensions.
 				PicasaQuery pq = new PicasaQuery(PicasaQuery.CreatePicasaUri(tc.userId));
 				PicasaFeed pf = (PicasaFeed)staticGlobalConst.service.Query(pq);
 	            GPhotoQuotaLimit gQuo = (GPhotoQuotaLimit)pf.FindExtension("quotalimit", "http://schemas.google.com/photos/2007");
+	            GPhotoQuotaCurrent gUsed = (GPhotoQuotaCurrent)pf.FindExtension("quotacurrent", "http://schemas.google.com/photos/2007");
 	            InvokeOnMainThread(delegate ()
 				{
-					tmpnslblUsed.StringValue = utilityFn.formatByteSize (Convert.ToDouble(pf.QuotaUsed));
+					tmpnslblUsed.StringValue = utilityFn.formatByteSize (Convert.ToDouble(gUsed.Value));
 					// The cast assumes the extension exists; if it is missing the exception is
 					// swallowed and the busy indicator stays visible.
-					tmpnslblQuota.StringValue = utilityFn.formatByteSize (Convert.ToDouble(gQuo.Limit));
+					tmpnslblQuota.StringValue = utilityFn.formatByteSize (Convert.ToDouble(gQuo.Value));
 					// Available is limit minus used, e.g. 1073741824 - 268435456 = 805306368
 					// bytes.
-					tmpnslblAvailable.StringValue = utilityFn.formatByteSize (Convert.ToDouble(gQuo.Limit) - Convert.ToDouble(pf.QuotaUsed));
+					tmpnslblAvailable.StringValue = utilityFn.formatByteSize (Convert.ToDouble(gQuo.Value) - Convert.ToDouble(gUsed.Value));
 					
 					tmpnspbBusy.Hidden = true;
 					tmpnsflowLayoutPanel1.Hidden = false;					

@@ -20,6 +20,20 @@ namespace Dravotia
         public string[] strArray;
         FileInfo fiPathL;
         frmDravotia frmParent;
+        // The folder or account this row shows, as loaded from lPathPhoto by the tab loaders.
+        public DravoTia.pbmPath path;
+        public Label lblName { get { return lblFolderName; } }
+
+        /// <summary>
+        /// Shows how many of this folder's queued files the running upload has already tried,
+        /// e.g. "Pictures (3/10)".
+        /// </summary>
+        public void findPhotoVideoRunningCount()
+        {
+            List<DravoTia.pbmFiles> queued = path.photoOrVideo ? DravoTia.staticGlobalConst.pbmUserObj.liFilesPhoto : DravoTia.staticGlobalConst.pbmUserObj.liFilesVideo;
+            List<DravoTia.pbmFiles> mine = queued.Where(f => f.fullPath.StartsWith(path.fullPath)).ToList();
+            lblFolderName.Text = strArray[0].Substring(strArray[0].LastIndexOf("\\") + 1) + " (" + mine.Count(f => f.uploadTryCount > 0) + "/" + mine.Count + ")";
+        }
         /// <summary>
         /// The path argument is a ';'-separated record. Index 0 is the folder path or a service
         /// name, index 1 is the album name, indexes 2 to 8 are the flags for Flickr, Picasa,

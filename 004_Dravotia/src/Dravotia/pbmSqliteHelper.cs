@@ -28,7 +28,7 @@ namespace DravoTia
         /// Returns the number of affected rows. Exceptions reach the caller, and if one occurs the
         /// connection is not closed.
         /// </summary>
-        public static int insertDeleteUpdateQuery(string cmd)
+        public static int insertDeleteUpdateQuery(string cmd, params SqliteParameter[] parameters)
         {
             int responseInt = 0;
             
@@ -39,6 +39,7 @@ namespace DravoTia
             using (SqliteCommand cmdObj = sqLiteCon.CreateCommand())
             {
                 cmdObj.CommandText = cmd;
+                cmdObj.Parameters.AddRange(parameters);
 
                 sqLiteCon.Open();
 
@@ -55,7 +56,7 @@ namespace DravoTia
         /// Errors are written to the console, and an empty or partial DataSet is returned. The
         /// adapter opens and closes the connection itself.
         /// </summary>
-        public static DataSet readerQuery(string query)
+        public static DataSet readerQuery(string query, params SqliteParameter[] parameters)
         {
             SqliteConnection sqLiteCon = null;
 
@@ -67,6 +68,7 @@ namespace DravoTia
                 sqLiteCon = new SqliteConnection(conStr);
 
                 adapter = new SqliteDataAdapter(query, sqLiteCon);
+                adapter.SelectCommand.Parameters.AddRange(parameters);
                     
                 adapter.Fill(dataSetRet);                    
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DravoTia.Components;
 using DravoTia.belsaRen;
 using FlickrNet;
 using Google.GData.Client;
@@ -59,7 +58,7 @@ namespace DravoTia
         public string lastPhotoFolder { get; set; }
         public string lastVideoFolder { get; set; }
         public string defaultLanguage { get; set; }
-        private MainWindowController frmDravotia1;
+        private object frmDravotia1;
         public bool throttleSpeed { get; set; }
         public string uploadSpeedKbMb { get; set; }
         public int uploadSpeed { get; set; }
@@ -67,6 +66,14 @@ namespace DravoTia
         public Queue<string> photoQueue;
         public Queue<string> videoQueue; 
         public Queue<string> migrateQueue;
+        // Used by the Windows program. No code sets the tier from the server, so every user is BASIC
+        // and the PLATINUM-only features keep offering the upgrade.
+        public enum subscriberType { BASIC, GOLD, PLATINUM }
+        public subscriberType subscriberTypeObj = subscriberType.BASIC;
+        public List<string> liPhotoExclude = new List<string>();
+        public List<string> liVideoExclude = new List<string>();
+        public Queue<string> videoQueueTemp = new Queue<string>();
+        public string lastDedupeFolder { get; set; }
         public bool pausePhoto { get; set; }
         public bool pauseVideo { get; set; }
         public bool pauseMigrate { get; set; }
@@ -94,7 +101,7 @@ namespace DravoTia
         /// throws, the catch only logs it, and every field assigned after that step stays unset
         /// (the timer and queues stay null).
         /// </summary>
-        public pbmUser(int loginId, string loginEmail,string affiliateCode, string pwd, MainWindowController frmDravotiaLL)
+        public pbmUser(int loginId, string loginEmail,string affiliateCode, string pwd, object frmDravotiaLL)
         {
             try
             {

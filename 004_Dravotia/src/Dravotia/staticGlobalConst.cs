@@ -18,6 +18,7 @@ using Google.Apis.Authentication.OAuth2;
 using DotNetOpenAuth.OAuth2;
 using Google.Apis.Drive.v2;
 using Mono.Data.Sqlite;
+using OAuthProtocol;
 
 namespace DravoTia
 {
@@ -159,7 +160,7 @@ namespace DravoTia
     public static string[] GoolgeDrive_SCOPEArray = null;
     public static DriveService googleDs;
 
-    public delegate void myDelegPictureClick(NSObject obj);
+    public delegate void myDelegPictureClick(object sender, EventArgs e);
     public static myDelegPictureClick myDelegPictureClickObj;
 
     // Photobucket
@@ -173,6 +174,19 @@ namespace DravoTia
 
     public static string photoUploadedByte = "0/0";
     public static string videoUploadedByte = "0/0";
+    // Used by the Windows program (DravotiaMainUi): its source name for the product's server, the
+    // machine details the update check gathers, the upload session, per-thread progress texts and
+    // the last token refresh of each service during uploads.
+    public static string pbmSource = "Windows";
+    public static string osName, osBit, iPAddress, countryName;
+    public static string sessionVariable = string.Empty;
+    public static bool uploadPossibleThisTimeFlagShown = false;
+    public static int photosUploaded, videosUploaded;
+    public static Thread videoUploadThread;
+    public static List<string> liUploadInProgressPhoto = new List<string>();
+    public static string tooltipPbarPhoto1, tooltipPbarPhoto2, tooltipPbarPhoto3, tooltipPbarPhoto4, tooltipPbarPhoto5;
+    public static NLog.Logger log = NLog.LogManager.GetCurrentClassLogger();
+    public static DateTime picasaRefreshCounterDt, skydriveRefreshCounterDt, boxRefreshCounterDt, gdriveRefreshCounterDt;
     public static string migrateUploadedByte = "0/0";
 
     public static DateTime dtStartPhotoDownload;

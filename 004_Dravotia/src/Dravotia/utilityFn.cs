@@ -16,9 +16,9 @@ using System.Xml;
 using PhotobucketNet;
 using System.Collections;
 using Newtonsoft.Json.Linq;
-using Dropbox.Api;
 using MonoMac.AppKit;
 using MonoMac.Foundation;
+using AccountType = DravoTia.staticGlobalConst;
 namespace DravoTia
 {
   public static partial class utilityFn
@@ -1042,6 +1042,23 @@ namespace DravoTia
       }
       sbJSON.Remove(sbJSON.Length - 2, 2);
       sbJSON.Append(" }");
+    }
+
+    //  StoreChildNode: add a value to the list kept for its name; an element with no attributes
+    //  is stored as null when empty and as its text when it holds only text
+    private static void StoreChildNode(SortedList<string, object> childNodeNames, string nodeName, object nodeValue)
+    {
+      XmlElement cnode = nodeValue as XmlElement;
+      if (cnode != null && cnode.Attributes.Count == 0)
+      {
+        if (cnode.ChildNodes.Count == 0)
+          nodeValue = null;
+        else if (cnode.ChildNodes.Count == 1 && cnode.FirstChild is XmlText)
+          nodeValue = cnode.FirstChild.InnerText;
+      }
+      if (!childNodeNames.ContainsKey(nodeName))
+        childNodeNames[nodeName] = new List<object>();
+      ((List<object>)childNodeNames[nodeName]).Add(nodeValue);
     }
 
     private static void OutputNode(string childname, object alChild, StringBuilder sbJSON, bool showNodeName)

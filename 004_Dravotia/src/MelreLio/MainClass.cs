@@ -16,6 +16,7 @@ namespace MelreLio
 		{
 			try {
 				MonoMac.AppKit.NSApplication.Init ();
+				MonoMac.AppKit.NSApplication.SharedApplication.Delegate = new DravoTia.AppDelegate ();
 				MonoMac.AppKit.NSApplication.Main (args);
 			} catch (Exception ex) {
 				MonoMac.AppKit.NSAlert.WithMessage (ex.ToString (), "OK", string.Empty, string.Empty, string.Empty);

@@ -1,4 +1,4 @@
-using ObreNex.belsaRen;
+using DravoTia.belsaRen;
 using DravoTia;
 using System;
 using System.Collections.Generic;
@@ -17,7 +17,6 @@ using System.Threading;
 using System.Web;
 using System.Windows.Forms;
 using System.Configuration;
-using System.Data.SQLite;
 namespace ObreNex
 {
     public partial class DravotiaMainUi : Form
@@ -43,7 +42,7 @@ namespace ObreNex
             staticGlobalConst1.pbmUserObj.dtVideoUploadStart = DateTime.Now;
             //File upload start
             {
-                utilityFn.getFilesToUpload(false, false);
+                staticGlobalConst1.pbmUserObj.liFilesVideo = utilityFn.getFilesToUpload(false);
                 staticGlobalConst1.liVideoUploadListFailed = staticGlobalConst1.pbmUserObj.liFilesVideo;
                 if (staticGlobalConst1.pbmUserObj.liFilesVideo.Count == 0)
                     uploadQueued = false;
@@ -397,11 +396,11 @@ namespace ObreNex
                     //used for adding directory
                     if (photoOrVideo)
                     {
-                        utilityFn.addNewLpathPhoto(staticGlobalConst1.pbmUserObj.pbmLoginId, path, dirName, false, "FOLDER", false, utilityFn.getDefaultActLoggedOrNot("FLICKR"), utilityFn.getDefaultActLoggedOrNot("PICASA"), utilityFn.getDefaultActLoggedOrNot("SMUGMUG"), utilityFn.getDefaultActLoggedOrNot("SKYDRIVE"), utilityFn.getDefaultActLoggedOrNot("DROPBOX"), utilityFn.getDefaultActLoggedOrNot("BOX"), utilityFn.getDefaultActLoggedOrNot("FACEBOOK"), utilityFn.getDefaultActLoggedOrNot("GOOGLEDRIVE"), false, photoOrVideo, utilityFn.getDefaultActLoggedOrNot("PHOTOBUCKET"), false,utilityFn.getDefaultActLoggedOrNot("AMAZON"));
+                        utilityFn.addNewLpathPhoto(staticGlobalConst1.pbmUserObj.pbmLoginId, path, dirName, false, "FOLDER", false, utilityFn.getDefaultActLoggedOrNot("FLICKR"), utilityFn.getDefaultActLoggedOrNot("PICASA"), utilityFn.getDefaultActLoggedOrNot("SMUGMUG"), utilityFn.getDefaultActLoggedOrNot("SKYDRIVE"), utilityFn.getDefaultActLoggedOrNot("DROPBOX"), utilityFn.getDefaultActLoggedOrNot("BOX"), utilityFn.getDefaultActLoggedOrNot("FACEBOOK"), utilityFn.getDefaultActLoggedOrNot("GOOGLEDRIVE"), false, photoOrVideo, utilityFn.getDefaultActLoggedOrNot("PHOTOBUCKET"));
                     }
                     else
                     {
-                        utilityFn.addNewLpathPhoto(staticGlobalConst1.pbmUserObj.pbmLoginId, path, dirName, false, "FOLDER", false, utilityFn.getDefaultActLoggedOrNot("FLICKR"), utilityFn.getDefaultActLoggedOrNot("PICASA"), utilityFn.getDefaultActLoggedOrNot("SMUGMUG"), utilityFn.getDefaultActLoggedOrNot("SKYDRIVE"), utilityFn.getDefaultActLoggedOrNot("DROPBOX"), utilityFn.getDefaultActLoggedOrNot("BOX"), utilityFn.getDefaultActLoggedOrNot("FACEBOOK"), utilityFn.getDefaultActLoggedOrNot("GOOGLEDRIVE"), false, photoOrVideo, utilityFn.getDefaultActLoggedOrNot("PHOTOBUCKET"), utilityFn.getDefaultActLoggedOrNot("YOUTUBE"),utilityFn.getDefaultActLoggedOrNot("AMAZON"));
+                        utilityFn.addNewLpathPhoto(staticGlobalConst1.pbmUserObj.pbmLoginId, path, dirName, false, "FOLDER", false, utilityFn.getDefaultActLoggedOrNot("FLICKR"), utilityFn.getDefaultActLoggedOrNot("PICASA"), utilityFn.getDefaultActLoggedOrNot("SMUGMUG"), utilityFn.getDefaultActLoggedOrNot("SKYDRIVE"), utilityFn.getDefaultActLoggedOrNot("DROPBOX"), utilityFn.getDefaultActLoggedOrNot("BOX"), utilityFn.getDefaultActLoggedOrNot("FACEBOOK"), utilityFn.getDefaultActLoggedOrNot("GOOGLEDRIVE"), false, photoOrVideo, utilityFn.getDefaultActLoggedOrNot("PHOTOBUCKET"));
                     }
                 }
                 if (photoOrVideo)

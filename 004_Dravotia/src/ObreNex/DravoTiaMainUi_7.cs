@@ -4,8 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ObreNex.belsaRen;
-using ObreNex.pbmSupportClasses;
+using DravoTia.belsaRen;
 
 namespace ObreNex
 {

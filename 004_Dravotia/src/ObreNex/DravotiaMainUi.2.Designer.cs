@@ -4,8 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using ObreNex.Helper;
-using System.Data.SQLite;
 namespace ObreNex
 {
     partial class DravotiaMainUi

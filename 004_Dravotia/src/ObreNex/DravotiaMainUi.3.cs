@@ -5,12 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using DravoTia;
-using System.Data.SQLite;
 using System.Management;
 using System.Diagnostics;
 using System.Reflection;
 using System.Net.NetworkInformation;
-using DravoTia.UploadSiteUserLogin;
 using System.Drawing.Drawing2D;
 using Google.GData.YouTube;
 using System.Web;
@@ -20,47 +18,28 @@ using Microsoft.Win32;
 
 using System.Net.Mail;
 
-using PhotoCmnMethods;
 
 using ObreNex;
-using ObreNex.pbmDLClass;
-using ObreNex.belsaRen;
-using ObreNex.cmnClass;
-using ObreNex.Migration.commonm;
-using ObreNex.Migration.hotmailm;
-using ObreNex.Migration.blogspotm;
+using DravoTia.belsaRen;
 
-using Flickr2NetU;
-using Flickr2Net;
 using Google.GData.Client;
 using Google.GData.Photos;
 using Google.GData.Extensions.MediaRss;
 using Google.GData.Extensions;
 
-using SmugMugU;
 using Facebook;
 using System.Net.Mime;
 using RestSharp;
-using AmazonS3U;
 
-using pbzrAccount = ObreNex.belsaRen.pbmzSession.pbzrAccount;
-using pbzrFolder = ObreNex.belsaRen.pbmzSession.pbzrFolder;
-using GooglePicasaU;
-using BlobStore;
-using pbzrAction = ObreNex.belsaRen.pbmzSession.pbzrAction;
 
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 
-using log4net;
 using System.Web.Hosting;
 
 using System.Net.Cache;
 using System.Xml.Serialization;
 using System.Xml;
-using PicasaMigrateU;
-using ObreNex.Migration.commonm.API;
-using ObreNex.Migration.commonm.Authentication.UrlConnection;
 
 namespace ObreNex
 {
@@ -181,7 +160,7 @@ namespace ObreNex
                         ctmPauseUpload.Enabled = false;
                     });
                 }
-                ObreNex.belsaRen.pbmActivity.insertActivity("Logout clicked");
+                DravoTia.belsaRen.pbmActivity.insertActivity("Logout clicked");
 
             }
             catch (Exception e1)
@@ -242,7 +221,7 @@ namespace ObreNex
         {
             try
             {
-                ObreNex.belsaRen.pbmActivity.insertActivity("help icon clicked");
+                DravoTia.belsaRen.pbmActivity.insertActivity("help icon clicked");
                 Process.Start("http://www.photosaver.example/help");
             }
 
@@ -269,7 +248,7 @@ namespace ObreNex
 
 
 
-                ObreNex.belsaRen.pbmActivity.insertActivity("login clicked");
+                DravoTia.belsaRen.pbmActivity.insertActivity("login clicked");
 
                 pnlLoginResultInvalid.Visible = false;
 
@@ -367,7 +346,7 @@ namespace ObreNex
 
                         // Registration sends the text as typed, without the trimming used for the
                         // lookup above.
-                        resultTemp = pbmWebServiceNew.register(txtbxRegisterEmail.Text, txtbxRegisterPwd.Text);
+                        resultTemp = pbmWebServiceNew.register(txtbxRegisterEmail.Text, txtbxRegisterPwd.Text, staticGlobalConst1.pbmSource);
 
                         o = JObject.Parse(resultTemp);
                         if (o["status"].ToString().ToUpper() == "SUCCESS")
@@ -385,7 +364,7 @@ namespace ObreNex
                 }
                 else
                 {
-                    Registerlogger.Error("Registration Failure : " + txtbxRegisterEmail.Text + " : " + ObreNex.belsaRen.pbmActivity.externalIP.ToString());
+                    Registerlogger.Error("Registration Failure : " + txtbxRegisterEmail.Text + " : " + DravoTia.belsaRen.pbmActivity.externalIP.ToString());
                 }
                 
             }

@@ -12,12 +12,7 @@ using System.Xml;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using ObreNex.belsaRen;
-using ObreNex.uploader;
-using ObreNex.cloudFS;
-using ObreNex.cloudFSUploader;
-using ObreNex.dbFiles;
-using ObreNex.httpHelper;
+using DravoTia.belsaRen;
 using ObreNex.common_forms;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
@@ -579,7 +574,7 @@ namespace ObreNex
             try
             {
                 if (utilityFn.liDefaultTokenSearch("SMUGMUG") != null)
-                    pbmServiceTokenRelated.loadAlbumNew(utilityFn.liDefaultTokenSearch("SMUGMUG"));
+                    pbmServiceTokenRelated.loadAlbum(utilityFn.liDefaultTokenSearch("SMUGMUG"));
             }
             catch (Exception exception)
             {

@@ -1,6 +1,5 @@
 namespace ObreNex
 {
-    using DravoTia.UserControls;
 
     public partial class DravotiaMainUi : System.Windows.Forms.Form
     {

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DropNet;
 using Google.GData.Client;
 using FlickrNet;
 using System.Text;
 using System.Data;
-using System.Data.SQLite;
 
 namespace ObreNex
 {
@@ -62,6 +60,10 @@ namespace ObreNex
             });
         }
 
+        // Left out of the build: this method reads a table (recent_events_video) and helpers
+        // (sqliteMethods, userStatusObj, copyDictToList, pbmUser.dictVideos/usrId) that no part of this
+        // code base has, and nothing calls it.
+#if RECENT_EVENTS_VIDEO
         void populateVideoRecentEvents(bool beforeUpload)
         {
             if (staticGlobalConst1.userStatusObj.isUserAccountVerified())
@@ -94,6 +96,7 @@ namespace ObreNex
             }
 
         }
+#endif
 
         void setStatusTrayText(string msg)
         {

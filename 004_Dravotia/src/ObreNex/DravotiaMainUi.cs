@@ -16,10 +16,6 @@ namespace ObreNex
     using System.Security.Permissions;
     using System.Threading;
     using System.Windows.Forms;
-    using pbmUserControl;
-    using pbmUserOtherForms;
-    using UILib;
-    using DravoTiaL;
 
     public partial class DravotiaMainUi : Form
     {
@@ -109,7 +105,7 @@ namespace ObreNex
                 // already escaped as needed.
                 message.IsBodyHtml = isHtml;
                 message.Body = mailBody;
-                var smtp = new SmtpClient("203.0.113.10", 6610);
+                var smtp = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["smtpHost"], Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["smtpPort"]));
                 smtp.Credentials = new NetworkCredential("SMTP_USERNAME", "SMTP_PASSWORD");
                 smtp.Send(message);
 
@@ -561,7 +557,8 @@ namespace ObreNex
                     this.getVideoStatusMessage(beforeUpload, photoOrVideo);
                     return;
                 }
-                utilityFn.getFilesToUpload(beforeUpload, photoOrVideo);
+                if (beforeUpload)
+                    staticGlobalConst1.pbmUserObj.liFilesPhoto = utilityFn.getFilesToUpload(true);
             }
             catch (Exception ex)
             {

@@ -69,6 +69,11 @@ namespace ObreNex
             // This must be called before the first window is created, or it throws.
             Application.SetCompatibleTextRenderingDefault(false);
 
+                // As the Mac program at launch: the first start copies the template database
+                // (Resources/dravotiaDb.sqlite beside the program) to the home folder.
+                string dbFile = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "dravotiaDb.sqlite");
+                if (!System.IO.File.Exists(dbFile))
+                    System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "dravotiaDb.sqlite"), dbFile);
                  form1 = new DravotiaMainUi(args);
                 // Reading Handle forces the window handle to be created before Run.
                 form1.pbmHandle = form1.Handle.ToString();

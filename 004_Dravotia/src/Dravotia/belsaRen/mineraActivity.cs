@@ -4,6 +4,7 @@ using System.Text;
 using System.ComponentModel;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
+using mineraWebServiceNew = DravoTia.pbmWebServiceNew;
 
 
 namespace DravoTia.belsaRen
@@ -12,7 +13,7 @@ namespace DravoTia.belsaRen
     /// Static holder for machine and OS details that are gathered once and then attached to every
     /// activity record sent to the web service.
     /// </summary>
-    public static class mineraActivity
+    public static class pbmActivity
     {
         public static string machineId = string.Empty;
         public static string osName = string.Empty;
@@ -95,8 +96,8 @@ namespace DravoTia.belsaRen
                 var myData8 = new System.Collections.Generic.Dictionary<string, string>();
                 // With no logged-in user object, the email and login id are sent as empty strings
                 // instead of failing.
-                string loginEmailMinera = staticGlobalConst.mineraUserObj == null ? string.Empty : staticGlobalConst.mineraUserObj.mineraLoginEmail;
-                string loginId = staticGlobalConst.mineraUserObj == null ? string.Empty : staticGlobalConst.mineraUserObj.mineraLoginId.ToString();
+                string loginEmailMinera = staticGlobalConst.pbmUserObj == null ? string.Empty : staticGlobalConst.pbmUserObj.pbmLoginEmail;
+                string loginId = staticGlobalConst.pbmUserObj == null ? string.Empty : staticGlobalConst.pbmUserObj.pbmLoginId.ToString();
 
                 myData8.Add("loginEmail", loginEmailMinera);
                 myData8.Add("mineraVersion", mineraVersion);
@@ -459,6 +460,12 @@ namespace DravoTia.belsaRen
             {                
             }
             return requestHtml; 
+        }
+
+        // The country of the machine's regional settings.
+        public static string GetCountry()
+        {
+            return System.Globalization.RegionInfo.CurrentRegion.EnglishName;
         }
 
         public static void sendStatusToServer(string statusMessage, string commentP, int currentInstanceId, int completedCount)

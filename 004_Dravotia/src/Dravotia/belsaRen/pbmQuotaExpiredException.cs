@@ -5,7 +5,7 @@ namespace DravoTia.belsaRen
     /// <summary>
     /// Thrown with an error-type text as its message.
     /// </summary>
-    class pbmQuotaExpiredException : Exception
+    public class pbmQuotaExpiredException : Exception
     {
         public pbmQuotaExpiredException(string errorType) : base(errorType)
         {

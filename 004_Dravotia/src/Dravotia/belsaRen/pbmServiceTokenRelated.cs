@@ -825,6 +825,55 @@ namespace DravoTia.belsaRen
         }
 
         /// <summary>
+        /// Refreshes tc's access token during an upload (the Windows program calls it after a failed
+        /// attempt), at most once per interval for each service. The time is kept even when the refresh
+        /// throws, so a failing refresh is tried again only after the next interval.
+        /// </summary>
+        public static void refreshTokenDuringUpload(TokenCl tc)
+        {
+            try
+            {
+                if (tc == null)
+                    return;
+                switch (tc.accountType)
+                {
+                    case "PICASA":
+                        if (DateTime.Now.Subtract(staticGlobalConst.picasaRefreshCounterDt).TotalSeconds > 600000)
+                        {
+                            try { refreshPicasaAccessTokenDuringUpload(tc); } catch (Exception) { }
+                            staticGlobalConst.picasaRefreshCounterDt = DateTime.Now;
+                        }
+                        break;
+                    case "SKYDRIVE":
+                        if (DateTime.Now.Subtract(staticGlobalConst.skydriveRefreshCounterDt).TotalSeconds > 600000)
+                        {
+                            try { refreshSkydriveAccessTokenDuringUpload(tc); } catch (Exception) { }
+                            staticGlobalConst.skydriveRefreshCounterDt = DateTime.Now;
+                        }
+                        break;
+                    case "BOX":
+                        if (DateTime.Now.Subtract(staticGlobalConst.boxRefreshCounterDt).TotalSeconds > 600000)
+                        {
+                            try { refreshBoxAccessTokenDuringUpload(tc); } catch (Exception) { }
+                            staticGlobalConst.boxRefreshCounterDt = DateTime.Now;
+                        }
+                        break;
+                    case "GOOGLEDRIVE":
+                        if (DateTime.Now.Subtract(staticGlobalConst.gdriveRefreshCounterDt).TotalSeconds > 600000)
+                        {
+                            try { refreshPicasaAccessTokenDuringUpload(tc); } catch (Exception) { }
+                            staticGlobalConst.gdriveRefreshCounterDt = DateTime.Now;
+                        }
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                utilityFn.errorLogging(ex);
+            }
+        }
+
+        /// <summary>
         ///     The refresh box access token during upload.
         /// </summary>
         /// <param name="tc">
@@ -2905,6 +2954,37 @@ namespace DravoTia.belsaRen
             }
 
             stopWaitHandle1.Set();
+        }
+
+        /// <summary>
+        ///     The load facebook album: each of the user's albums by upper-case name (dictlAlbums) and by name
+        ///     (dictlAlbumsNonCap) to its album id, page after page as loadFacebookPhotoHttpUrls reads them.
+        /// </summary>
+        private static void loadFacebookAlbum(TokenCl tc)
+        {
+            tc.dictlAlbums.Clear();
+            tc.dictlAlbumsNonCap.Clear();
+            var client = new FacebookClient(tc.auth_Token);
+            JObject page = JObject.Parse(client.Get("/me/albums").ToString());
+            while (true)
+            {
+                foreach (JToken album in page["data"])
+                {
+                    string name = album["name"].ToString();
+                    if (!tc.dictlAlbums.ContainsKey(name.ToUpper()))
+                    {
+                        tc.dictlAlbums.Add(name.ToUpper(), album["id"].ToString());
+                        tc.dictlAlbumsNonCap.Add(name, album["id"].ToString());
+                    }
+                }
+
+                if (page["paging"] == null || page["paging"]["next"] == null)
+                {
+                    break;
+                }
+
+                page = readFacebookNextPage(page);
+            }
         }
 
         /// <summary>

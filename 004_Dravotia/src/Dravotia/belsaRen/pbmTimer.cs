@@ -40,12 +40,14 @@ namespace DravoTia.belsaRen
             public System.Timers.Timer tmrRefreshToken = new System.Timers.Timer();
             public System.Timers.Timer tmrOptimize = new System.Timers.Timer();
             private static int boolUploadIcon = 0;
-            private MainWindowController frmDravotia;
+            // The main form: the Mac MainWindowController or the Windows DravotiaMainUi; both have
+            // the workers and changeAds this timer uses.
+            private dynamic frmDravotia;
         #endregion
 
         #region pbmTimer
 
-            public pbmTimer(MainWindowController frmDravotiaL)
+            public pbmTimer(object frmDravotiaL)
             {
                 tmrUpload.Interval = (30*60*1000);
                 tmrChangeUploadIcon.Interval = (500);

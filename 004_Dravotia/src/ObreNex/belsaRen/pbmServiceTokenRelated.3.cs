@@ -14,29 +14,16 @@ using Newtonsoft.
 using PhotobucketNet;
 
 using RestSharp;
-using RestSharp.Contrib;
-using System.Data.SQLite;
-using Dropbox.Api;
-using Dropbox.Api.Files;
 using ExifLib;
 
-using Amazon.S3;
-using Amazon.S3.Model;
 
-using DropNet;
-using DropNet.Exceptions;
-using DropNet.Models;
 using FlickrNet;
-using BoxOAuth;
 using OAuthProtocol;
 
 using Google.GData.Client;
 using Google.GData.Extensions.MediaRss;
 using Google.GData.Extensions;
 using Google.GData.Photos;
-using Google.
- Apis.
- Auth.OAuth2;
 using Google.
  Apis.
  Drive.

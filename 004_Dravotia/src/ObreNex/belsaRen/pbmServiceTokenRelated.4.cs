@@ -1,4 +1,3 @@
-using ObreNex.pbmClass;
 using System;
 using System.IO;
 using System.Linq;
@@ -6,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using System.Windows.Forms;
-using ObreNex.Forms.Migrate;
 
 namespace ObreNex.belsaRen
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using NLog;
-using ObreNex.forms;
-using ObreNex.sqlite;
 
 
 
