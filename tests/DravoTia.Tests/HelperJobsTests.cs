@@ -54,26 +54,43 @@ namespace DravoTia.Tests
             Assert.True(File.Exists(startedMark));
         }
 
+        static readonly Type installAction = Type.GetType("pbmInstallAction.Program, pbmInstallAction");
+        static readonly FieldInfo surveyUrl = installAction.GetField("surveyUrl", BindingFlags.NonPublic | BindingFlags.Static);
+
+        // Runs pbmInstallAction's own Main against a survey table with these rows; answers what it threw, if anything.
+        Exception runInstallAction(string surveyRows)
+        {
+            Directory.CreateDirectory(Path.Combine(standins.dataDir, "tables"));
+            File.WriteAllText(Path.Combine(standins.dataDir, "tables", "pbmSurveryUrl.json"), surveyRows);
+            surveyUrl.SetValue(null, "");
+            try
+            {
+                installAction.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+                return null;
+            }
+            catch (TargetInvocationException ex)
+            {
+                return ex.InnerException;
+            }
+        }
+
         [Fact]
         public void PbmInstallActionReadsTheInstallSurveyUrl()
         {
-            Directory.CreateDirectory(Path.Combine(standins.dataDir, "tables"));
-            File.WriteAllText(Path.Combine(standins.dataDir, "tables", "pbmSurveryUrl.json"),
-                "[{\"surveyType\":\"uninstall\",\"pbmSurveyUrl\":\"http://survey.example/uninstall\"},{\"surveyType\":\"install\",\"pbmSurveyUrl\":\"http://survey.example/install?from=setup\"}]");
-            Type program = Type.GetType("pbmInstallAction.Program, pbmInstallAction");
-            FieldInfo surveyUrl = program.GetField("surveyUrl", BindingFlags.NonPublic | BindingFlags.Static);
-            surveyUrl.SetValue(null, "");
-
-            try
-            {
-                program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
-            }
-            catch (TargetInvocationException ex) when (ex.InnerException is Win32Exception)
-            {
-                // Process.Start(url) finds no browser under mono here.
-            }
+            Exception opening = runInstallAction("[{\"surveyType\":\"uninstall\",\"pbmSurveyUrl\":\"http://survey.example/uninstall\"},{\"surveyType\":\"install\",\"pbmSurveyUrl\":\"http://survey.example/install?from=setup\"}]");
 
             Assert.Equal("http://survey.example/install?from=setup", surveyUrl.GetValue(null));
+            // Opening it is Process.Start(url), which finds no browser under mono here.
+            Assert.IsType<Win32Exception>(opening);
+        }
+
+        [Fact]
+        public void PbmInstallActionOpensOnlyWebAddresses()
+        {
+            Exception opening = runInstallAction("[{\"surveyType\":\"install\",\"pbmSurveyUrl\":\"ftp://survey.example/install\"}]");
+
+            Assert.Equal("ftp://survey.example/install", surveyUrl.GetValue(null));
+            Assert.Null(opening);
         }
 
         [Fact]
