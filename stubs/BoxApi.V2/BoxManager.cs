@@ -9,13 +9,10 @@ using System.Linq;
 using System.Net;
 using BoxApi.V2.Model;
 using BoxApi.V2.Model.Enum;
-using File = BoxApi.V2.Model.File;
 
 namespace BoxApi.V2.Model.Enum
 {
     public enum BoxManagerOptions { None }
-
-    public enum ResourceType { file, folder }
 }
 
 namespace BoxApi.V2.Authentication.OAuth2
@@ -51,10 +48,10 @@ namespace BoxApi.V2
         private readonly string userId;
         private readonly string root;
 
-        public BoxManager(string accessToken, IWebProxy proxy = null, BoxManagerOptions options = BoxManagerOptions.None, string onBehalfOf = null)
+        public BoxManager(string accessToken)
         {
             userId = accessToken;
-            root = Path.Combine(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD"), "box", userId);
+            root = Path.GetFullPath(Path.Combine(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD"), "box", userId));
             Directory.CreateDirectory(root);
         }
 
@@ -73,15 +70,14 @@ namespace BoxApi.V2
             }
 
             var items = new DirectoryInfo(path).EnumerateDirectories().OrderBy(d => d.Name)
-                .Select(d => new Entity { Id = IdOf(d.FullName), Name = d.Name, Type = ResourceType.folder })
+                .Select(d => new Entity { Id = IdOf(d.FullName), Name = d.Name })
                 .Concat(new DirectoryInfo(path).EnumerateFiles().OrderBy(f => f.Name)
-                .Select(f => new Entity { Id = IdOf(f.FullName), Name = f.Name, Type = ResourceType.file }))
+                .Select(f => new Entity { Id = IdOf(f.FullName), Name = f.Name }))
                 .ToList();
             return new Folder
             {
                 Id = id,
                 Name = id == "0" ? "All Files" : Path.GetFileName(path),
-                Type = ResourceType.folder,
                 ItemCollection = new ItemCollection { TotalCount = items.Count, Entries = items }
             };
         }
@@ -96,25 +92,6 @@ namespace BoxApi.V2
 
             Directory.CreateDirectory(path);
             return GetFolder(IdOf(path));
-        }
-
-        public File GetFile(string id)
-        {
-            string path = FullPath(id);
-            if (!System.IO.File.Exists(path))
-            {
-                throw new FileNotFoundException("Box file not found: " + id);
-            }
-
-            return new File { Id = id, Name = Path.GetFileName(path), Type = ResourceType.file };
-        }
-
-        // The shared link of a stored file is its address in the store.
-        public File ShareLink(File file, SharedLink sharedLink)
-        {
-            File shared = GetFile(file.Id);
-            sharedLink.DownloadUrl = new Uri(FullPath(file.Id)).AbsoluteUri;
-            return shared;
         }
 
         private string FullPath(string id)

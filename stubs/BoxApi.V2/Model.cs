@@ -1,6 +1,5 @@
 // Stand-in for the data classes of the BoxApi.V2 library (BoxApi.V2.Model), with only the members DravoTia calls.
 using System.Collections.Generic;
-using BoxApi.V2.Model.Enum;
 
 namespace BoxApi.V2.Model
 {
@@ -8,7 +7,6 @@ namespace BoxApi.V2.Model
     {
         public string Id { get; set; }
         public string Name { get; set; }
-        public ResourceType Type { get; set; }
     }
 
     public class ItemCollection
@@ -22,26 +20,10 @@ namespace BoxApi.V2.Model
         public ItemCollection ItemCollection { get; set; }
     }
 
-    public class File : Entity
-    {
-    }
-
     public class User : Entity
     {
         public double SpaceAmount { get; set; }
         public double SpaceUsed { get; set; }
         public double MaxUploadSize { get; set; }
-    }
-
-    public class Permissions
-    {
-        public bool CanDownload { get; set; }
-        public bool CanPreview { get; set; }
-    }
-
-    public class SharedLink
-    {
-        public Permissions Permissions { get; set; }
-        public string DownloadUrl { get; set; }
     }
 }

@@ -1,13 +1,11 @@
 // Stand-in for the Google Drive v2 client of the Google APIs client (Google.Apis.Drive.v2), with only the members
 // DravoTia calls. It works on a local store: $DRAVOTIA_CLOUD/googledrive/<user id>/<folder>/.../<file>. A request
-// acts for the user its Oauth_token names, else for the user of the service's authenticator (a token is handed out
-// for a user id and is that id). The root folder has the id "root"; every other folder or file has as id its path
-// below the user folder, e.g. "TRIPS/ROME/a.jpg".
+// acts for the user of the service's authenticator (a token is handed out for a user id and is that id). The root
+// folder has the id "root"; every other folder or file has as id its path below the user folder, e.g. "TRIPS/ROME/a.jpg".
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Google.Apis.Authentication;
 using Google.Apis.Drive.v2.Data;
 using File = Google.Apis.Drive.v2.Data.File;
@@ -16,20 +14,14 @@ namespace Google.Apis.Drive.v2
 {
     public class DriveService
     {
-        public DriveService() : this(null)
-        {
-        }
-
         public DriveService(IAuthenticator authenticator)
         {
             Authenticator = authenticator;
             Files = new FilesResource(this);
-            Children = new ChildrenResource(this);
         }
 
         internal IAuthenticator Authenticator { get; }
         public FilesResource Files { get; }
-        public ChildrenResource Children { get; }
     }
 
     public abstract class DriveRequest
@@ -42,13 +34,11 @@ namespace Google.Apis.Drive.v2
             this.service = service;
         }
 
-        public string Oauth_token { get; set; }
-
         internal string Root
         {
             get
             {
-                string token = Oauth_token ?? service.Authenticator?.AccessToken;
+                string token = service.Authenticator?.AccessToken;
                 if (string.IsNullOrEmpty(token))
                 {
                     throw new UnauthorizedAccessException("Google Drive: 401 Unauthorized, no access token");
@@ -104,11 +94,6 @@ namespace Google.Apis.Drive.v2
             return new ListRequest(service);
         }
 
-        public GetRequest Get(string fileId)
-        {
-            return new GetRequest(service, fileId);
-        }
-
         public InsertRequest Insert(File body)
         {
             return new InsertRequest(service, body);
@@ -119,15 +104,13 @@ namespace Google.Apis.Drive.v2
             return new InsertMediaUpload(service, body, stream);
         }
 
-        // Lists every file and folder of the user, page by page; Q may ask for one mime type only.
+        // Lists every file and folder of the user, page by page.
         public class ListRequest : DriveRequest
         {
             internal ListRequest(DriveService service) : base(service)
             {
             }
 
-            public string Q { get; set; }
-            public int? MaxResults { get; set; }
             public string PageToken { get; set; }
 
             public FileList Fetch()
@@ -135,47 +118,14 @@ namespace Google.Apis.Drive.v2
                 string root = Root;
                 IEnumerable<File> all = Directory.EnumerateFileSystemEntries(root, "*", SearchOption.AllDirectories)
                     .OrderBy(p => p, StringComparer.Ordinal).Select(p => ToFile(root, p));
-                if (!string.IsNullOrEmpty(Q))
-                {
-                    Match m = Regex.Match(Q, @"^\s*mimeType\s*=\s*'([^']*)'\s*$");
-                    if (!m.Success)
-                    {
-                        throw new NotSupportedException("Google Drive: query not understood: " + Q);
-                    }
-
-                    all = all.Where(f => f.MimeType == m.Groups[1].Value);
-                }
-
                 List<File> files = all.ToList();
                 int start = string.IsNullOrEmpty(PageToken) ? 0 : int.Parse(PageToken);
-                int size = MaxResults ?? 100;
+                int size = 100;
                 return new FileList
                 {
                     Items = files.Skip(start).Take(size).ToList(),
                     NextPageToken = start + size < files.Count ? (start + size).ToString() : null
                 };
-            }
-        }
-
-        public class GetRequest : DriveRequest
-        {
-            private readonly string fileId;
-
-            internal GetRequest(DriveService service, string fileId) : base(service)
-            {
-                this.fileId = fileId;
-            }
-
-            public File Fetch()
-            {
-                string root = Root;
-                string path = FullPath(fileId);
-                if (!Directory.Exists(path) && !System.IO.File.Exists(path))
-                {
-                    throw new FileNotFoundException("Google Drive: 404 File not found: " + fileId);
-                }
-
-                return ToFile(root, path);
             }
         }
 
@@ -245,41 +195,6 @@ namespace Google.Apis.Drive.v2
             }
         }
     }
-
-    public class ChildrenResource
-    {
-        private readonly DriveService service;
-
-        internal ChildrenResource(DriveService service)
-        {
-            this.service = service;
-        }
-
-        public ListRequest List(string folderId)
-        {
-            return new ListRequest(service, folderId);
-        }
-
-        public class ListRequest : DriveRequest
-        {
-            private readonly string folderId;
-
-            internal ListRequest(DriveService service, string folderId) : base(service)
-            {
-                this.folderId = folderId;
-            }
-
-            public ChildList Fetch()
-            {
-                string root = Root;
-                return new ChildList
-                {
-                    Items = Directory.EnumerateFileSystemEntries(FullPath(folderId)).OrderBy(p => p, StringComparer.Ordinal)
-                        .Select(p => new ChildReference { Id = IdOf(root, p) }).ToList()
-                };
-            }
-        }
-    }
 }
 
 namespace Google.Apis.Drive.v2.Data
@@ -303,15 +218,5 @@ namespace Google.Apis.Drive.v2.Data
     {
         public IList<File> Items { get; set; }
         public string NextPageToken { get; set; }
-    }
-
-    public class ChildList
-    {
-        public IList<ChildReference> Items { get; set; }
-    }
-
-    public class ChildReference
-    {
-        public string Id { get; set; }
     }
 }

@@ -37,9 +37,7 @@ namespace MonoMac.CoreAnimation
         public double Duration { get; set; }
     }
 
-    public class CAPropertyAnimation : CAAnimation { }
-
-    public class CAKeyFrameAnimation : CAPropertyAnimation
+    public class CAKeyFrameAnimation : CAAnimation
     {
         public MonoMac.CoreGraphics.CGPath Path { get; set; }
     }

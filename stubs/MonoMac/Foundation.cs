@@ -28,8 +28,7 @@ namespace MonoMac.Foundation
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property)]
     public class ExportAttribute : Attribute
     {
-        public ExportAttribute(string selector) { Selector = selector; }
-        public string Selector { get; private set; }
+        public ExportAttribute(string selector) { }
     }
 
     public class OutletAttribute : ExportAttribute
@@ -77,19 +76,14 @@ namespace MonoMac.Foundation
         public override string ToString() { return value; }
     }
 
-    public class NSValue : NSObject { }
-
-    public class NSNumber : NSValue
+    public class NSNumber : NSObject
     {
-        readonly int value;
-        public NSNumber(int value) { this.value = value; }
-        public override string ToString() { return value.ToString(); }
+        public NSNumber(int value) { }
     }
 
     public struct NSRange
     {
-        public int Location, Length;
-        public NSRange(int location, int length) { Location = location; Length = length; }
+        public NSRange(int location, int length) { }
     }
 
     public class NSAttributedString : NSObject

@@ -9,8 +9,6 @@ using System.Linq;
 
 namespace PhotobucketNet
 {
-    public enum Privacy { Public, Private }
-
     public delegate void UploadMediaProgressHandler(object sender, UploadMediaProgressEventArgs e, bool photoOrVideo, DateTime dtStart, Action<long, long, DateTime, bool> progress);
 
     public class UploadMediaProgressEventArgs : EventArgs
@@ -30,14 +28,12 @@ namespace PhotobucketNet
         public UserToken(string token, string tokenSecret, string username, string subdomain, string userHomeUrl)
         {
             Token = token;
-            TokenSecret = tokenSecret;
             Username = username;
             Subdomain = subdomain;
             UserHomeUrl = userHomeUrl;
         }
 
         public string Token { get; set; }
-        public string TokenSecret { get; set; }
         public string Username { get; set; }
         public string Subdomain { get; set; }
         public string UserHomeUrl { get; set; }
@@ -175,9 +171,8 @@ namespace PhotobucketNet
         }
 
         // The local store keeps no privacy settings: every album is private to its user.
-        public Privacy MakeAlbumPrivate(Album album, string password)
+        public void MakeAlbumPrivate(Album album, string password)
         {
-            return Privacy.Private;
         }
 
         public MediaItem CreateCurrentUsersImageMediaItemFromFile(string filePath)

@@ -6,8 +6,9 @@ namespace DravoTia
 {
 	/// <summary>
 	/// The add-account window of one service; it opens that service's sign-in window. Services
-	/// without a sign-in window controller (SmugMug, Box, Facebook, Google Drive, Foursquare,
-	/// Instagram) get only this window.
+	/// without a sign-in window controller (SmugMug, Box, Facebook, Google Drive), or whose
+	/// controller needs a sign-in address the code does not hold (Foursquare, Instagram), get
+	/// only this window.
 	/// </summary>
 	[Register ("NSWAddNewActFlickrController")]
 	public class NSWAddNewActFlickrController : NSWindowController

@@ -91,7 +91,7 @@ namespace DravoTia
         /// Returns the first column of the first row, or null when there is none. Errors are
         /// rethrown.
         /// </summary>
-        public static object scalarQuery(string query)
+        public static object scalarQuery(string query, params SqliteParameter[] parameters)
         {
             object responseObject = null;
 
@@ -107,6 +107,7 @@ namespace DravoTia
                     connection.Open();
 
                 oLiteCmd.CommandText = query;
+                oLiteCmd.Parameters.AddRange(parameters);
                 responseObject = oLiteCmd.ExecuteScalar();
 
                 return responseObject;

@@ -6,6 +6,7 @@ using System.Net;
 using System.Windows.Forms;
 using DravoTia;
 using DravoTia.belsaRen;
+using Mono.Data.Sqlite;
 using Newtonsoft.Json.Linq;
 
 namespace ObreNex
@@ -147,8 +148,8 @@ namespace ObreNex
 
         private void updateIndividualSetting(string column, bool value)
         {
-            string q = "update pbmIndividualSetting SET " + column + " = '" + (value ? 1 : 0) + "' WHERE pbmLoginId ='" + escapeSql(staticGlobalConst.pbmUserObj.pbmLoginId) + "'";
-            pbmSqliteHelper.insertDeleteUpdateQuery(q);
+            string q = "update pbmIndividualSetting SET " + column + " = @value WHERE pbmLoginId = @loginId";
+            pbmSqliteHelper.insertDeleteUpdateQuery(q, new SqliteParameter("@value", value ? "1" : "0"), new SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
         }
 
         private void chkbxAllowDupulicate_CheckedChanged(object sender, EventArgs e)
@@ -271,8 +272,8 @@ namespace ObreNex
                 }
                 staticGlobalConst.myComputerSavePath = path;
                 lblMyComputerPath.Text = path;
-                string q = "update pbmIndividualSetting SET myComputerSavePath = '" + escapeSql(path) + "' WHERE pbmLoginId ='" + escapeSql(staticGlobalConst.pbmUserObj.pbmLoginId) + "'";
-                pbmSqliteHelper.insertDeleteUpdateQuery(q);
+                string q = "update pbmIndividualSetting SET myComputerSavePath = @path WHERE pbmLoginId = @loginId";
+                pbmSqliteHelper.insertDeleteUpdateQuery(q, new SqliteParameter("@path", path), new SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
                 staticGlobalConst.pbmUserObj.myComputerSavePath = path;
             }
             catch (Exception ex)

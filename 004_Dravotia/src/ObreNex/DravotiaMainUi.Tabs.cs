@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DravoTia;
 using DravoTia.belsaRen;
+using Mono.Data.Sqlite;
 using NLog;
 
 namespace ObreNex
@@ -257,8 +258,8 @@ namespace ObreNex
         {
             try
             {
-                string strSQL = "update pbmSetting set loginId ='" + escapeSql(userid) + "' , loginPwd ='" + escapeSql(pwd) + "' WHERE pbmSettingId=1";
-                pbmSqliteHelper.insertDeleteUpdateQuery(strSQL);
+                string strSQL = "update pbmSetting set loginId = @loginId, loginPwd = @pwd WHERE pbmSettingId=1";
+                pbmSqliteHelper.insertDeleteUpdateQuery(strSQL, new SqliteParameter("@loginId", userid), new SqliteParameter("@pwd", pwd));
             }
             catch (Exception ex)
             {
@@ -364,10 +365,10 @@ namespace ObreNex
                         staticGlobalConst.bytesQueuedVideo = staticGlobalConst.bytesQueuedVideo + i.sizeOfFile;
                     }
                 }
-                string query = "select count(*) from lUpload where pbmUserId = '" + escapeSql(staticGlobalConst.pbmUserObj.pbmLoginId) + "' AND photoOrVideo='0' AND uploadStatusPassOrFail = '1' AND isMigrate = '0' AND isDedupe = '0'";
-                string dsTableTotal = pbmSqliteHelper.scalarQuery(query).ToString();
-                query = "select sum(sizeOfFile) from lUpload where pbmUserId = '" + escapeSql(staticGlobalConst.pbmUserObj.pbmLoginId) + "' AND photoOrVideo='0' AND uploadStatusPassOrFail = '1' AND isMigrate = '0' AND isDedupe = '0'";
-                string dsTableTotalSize = pbmSqliteHelper.scalarQuery(query).ToString();
+                string query = "select count(*) from lUpload where pbmUserId = @userId AND photoOrVideo='0' AND uploadStatusPassOrFail = '1' AND isMigrate = '0' AND isDedupe = '0'";
+                string dsTableTotal = pbmSqliteHelper.scalarQuery(query, new SqliteParameter("@userId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString())).ToString();
+                query = "select sum(sizeOfFile) from lUpload where pbmUserId = @userId AND photoOrVideo='0' AND uploadStatusPassOrFail = '1' AND isMigrate = '0' AND isDedupe = '0'";
+                string dsTableTotalSize = pbmSqliteHelper.scalarQuery(query, new SqliteParameter("@userId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString())).ToString();
                 if (dsTableTotalSize == "")
                     dsTableTotalSize = "0";
 

@@ -8,6 +8,7 @@ using System.Net;
 using System.Windows.Forms;
 using DravoTia;
 using DravoTia.belsaRen;
+using Mono.Data.Sqlite;
 using Newtonsoft.Json.Linq;
 
 namespace ObreNex
@@ -21,8 +22,8 @@ namespace ObreNex
             {
                 // Many uploads and downloads may run in parallel to one host.
                 ServicePointManager.DefaultConnectionLimit = 1000;
-                string updateQuery = "UPDATE pbmSetting SET handleWin32='" + escapeSql(pbmHandle) + "' where pbmSettingId = 1";
-                pbmSqliteHelper.insertDeleteUpdateQuery(updateQuery);
+                string updateQuery = "UPDATE pbmSetting SET handleWin32 = @handle where pbmSettingId = 1";
+                pbmSqliteHelper.insertDeleteUpdateQuery(updateQuery, new SqliteParameter("@handle", pbmHandle ?? ""));
                 pbmActivity.loadActivityDetailsOnce();
 
                 // The Designer parks the screens beside the form; they go into the content area,
@@ -241,7 +242,7 @@ namespace ObreNex
         {
             try
             {
-                DataSet dsFolders = pbmSqliteHelper.readerQuery("SELECT lName from lDedupe WHERE lpbmUserId = '" + staticGlobalConst.pbmUserObj.pbmLoginId + "' AND lAccountFolder = '0'");
+                DataSet dsFolders = pbmSqliteHelper.readerQuery("SELECT lName from lDedupe WHERE lpbmUserId = @userId AND lAccountFolder = '0'", new SqliteParameter("@userId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
                 this.Invoke((MethodInvoker)delegate
                 {
                     if (e.Argument != null && Convert.ToBoolean(e.Argument))
@@ -322,8 +323,8 @@ namespace ObreNex
                         string query;
                         if (migrateOrDedupe == "MIGRATE")
                         {
-                            query = "SELECT fullPath from lPathPhoto WHERE fileFolderAccount = 'ACCOUNT' and pbmUserId = " + staticGlobalConst.pbmUserObj.pbmLoginId + " and fullPath like '" + escapeSql(tc.accountType) + "'";
-                            object folPath = pbmSqliteHelper.scalarQuery(query);
+                            query = "SELECT fullPath from lPathPhoto WHERE fileFolderAccount = 'ACCOUNT' and pbmUserId = @userId and fullPath like @accountType";
+                            object folPath = pbmSqliteHelper.scalarQuery(query, new SqliteParameter("@userId", staticGlobalConst.pbmUserObj.pbmLoginId), new SqliteParameter("@accountType", tc.accountType));
                             if (folPath == null || folPath.ToString().ToUpper() != tc.accountType.ToUpper())
                                 continue;
                         }
@@ -332,21 +333,21 @@ namespace ObreNex
                             object dedupeId = null;
                             if (new[] { "FLICKR", "PICASA", "SMUGMUG", "FACEBOOK" }.Contains(tc.accountType.ToUpper()))
                             {
-                                query = "SELECT individualUserSettingId from pbmIndividualSetting WHERE " + tc.accountType + "dedupe = '1' AND pbmLoginId = " + staticGlobalConst.pbmUserObj.pbmLoginId;
-                                dedupeId = pbmSqliteHelper.scalarQuery(query);
+                                query = "SELECT individualUserSettingId from pbmIndividualSetting WHERE " + tc.accountType + "dedupe = '1' AND pbmLoginId = @userId";
+                                dedupeId = pbmSqliteHelper.scalarQuery(query, new SqliteParameter("@userId", staticGlobalConst.pbmUserObj.pbmLoginId));
                             }
                             if (dedupeId == null)
                                 continue;
                         }
-                        query = "DELETE FROM pbmHttpUrl where pbmUserEmail = '" + escapeSql(staticGlobalConst.pbmUserObj.pbmLoginEmail) + "' AND sourceActUserId = '" + escapeSql(tc.userId) + "' AND accountType = '" + escapeSql(tc.accountType) + "'";
-                        pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                        query = "DELETE FROM pbmHttpUrl where pbmUserEmail = @email AND sourceActUserId = @userId AND accountType = @accountType";
+                        pbmSqliteHelper.insertDeleteUpdateQuery(query, new SqliteParameter("@email", staticGlobalConst.pbmUserObj.pbmLoginEmail), new SqliteParameter("@userId", tc.userId), new SqliteParameter("@accountType", tc.accountType));
                         pbmServiceTokenRelated.initializeTokenReqBeforeValidateEtc(tc);
                         pbmServiceTokenRelated.validateAccount(tc);
                         pbmServiceTokenRelated.loadPhotoHttpUrls(tc, migrateOrDedupe);
-                        query = "DELETE FROM pbmHttpUrlRecord where pbmLoginEmail = '" + escapeSql(staticGlobalConst.pbmUserObj.pbmLoginEmail) + "' AND sourceAccountId = '" + escapeSql(tc.userId) + "' AND sourceAct = '" + escapeSql(tc.accountType) + "'";
-                        pbmSqliteHelper.insertDeleteUpdateQuery(query);
-                        query = "INSERT INTO pbmHttpUrlRecord(pbmLoginEmail,sourceAccountId,endTime, sourceAct, sourceActName) values ('" + escapeSql(staticGlobalConst.pbmUserObj.pbmLoginEmail) + "','" + escapeSql(tc.userId) + "','" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now) + "','" + escapeSql(tc.accountType) + "','" + escapeSql(tc.userName) + "')";
-                        pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                        query = "DELETE FROM pbmHttpUrlRecord where pbmLoginEmail = @email AND sourceAccountId = @userId AND sourceAct = @accountType";
+                        pbmSqliteHelper.insertDeleteUpdateQuery(query, new SqliteParameter("@email", staticGlobalConst.pbmUserObj.pbmLoginEmail), new SqliteParameter("@userId", tc.userId), new SqliteParameter("@accountType", tc.accountType));
+                        query = "INSERT INTO pbmHttpUrlRecord(pbmLoginEmail,sourceAccountId,endTime, sourceAct, sourceActName) values (@email, @userId, '" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now) + "', @accountType, @userName)";
+                        pbmSqliteHelper.insertDeleteUpdateQuery(query, new SqliteParameter("@email", staticGlobalConst.pbmUserObj.pbmLoginEmail), new SqliteParameter("@userId", tc.userId), new SqliteParameter("@accountType", tc.accountType), new SqliteParameter("@userName", tc.userName));
                     }
                     catch (Exception ex)
                     {
@@ -490,10 +491,17 @@ namespace ObreNex
                 }
                 if (staticGlobalConst.pbmUserObj.pausePhoto || staticGlobalConst.pbmUserObj.pauseUpload)
                     break;
+                if (staticGlobalConst.pbmUserObj.uploadOnIdle && utilityFn.GetIdleTime() < staticGlobalConst.constIdleTime)
+                    break;
                 staticGlobalConst.pbmFilePhoto = pbmF;
-                pbmServiceTokenRelated.uploadPhoto(utilityFn.liDefaultTokenSearch(pbmF.uploadTo, tcList), pbmF);
+                TokenCl tc = utilityFn.liDefaultTokenSearch(pbmF.uploadTo, tcList);
+                pbmServiceTokenRelated.uploadPhoto(tc, pbmF);
                 if (!pbmF.uploadStatusPassOrFail)
+                {
                     failed++;
+                    utilityFn.saveChecksumInfoRemoteForFailedAttempts("failedCount", pbmF);
+                    pbmServiceTokenRelated.refreshTokenDuringUpload(tc);
+                }
                 done++;
                 getStatusMessageAfterLoadInfo(pbmF);
                 this.Invoke((MethodInvoker)delegate
@@ -717,8 +725,8 @@ namespace ObreNex
                     return;
                 getDedupeStatusMessage(true);
 
-                string strSql = "select * from pbmHttpUrl WHERE dedupeProcessed = '0' AND pbmUserEmail ='" + escapeSql(staticGlobalConst.pbmUserObj.pbmLoginEmail) + "'";
-                DataSet dsUploaded = pbmSqliteHelper.readerQuery(strSql);
+                string strSql = "select * from pbmHttpUrl WHERE dedupeProcessed = '0' AND pbmUserEmail = @email";
+                DataSet dsUploaded = pbmSqliteHelper.readerQuery(strSql, new SqliteParameter("@email", staticGlobalConst.pbmUserObj.pbmLoginEmail));
                 // Keeps only rows of the default account of a service whose dedupe flag is set;
                 // walked backwards because RemoveAt shifts later rows.
                 for (int irow = dsUploaded.Tables[0].Rows.Count - 1; irow >= 0; irow--)
@@ -773,16 +781,16 @@ namespace ObreNex
                             utilityFn.saveToMyComputer(drrr["url"].ToString(), tmpFileSaveName);
                             // Duplicates must match in content, account and album.
                             chksm = utilityFn.calculateChecksum(tmpFileSaveName) + "_" + drrr["sourceActUserId"].ToString() + "_" + drrr["albumName"].ToString();
-                            strSql = "UPDATE  pbmHttpUrl SET  checksum = '" + escapeSql(chksm) + "', picSize = " + new FileInfo(tmpFileSaveName).Length + " WHERE pbmHttpUrlId = " + drrr["pbmHttpUrlId"].ToString();
-                            pbmSqliteHelper.insertDeleteUpdateQuery(strSql);
+                            strSql = "UPDATE  pbmHttpUrl SET  checksum = @checksum, picSize = @size WHERE pbmHttpUrlId = @id";
+                            pbmSqliteHelper.insertDeleteUpdateQuery(strSql, new SqliteParameter("@checksum", chksm), new SqliteParameter("@size", new FileInfo(tmpFileSaveName).Length), new SqliteParameter("@id", drrr["pbmHttpUrlId"]));
                         }
                         else
                         {
                             chksm = drrr["checksum"].ToString();
                         }
 
-                        strSql = "select count(*) from pbmHttpUrl WHERE deDuped = '0' AND checksum ='" + escapeSql(chksm) + "'";
-                        if (Convert.ToInt32(pbmSqliteHelper.scalarQuery(strSql)) > 1)
+                        strSql = "select count(*) from pbmHttpUrl WHERE deDuped = '0' AND checksum = @checksum";
+                        if (Convert.ToInt32(pbmSqliteHelper.scalarQuery(strSql, new SqliteParameter("@checksum", chksm))) > 1)
                         {
                             string ext = "." + (drrr["photoVideoTitle"].ToString().Split('.')[1]).ToUpper();
                             pbmFiles pbmUploadFd = new pbmFiles(drrr["accountType"].ToString(), drrr["url"].ToString(), utilityFn.isExtensionPhoto(ext), false, staticGlobalConst.dedeupeIgnoreThisAlbumName, utilityFn.getDefaultUserId(drrr["accountType"].ToString()), false, "", drrr["photoId"].ToString(), drrr["folderId"].ToString(), drrr["sourceActUserId"].ToString(), drrr["accountType"].ToString(), drrr["photoVideoTitle"].ToString());
@@ -792,8 +800,8 @@ namespace ObreNex
                         {
                             // A unique row is only marked processed; it still counts as a
                             // possible match for later rows.
-                            strSql = "UPDATE  pbmHttpUrl SET  dedupeProcessed = '1' WHERE pbmHttpUrlId = " + drrr["pbmHttpUrlId"].ToString();
-                            pbmSqliteHelper.insertDeleteUpdateQuery(strSql);
+                            strSql = "UPDATE  pbmHttpUrl SET  dedupeProcessed = '1' WHERE pbmHttpUrlId = @id";
+                            pbmSqliteHelper.insertDeleteUpdateQuery(strSql, new SqliteParameter("@id", drrr["pbmHttpUrlId"]));
                         }
                         getDedupeStatusMessage(false);
                     }

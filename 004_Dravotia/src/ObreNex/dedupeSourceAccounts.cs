@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DravoTia;
 using DravoTia.belsaRen;
+using Mono.Data.Sqlite;
 
 namespace ObreNex
 {
@@ -51,11 +52,6 @@ namespace ObreNex
             }
         }
 
-        static string sqlEscape(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         void setCheckboxEnabledDisabled(TokenCl LiTc, CheckBox chkbx)
         {
             try
@@ -63,8 +59,8 @@ namespace ObreNex
                 chkbx.Enabled = LiTc != null;
                 if (LiTc != null)
                 {
-                    string strQuery = "select count(lPathPhotoId) from lPathPhoto where fullPath = '" + sqlEscape(chkbx.Text) + "' AND pbmUserId = '" + staticGlobalConst.pbmUserObj.pbmLoginId + "' AND photoOrVideo = '1'";
-                    chkbx.Checked = Convert.ToInt16(pbmSqliteHelper.scalarQuery(strQuery)) != 0;
+                    string strQuery = "select count(lPathPhotoId) from lPathPhoto where fullPath = @fullPath AND pbmUserId = @userId AND photoOrVideo = '1'";
+                    chkbx.Checked = Convert.ToInt16(pbmSqliteHelper.scalarQuery(strQuery, new SqliteParameter("@fullPath", chkbx.Text), new SqliteParameter("@userId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()))) != 0;
                 }
             }
             catch (Exception ex)
@@ -98,8 +94,8 @@ namespace ObreNex
                     }
                     else
                     {
-                        string strQueryDelete = "delete FROM lPathPhoto WHERE pbmUserId = '" + staticGlobalConst.pbmUserObj.pbmLoginId + "' AND fullPath = '" + sqlEscape(source) + "' AND photoOrVideo = '1'";
-                        pbmSqliteHelper.insertDeleteUpdateQuery(strQueryDelete);
+                        string strQueryDelete = "delete FROM lPathPhoto WHERE pbmUserId = @userId AND fullPath = @fullPath AND photoOrVideo = '1'";
+                        pbmSqliteHelper.insertDeleteUpdateQuery(strQueryDelete, new SqliteParameter("@userId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()), new SqliteParameter("@fullPath", source));
                     }
                 });
             }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 using DravoTia;
+using Mono.Data.Sqlite;
 
 namespace ObreNex
 {
@@ -83,8 +84,8 @@ namespace ObreNex
                     Invoke((MethodInvoker)delegate { addRemoveCheckBoxValue(false); });
                     enabled = false;
                 }
-                string query = "update pbmIndividualSetting SET " + accountType.ToLower() + "Dedupe = '" + (enabled ? 1 : 0) + "' WHERE pbmLoginId ='" + staticGlobalConst.pbmUserObj.pbmLoginId + "'";
-                pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                string query = "update pbmIndividualSetting SET " + accountType.ToLower() + "Dedupe = @value WHERE pbmLoginId = @loginId";
+                pbmSqliteHelper.insertDeleteUpdateQuery(query, new SqliteParameter("@value", enabled ? "1" : "0"), new SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
                 switch (accountType)
                 {
                     case "FLICKR": staticGlobalConst.pbmUserObj.flickrDedupe = enabled; break;
