@@ -359,7 +359,7 @@ namespace DravoTia
             }
         }
 
-        public long getTotalBytesRemaining(List<pbmFiles> liPbmFile, bool photoOrVideo)
+        public static long getTotalBytesRemaining(List<pbmFiles> liPbmFile, bool photoOrVideo)
         {
             long bytesLeft = 0;
             long bytesLeft0 = 0;
@@ -380,7 +380,7 @@ namespace DravoTia
             }
             return bytesLeft0;
         }
-        public string getSecsRemainingText(TimeSpan tsApproxToUploadAllPic)
+        public static string getSecsRemainingText(TimeSpan tsApproxToUploadAllPic)
         {
             try
             {
@@ -468,7 +468,7 @@ namespace DravoTia
             }
             return "";
         }
-        public int getUploadedPics(List<pbmFiles> liPbmFile)
+        public static int getUploadedPics(List<pbmFiles> liPbmFile)
         {
             try
             {
@@ -489,7 +489,7 @@ namespace DravoTia
                 return 0;
             }            
         }
-        public double getUploadedPicsBytes(List<pbmFiles> liPbmFile)
+        public static double getUploadedPicsBytes(List<pbmFiles> liPbmFile)
         {
             try
             {

@@ -291,61 +291,11 @@ namespace ObreNex
             return true;
         }
 
-        /// <summary>
-        /// Bytes of the files not yet tried.
-        /// </summary>
-        public long getTotalBytesRemaining(List<pbmFiles> liPbmFile, bool photoOrVideo)
-        {
-            long bytesLeft0 = 0;
-            try
-            {
-                foreach (pbmFiles i in liPbmFile)
-                {
-                    if (i.uploadTryCount == 0)
-                        bytesLeft0 = bytesLeft0 + i.sizeOfFile;
-                }
-            }
-            catch (Exception ex)
-            {
-                utilityFn.pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString() + " > " + ex.StackTrace, ex);
-            }
-            return bytesLeft0;
-        }
-
-        public string getSecsRemainingText(TimeSpan tsApproxToUploadAllPic)
-        {
-            if (tsApproxToUploadAllPic.TotalSeconds == 0)
-                return "";
-            else if (tsApproxToUploadAllPic.Days > 0)
-                return tsApproxToUploadAllPic.Days + " day " + tsApproxToUploadAllPic.Hours + " hours to go.";
-            else if (tsApproxToUploadAllPic.Hours == 0 && tsApproxToUploadAllPic.Minutes == 0)
-                return tsApproxToUploadAllPic.Seconds + " secs to go.";
-            else if (tsApproxToUploadAllPic.Hours == 0)
-                return tsApproxToUploadAllPic.Minutes + " mins " + tsApproxToUploadAllPic.Seconds + " secs to go.";
-            return tsApproxToUploadAllPic.Hours + " hrs " + tsApproxToUploadAllPic.Minutes + " mins to go.";
-        }
-
-        public int getUploadedPics(List<pbmFiles> liPbmFile)
-        {
-            int tried = 0;
-            foreach (pbmFiles i in liPbmFile)
-            {
-                if (i.uploadTryCount > 0)
-                    tried = tried + 1;
-            }
-            return tried;
-        }
-
-        public double getUploadedPicsBytes(List<pbmFiles> liPbmFile)
-        {
-            double bytesTried = 0;
-            foreach (pbmFiles i in liPbmFile)
-            {
-                if (i.uploadTryCount > 0)
-                    bytesTried = bytesTried + i.sizeOfFile;
-            }
-            return bytesTried;
-        }
+        // The upload progress figures are the Mac controller's own (static) computations.
+        public long getTotalBytesRemaining(List<pbmFiles> liPbmFile, bool photoOrVideo) { return MainWindowController.getTotalBytesRemaining(liPbmFile, photoOrVideo); }
+        public string getSecsRemainingText(TimeSpan tsApproxToUploadAllPic) { return MainWindowController.getSecsRemainingText(tsApproxToUploadAllPic); }
+        public int getUploadedPics(List<pbmFiles> liPbmFile) { return MainWindowController.getUploadedPics(liPbmFile); }
+        public double getUploadedPicsBytes(List<pbmFiles> liPbmFile) { return MainWindowController.getUploadedPicsBytes(liPbmFile); }
 
         public void getVideoStatusMessage(bool beforeUpload, bool photoOrVideo)
         {
