@@ -1,6 +1,6 @@
 // Stand-in for the BoxApi.V2 library (the Box content API client), with only the members DravoTia calls.
 // It works on a local store: $DRAVOTIA_CLOUD/box/<user id>/<folder>/.../<file>. The access token names its
-// user (a token is handed out for a user id and is that id). The root folder has the id "0"; every other
+// user (the token is that id, or "<id>~..." as the stand-in server's sign-in issues them). The root folder has the id "0"; every other
 // folder or file has as id its path below the user folder, e.g. "TRIPS/ROME/a.jpg".
 // Uploads do not go through this library: the program posts them to upload.box.com with RestSharp.
 using System;
@@ -50,7 +50,7 @@ namespace BoxApi.V2
 
         public BoxManager(string accessToken)
         {
-            userId = accessToken;
+            userId = accessToken.Split('~')[0];
             root = Path.GetFullPath(Path.Combine(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD"), "box", userId));
             Directory.CreateDirectory(root);
         }

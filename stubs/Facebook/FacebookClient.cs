@@ -1,7 +1,9 @@
 // Stand-in for the Facebook C# SDK (FacebookClient and the Graph API), with only the members DravoTia calls.
 // It answers the Graph paths the program uses from a local store: $DRAVOTIA_CLOUD/facebook/<user id>/<album>/<file>;
-// videos posted to /me/videos go to the album "Videos". The access token names its user (a token is handed out
-// for a user id and is that id). Album and photo ids are the hex of the path below the user folder.
+// videos posted to /me/videos go to the album "Videos". The access token names its user (the token is that id, or
+// "<id>~..." as the stand-in server's sign-in issues them). Album and photo ids are the hex of the path below the
+// user folder; each upload gets a file name of its own in its album. Photo and video sources are the addresses
+// at which the stand-in server serves the store (http://cloud.standin.example/facebook/<user id>/<album>/original/<file>).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -55,7 +57,7 @@ namespace Facebook
 
         public FacebookClient(string accessToken)
         {
-            this.accessToken = accessToken;
+            this.accessToken = accessToken.Split('~')[0];
         }
 
         public event EventHandler<FacebookApiEventArgs> DeleteCompleted;
@@ -86,7 +88,7 @@ namespace Facebook
             {
                 foreach (string file in Directory.Exists(UserDir) ? Directory.GetFiles(UserDir, "*", SearchOption.AllDirectories).Where(IsVideo).OrderBy(f => f).ToArray() : new string[0])
                 {
-                    data.Add(new JsonObject { { "id", Id(file.Substring(UserDir.Length + 1)) }, { "source", new Uri(file).AbsoluteUri }, { "created_time", Time(file) } });
+                    data.Add(new JsonObject { { "id", Id(file.Substring(UserDir.Length + 1)) }, { "source", Url(file) }, { "created_time", Time(file) } });
                 }
             }
             else if (parts.Length == 2 && !me && parts[1] == "photos")
@@ -94,7 +96,7 @@ namespace Facebook
                 string album = FullPath(parts[0]);
                 foreach (string file in Directory.GetFiles(album).Where(f => !IsVideo(f)).OrderBy(f => f))
                 {
-                    var image = new JsonObject { { "source", new Uri(file).AbsoluteUri } };
+                    var image = new JsonObject { { "source", Url(file) } };
                     data.Add(new JsonObject { { "id", Id(Path.GetFileName(album) + "/" + Path.GetFileName(file)) }, { "name", Path.GetFileName(file) }, { "images", new List<object> { image } }, { "created_time", Time(file) } });
                 }
             }
@@ -135,6 +137,11 @@ namespace Facebook
             FacebookMediaObject media = parameters.Values.OfType<FacebookMediaObject>().First();
             byte[] bytes = media.GetValue();
             string fileName = Path.GetFileName(media.FileName);
+            for (int i = 1; File.Exists(Path.Combine(albumDir, fileName)); i++)
+            {
+                fileName = Path.GetFileNameWithoutExtension(media.FileName) + " (" + i + ")" + Path.GetExtension(media.FileName);
+            }
+
             DateTime start = DateTime.Now;
             using (FileStream output = File.Create(Path.Combine(albumDir, fileName)))
             {
@@ -192,6 +199,15 @@ namespace Facebook
         private static bool IsVideo(string file)
         {
             return VideoExtensions.Contains(Path.GetExtension(file).ToLower());
+        }
+
+        // The address at which the stand-in server serves a stored file.
+        private static string Url(string file)
+        {
+            string root = Path.GetFullPath(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD")).TrimEnd('/');
+            string[] parts = Path.GetFullPath(file).Substring(root.Length + 1).Split('/');
+            parts = parts.Take(parts.Length - 1).Concat(new[] { "original", parts.Last() }).ToArray();
+            return "http://cloud.standin.example/" + string.Join("/", parts.Select(Uri.EscapeDataString));
         }
 
         private static string Time(string path)

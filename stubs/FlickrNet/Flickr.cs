@@ -1,7 +1,10 @@
 // Stand-in for the FlickrNet library (the Flickr API client), with only the members DravoTia calls.
 // It works on a local store: $DRAVOTIA_CLOUD/flickr/<user id>/<photoset title>/<file>; an uploaded photo
-// lies in the user folder until it is put in a set. The auth token names its user (a token is handed out
-// for a user id and is that id). Photo and photoset ids are the hex of the path below the user folder.
+// lies in the user folder until it is put in a set. The auth token names its user (the token is that id, or
+// "<id>~..." as the stand-in server's sign-in issues them). Each upload gets a file name of its own in the user's
+// tree; a photo's id is the hex of that name, so it stays when the photo goes into a set; a photoset's id is the
+// hex of its title. Photo addresses are those the stand-in server serves from the store
+// (http://cloud.standin.example/flickr/<user id>/<set>/original/<file>).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -94,7 +97,7 @@ namespace FlickrNet
 
         private string UserDir
         {
-            get { return Path.Combine(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD"), "flickr", AuthToken); }
+            get { return Path.Combine(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD"), "flickr", AuthToken.Split('~')[0]); }
         }
 
         public string AuthGetFrob()
@@ -116,7 +119,8 @@ namespace FlickrNet
                 throw new Exception("Invalid auth token");
             }
 
-            return new Auth { User = new FoundUser { UserId = token, UserName = token } };
+            string user = token.Split('~')[0];
+            return new Auth { User = new FoundUser { UserId = user, UserName = user } };
         }
 
         public UserStatus PeopleGetUploadStatus()
@@ -150,16 +154,11 @@ namespace FlickrNet
 
         public void PhotosetsAddPhoto(string photosetId, string photoId)
         {
-            string source = FullPath(photoId);
+            string source = PhotoPath(photoId);
             string target = Path.Combine(FullPath(photosetId), Path.GetFileName(source));
             if (File.Exists(target))
             {
                 throw new Exception("Photo already in set");
-            }
-
-            if (!File.Exists(source))
-            {
-                throw new Exception("Photo not found");
             }
 
             File.Move(source, target);
@@ -168,16 +167,15 @@ namespace FlickrNet
         public PhotosetPhotoCollection PhotosetsGetPhotos(string photosetId, int page, int perPage)
         {
             var photos = new PhotosetPhotoCollection();
-            string title = Path.GetFileName(FullPath(photosetId));
             foreach (string file in Directory.GetFiles(FullPath(photosetId)).OrderBy(f => f).Skip((page - 1) * perPage).Take(perPage))
             {
                 photos.Add(new Photo
                 {
-                    PhotoId = Id(title + "/" + Path.GetFileName(file)),
+                    PhotoId = Id(Path.GetFileName(file)),
                     Title = Path.GetFileNameWithoutExtension(file),
                     DateTaken = File.GetLastWriteTime(file),
                     Media = IsVideo(file) ? "video" : "photo",
-                    OriginalUrl = new Uri(file).AbsoluteUri
+                    OriginalUrl = Url(file)
                 });
             }
 
@@ -186,25 +184,14 @@ namespace FlickrNet
 
         public SizeCollection PhotosGetSizes(string photoId)
         {
-            string file = FullPath(photoId);
-            if (!File.Exists(file))
-            {
-                throw new Exception("Photo not found");
-            }
-
+            string file = PhotoPath(photoId);
             bool video = IsVideo(file);
-            return new SizeCollection { new Size { Label = video ? "Video Original" : "Original", Source = new Uri(file).AbsoluteUri, MediaType = video ? MediaType.Videos : MediaType.Photos } };
+            return new SizeCollection { new Size { Label = video ? "Video Original" : "Original", Source = Url(file), MediaType = video ? MediaType.Videos : MediaType.Photos } };
         }
 
         public void PhotosDelete(string photoId)
         {
-            string file = FullPath(photoId);
-            if (!File.Exists(file))
-            {
-                throw new Exception("Photo not found");
-            }
-
-            File.Delete(file);
+            File.Delete(PhotoPath(photoId));
         }
 
         // The local store keeps no permissions, so there is nothing to set.
@@ -216,6 +203,12 @@ namespace FlickrNet
         {
             Directory.CreateDirectory(UserDir);
             string name = Path.GetFileName(filename);
+            var taken = new HashSet<string>(Directory.GetFiles(UserDir, "*", SearchOption.AllDirectories).Select(Path.GetFileName));
+            for (int i = 1; taken.Contains(name); i++)
+            {
+                name = Path.GetFileNameWithoutExtension(filename) + " (" + i + ")" + Path.GetExtension(filename);
+            }
+
             DateTime start = DateTime.Now;
             using (FileStream input = File.OpenRead(filename))
             using (FileStream output = File.Create(Path.Combine(UserDir, name)))
@@ -238,6 +231,28 @@ namespace FlickrNet
         private static bool IsVideo(string file)
         {
             return VideoExtensions.Contains(Path.GetExtension(file).ToLower());
+        }
+
+        // The photo of an id, in the user folder or in one of its sets.
+        private string PhotoPath(string photoId)
+        {
+            string name = Path.GetFileName(FullPath(photoId));
+            string file = Directory.Exists(UserDir) ? Directory.GetFiles(UserDir, "*", SearchOption.AllDirectories).FirstOrDefault(f => Path.GetFileName(f) == name) : null;
+            if (file == null)
+            {
+                throw new Exception("Photo not found");
+            }
+
+            return file;
+        }
+
+        // The address at which the stand-in server serves a stored file.
+        private static string Url(string file)
+        {
+            string root = Path.GetFullPath(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD")).TrimEnd('/');
+            string[] parts = Path.GetFullPath(file).Substring(root.Length + 1).Split('/');
+            parts = parts.Take(parts.Length - 1).Concat(new[] { "original", parts.Last() }).ToArray();
+            return "http://cloud.standin.example/" + string.Join("/", parts.Select(Uri.EscapeDataString));
         }
 
         private static string Id(string relativePath)

@@ -1,7 +1,8 @@
 // Stand-in for the Google Drive v2 client of the Google APIs client (Google.Apis.Drive.v2), with only the members
 // DravoTia calls. It works on a local store: $DRAVOTIA_CLOUD/googledrive/<user id>/<folder>/.../<file>. A request
-// acts for the user of the service's authenticator (a token is handed out for a user id and is that id). The root
-// folder has the id "root"; every other folder or file has as id its path below the user folder, e.g. "TRIPS/ROME/a.jpg".
+// acts for the user of the service's authenticator (the token is that user id, or "<id>~..." as the stand-in server's
+// sign-in issues them). The root folder has the id "root"; every other folder or file has as id its path below the
+// user folder, e.g. "TRIPS/ROME/a.jpg"; a new file whose title is taken in its folder is stored as "a (1).jpg".
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,7 +45,7 @@ namespace Google.Apis.Drive.v2
                     throw new UnauthorizedAccessException("Google Drive: 401 Unauthorized, no access token");
                 }
 
-                string root = Path.Combine(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD"), "googledrive", token);
+                string root = Path.Combine(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD"), "googledrive", token.Split('~')[0]);
                 Directory.CreateDirectory(root);
                 return root;
             }
@@ -72,11 +73,17 @@ namespace Google.Apis.Drive.v2
             };
         }
 
-        // The folder a new file goes to: its first parent, else the root.
+        // The folder a new file goes to: its first parent, else the root; a file never takes the place of another.
         internal string TargetPath(File body)
         {
             string parentId = body.Parents != null && body.Parents.Count > 0 ? body.Parents[0].Id : "root";
-            return Path.Combine(FullPath(parentId), body.Title);
+            string path = Path.Combine(FullPath(parentId), body.Title);
+            for (int i = 1; body.MimeType != FolderMimeType && (System.IO.File.Exists(path) || Directory.Exists(path)); i++)
+            {
+                path = Path.Combine(FullPath(parentId), Path.GetFileNameWithoutExtension(body.Title) + " (" + i + ")" + Path.GetExtension(body.Title));
+            }
+
+            return path;
         }
     }
 

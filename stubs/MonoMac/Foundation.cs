@@ -144,7 +144,7 @@ namespace MonoMac.Foundation
 
     public class NSHttpCookie : NSObject { }
 
-    // Nothing here loads pages, so no cookie is ever stored.
+    // The stand-in pages set no cookies, so none is ever stored.
     public class NSHttpCookieStorage : NSObject
     {
         public static readonly NSHttpCookieStorage SharedStorage = new NSHttpCookieStorage();

@@ -1,6 +1,11 @@
 // Stand-in for MonoMac (the Cocoa binding): MonoMac.WebKit, with only the members the Mac program calls.
-// A web view fetches nothing: it records the address it is sent to and raises its load events with it.
+// A web view loads its page as a browser would, on a worker thread: through WebRequest's default proxy
+// (http_proxy), following redirects (a fragment is kept when the new address has none). When the last page
+// has arrived, whatever its status, MainFrameUrl is that page's address and FinishedLoad is raised on the
+// main-thread loop, as Cocoa does. Nothing is drawn; a page that cannot be reached raises no event.
 using System;
+using System.IO;
+using System.Net;
 using MonoMac.AppKit;
 using MonoMac.Foundation;
 
@@ -13,6 +18,7 @@ namespace MonoMac.WebKit
     public class WebView : NSView
     {
         string url;
+        int loadNumber;
 
         public WebView() { MainFrame = new WebFrame(this); }
 
@@ -22,14 +28,64 @@ namespace MonoMac.WebKit
         public NSObject WeakUIDelegate { get; set; }
         public event EventHandler<WebFrameEventArgs> FinishedLoad;
 
-        // The page "loads" later on the main thread, as in Cocoa (at once when no main loop runs).
         public string MainFrameUrl
         {
             get { return url; }
             set
             {
                 url = value;
-                NSApplication.Post(() => { if (FinishedLoad != null) FinishedLoad(this, new WebFrameEventArgs()); }, false);
+                int load = System.Threading.Interlocked.Increment(ref loadNumber);
+                System.Threading.ThreadPool.QueueUserWorkItem(_ => this.load(value, load));
+            }
+        }
+
+        // While it loads, MainFrameUrl is the address asked for. A newer load started meanwhile wins, as a browser drops the page it was loading.
+        void load(string address, int load)
+        {
+            try
+            {
+                for (int hop = 0; hop < 20; hop++)
+                {
+                    var request = (HttpWebRequest)WebRequest.Create(address);
+                    request.AllowAutoRedirect = false;
+                    request.UserAgent = "Mozilla/5.0 (Macintosh) AppleWebKit (stand-in)";
+                    HttpWebResponse response;
+                    try
+                    {
+                        response = (HttpWebResponse)request.GetResponse();
+                    }
+                    catch (WebException ex)
+                    {
+                        if (ex.Response == null)
+                            return;
+                        response = (HttpWebResponse)ex.Response;
+                    }
+                    using (response)
+                    {
+                        string location = response.Headers["Location"];
+                        if ((int)response.StatusCode / 100 == 3 && location != null)
+                        {
+                            Uri next = new Uri(new Uri(address), location);
+                            string fragment = new Uri(address).Fragment;
+                            address = next.Fragment.Length == 0 && fragment.Length > 0 ? next.AbsoluteUri + fragment : next.AbsoluteUri;
+                            continue;
+                        }
+                        new StreamReader(response.GetResponseStream()).ReadToEnd();
+                    }
+                    NSApplication.Post(() =>
+                    {
+                        if (load != loadNumber)
+                            return;
+                        url = address;
+                        if (FinishedLoad != null)
+                            FinishedLoad(this, new WebFrameEventArgs());
+                    }, false);
+                    return;
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("WebView: " + address + ": " + ex.Message);
             }
         }
     }

@@ -1,7 +1,9 @@
 // Stand-in for the PhotobucketNet library (the Photobucket API client), with only the members DravoTia
 // calls. It works on a local store: $DRAVOTIA_CLOUD/photobucket/<user name>/<album path>/<file>. The base
 // album is the user folder; album paths are "<user name>/<album>/...". A user token names its user (a token
-// is handed out for a user id and is that id), so a token without a user name signs in that user.
+// is handed out for a user id and is that id), so a token without a user name signs in that user. Each upload
+// gets a file name of its own in its album; media addresses are those at which the stand-in server serves the
+// store (http://cloud.standin.example/photobucket/<user>/<album>/original/<file>).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -156,7 +158,7 @@ namespace PhotobucketNet
             {
                 foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f))
                 {
-                    string url = new Uri(file).AbsoluteUri;
+                    string url = Url(file);
                     items.Add(new MediaItem { Title = System.IO.Path.GetFileName(file), Url = url, BrowserUrl = url, UploadDate = File.GetLastWriteTime(file) });
                 }
             }
@@ -189,6 +191,11 @@ namespace PhotobucketNet
         {
             string name = System.IO.Path.GetFileName(((FileStream)mediaItem.MediaStream).Name);
             string target = System.IO.Path.Combine(Root, album.Path, name);
+            for (int i = 1; File.Exists(target); i++)
+            {
+                target = System.IO.Path.Combine(Root, album.Path, System.IO.Path.GetFileNameWithoutExtension(name) + " (" + i + ")" + System.IO.Path.GetExtension(name));
+            }
+
             Stream input = mediaItem.MediaStream;
             using (FileStream output = File.Create(target))
             {
@@ -204,8 +211,17 @@ namespace PhotobucketNet
                 }
             }
 
-            string url = new Uri(target).AbsoluteUri;
+            string url = Url(target);
             return new MediaItem { Title = mediaItem.Title, Description = mediaItem.Description, Url = url, BrowserUrl = url, UploadDate = File.GetLastWriteTime(target) };
+        }
+
+        // The address at which the stand-in server serves a stored file.
+        private static string Url(string file)
+        {
+            string root = System.IO.Path.GetFullPath(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD")).TrimEnd('/');
+            string[] parts = System.IO.Path.GetFullPath(file).Substring(root.Length + 1).Split('/');
+            parts = parts.Take(parts.Length - 1).Concat(new[] { "original", parts.Last() }).ToArray();
+            return "http://cloud.standin.example/" + string.Join("/", parts.Select(Uri.EscapeDataString));
         }
     }
 }

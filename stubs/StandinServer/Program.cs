@@ -1,5 +1,6 @@
 // Stand-in for the outside hosts that the DravoTia programs call over http and https (the product's own
-// server, the update/download hosts, the status and activity hosts) and for the SMTP server they mail to.
+// server, the update/download hosts, the status and activity hosts, the photo services' web APIs and
+// sign-in pages, one file each) and for the SMTP server they mail to.
 // The programs reach it unchanged through http_proxy: plain http arrives as an absolute-URI request, https
 // as CONNECT host:443, after which the TLS session is terminated here with the certificate that
 // stubs/with-standins makes. A host it does not play gets 502, never a pass-through.
@@ -23,7 +24,14 @@ namespace StandinServer
         public Uri url;
         public Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         public string body = string.Empty;
+        public byte[] bodyBytes = new byte[0];
         public string remoteIp;
+
+        // The query (and for a form post, the body) values by name.
+        public System.Collections.Specialized.NameValueCollection query
+        {
+            get { return System.Web.HttpUtility.ParseQueryString(url.Query); }
+        }
     }
 
     public class pbmReply
@@ -31,6 +39,7 @@ namespace StandinServer
         public int status;
         public string contentType;
         public byte[] body;
+        public Dictionary<string, string> headers = new Dictionary<string, string>();
 
         public pbmReply(int status, string contentType, byte[] body)
         {
@@ -41,6 +50,19 @@ namespace StandinServer
 
         public pbmReply(int status, string text) : this(status, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(text))
         {
+        }
+
+        // A redirect, as a sign-in page answers once it has approved.
+        public static pbmReply redirect(string location)
+        {
+            pbmReply reply = new pbmReply(302, "text/html", Encoding.UTF8.GetBytes("<html><body><a href=\"" + location + "\">continue</a></body></html>"));
+            reply.headers["Location"] = location;
+            return reply;
+        }
+
+        public static pbmReply json(int status, object value)
+        {
+            return new pbmReply(status, "application/json; charset=utf-8", Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(value)));
         }
     }
 
@@ -64,19 +86,27 @@ namespace StandinServer
             { "checkip.dyndns.org", checkIp },
             { "www.google.com", probe },
             { "google.com", probe },
+            { CloudStore.host, CloudStore.serve },
+            { "www.photosaver.example", CloudStore.redirectTarget },
+            { "www.flickr.com", FlickrAuthPages.handle },
+            { "api.flickr.com", FlickrAuthPages.handleApi },
+            { "api.dropbox.com", DropboxServer.handleApi },
+            { "api-content.dropbox.com", DropboxServer.handleContent },
+            { "www.dropbox.com", DropboxServer.handleWww },
         };
 
         static void Main(string[] args)
         {
             Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
             dataDir = Path.GetFullPath(args[0]);
+            CloudStore.root = Path.GetFullPath(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD") ?? Path.Combine(dataDir, "cloud"));
             serverCert = new X509Certificate2(args[3], string.Empty);
             TcpListener proxy = new TcpListener(IPAddress.Loopback, Convert.ToInt32(args[1]));
             TcpListener smtp = new TcpListener(IPAddress.Loopback, Convert.ToInt32(args[2]));
             proxy.Start();
             smtp.Start();
             new Thread(() => acceptLoop(smtp, serveSmtp)) { IsBackground = true }.Start();
-            Console.WriteLine("stand-in server: proxy 127.0.0.1:" + args[1] + ", smtp 127.0.0.1:" + args[2] + ", data " + dataDir);
+            Console.WriteLine("stand-in server: proxy 127.0.0.1:" + args[1] + ", smtp 127.0.0.1:" + args[2] + ", data " + dataDir + ", store " + CloudStore.root);
             acceptLoop(proxy, serveHttp);
         }
 
@@ -160,19 +190,40 @@ namespace StandinServer
                 stream.Write(cont, 0, cont.Length);
             }
             if (req.headers.TryGetValue("Content-Length", out value))
+                req.bodyBytes = readBytes(stream, Convert.ToInt32(value));
+            else if (req.headers.TryGetValue("Transfer-Encoding", out value) && value.ToLower() == "chunked")
             {
-                byte[] body = new byte[Convert.ToInt32(value)];
-                int read = 0;
-                while (read < body.Length)
+                MemoryStream body = new MemoryStream();
+                int size;
+                while ((size = Convert.ToInt32(readLine(stream).Split(';')[0].Trim(), 16)) > 0)
                 {
-                    int n = stream.Read(body, read, body.Length - read);
-                    if (n <= 0)
-                        break;
-                    read += n;
+                    byte[] chunk = readBytes(stream, size);
+                    body.Write(chunk, 0, chunk.Length);
+                    readLine(stream);
                 }
-                req.body = Encoding.UTF8.GetString(body, 0, read);
+                while (!string.IsNullOrEmpty(readLine(stream)))
+                {
+                }
+                req.bodyBytes = body.ToArray();
             }
+            req.body = Encoding.UTF8.GetString(req.bodyBytes);
             return req;
+        }
+
+        static byte[] readBytes(Stream stream, int length)
+        {
+            byte[] body = new byte[length];
+            int read = 0;
+            while (read < body.Length)
+            {
+                int n = stream.Read(body, read, body.Length - read);
+                if (n <= 0)
+                    break;
+                read += n;
+            }
+            if (read < length)
+                Array.Resize(ref body, read);
+            return body;
         }
 
         static string readLine(Stream stream)
@@ -190,7 +241,10 @@ namespace StandinServer
         static void writeReply(Stream stream, pbmRequest req, pbmReply reply)
         {
             string head = "HTTP/1.1 " + reply.status + " " + ((HttpStatusCode)reply.status) + "\r\nContent-Type: " + reply.contentType
-                + "\r\nContent-Length: " + reply.body.Length + "\r\nConnection: close\r\n\r\n";
+                + "\r\nContent-Length: " + reply.body.Length + "\r\nConnection: close\r\n";
+            foreach (KeyValuePair<string, string> header in reply.headers)
+                head += header.Key + ": " + header.Value + "\r\n";
+            head += "\r\n";
             byte[] headBytes = Encoding.ASCII.GetBytes(head);
             stream.Write(headBytes, 0, headBytes.Length);
             if (req.method != "HEAD")
@@ -214,7 +268,7 @@ namespace StandinServer
         }
 
         // The connectivity probe: reaching it means the network is up.
-        static pbmReply probe(pbmRequest req)
+        internal static pbmReply probe(pbmRequest req)
         {
             return new pbmReply(200, "text/html", Encoding.ASCII.GetBytes("<html><body>up</body></html>"));
         }
