@@ -93,6 +93,12 @@ namespace StandinServer
             { "api.dropbox.com", DropboxServer.handleApi },
             { "api-content.dropbox.com", DropboxServer.handleContent },
             { "www.dropbox.com", DropboxServer.handleWww },
+            { "oauth.live.com", SkyDriveServer.handleOAuth },
+            { "login.live.com", SkyDriveServer.handleOAuth },
+            { "apis.live.net", SkyDriveServer.handleApi },
+            { "api.foursquare.com", FoursquareServer.handleApi },
+            { "foursquare.com", FoursquareServer.handlePages },
+            { "api.instagram.com", InstagramServer.handle },
         };
 
         static void Main(string[] args)
