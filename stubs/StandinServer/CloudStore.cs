@@ -3,7 +3,9 @@
 // - The store is the one the library stand-ins (stubs/FlickrNet, stubs/Facebook ...) use: the folder named by
 //   DRAVOTIA_CLOUD (else <data>/cloud), one tree per service: <service>/<user>/<album>/<file>.
 // - Every stored photo is served at http://cloud.standin.example/<service>/<user>/<album>/<size>/<file>; the
-//   store keeps only originals, so every size name (original, s9999 ...) serves the stored file.
+//   store keeps only originals, so every size name (original, s9999 ...) serves the stored file. The addresses
+//   handed out name the size "original"; a caller that puts its own size before the file name (Picasa's
+//   .../original/s9999/<file>) gets the same file.
 // - A sign-in page signs in as the user named in <data>/signin/<service> (a text file; "alice" when absent).
 //   The tokens, codes and frobs it issues are kept in <data>/signin/tokens.json; each is "<user>~<random>", so
 //   that the library stand-ins, which take the part before "~" as the user, find the same store.
@@ -45,6 +47,8 @@ namespace StandinServer
             if (parts.Length < 4 || parts.Any(p => p == ".." || p == "."))
                 return new pbmReply(404, "not found");
             string file = Path.Combine(root, string.Join("/", parts.Take(parts.Length - 2)), parts.Last());
+            if (!File.Exists(file) && parts.Length > 4 && System.Text.RegularExpressions.Regex.IsMatch(parts[parts.Length - 3], "^(original|s[0-9]+)$"))
+                file = Path.Combine(root, string.Join("/", parts.Take(parts.Length - 3)), parts.Last());
             if (!File.Exists(file))
                 return new pbmReply(404, "not found");
             return new pbmReply(200, contentType(file), File.ReadAllBytes(file));

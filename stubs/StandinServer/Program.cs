@@ -84,7 +84,7 @@ namespace StandinServer
             { "www.photo-backup.example", serveFile },
             { "www.status.example", pbmProductServer.handleStatusReport },
             { "checkip.dyndns.org", checkIp },
-            { "www.google.com", probe },
+            { "www.google.com", GoogleServer.handleWww },
             { "google.com", probe },
             { CloudStore.host, CloudStore.serve },
             { "www.photosaver.example", CloudStore.redirectTarget },
@@ -99,6 +99,9 @@ namespace StandinServer
             { "api.foursquare.com", FoursquareServer.handleApi },
             { "foursquare.com", FoursquareServer.handlePages },
             { "api.instagram.com", InstagramServer.handle },
+            { "accounts.google.com", GoogleServer.handleAccounts },
+            { "www.googleapis.com", GoogleServer.handleApis },
+            { "picasaweb.google.com", PicasaServer.handle },
         };
 
         static void Main(string[] args)
@@ -162,7 +165,15 @@ namespace StandinServer
             }
             req.remoteIp = remoteIp;
             Func<pbmRequest, pbmReply> handler;
-            pbmReply reply = hosts.TryGetValue(req.url.Host, out handler) ? handler(req) : new pbmReply(502, "the stand-in server does not play " + req.url.Host);
+            pbmReply reply;
+            try
+            {
+                reply = hosts.TryGetValue(req.url.Host, out handler) ? handler(req) : new pbmReply(502, "the stand-in server does not play " + req.url.Host);
+            }
+            catch (Exception ex)
+            {
+                reply = new pbmReply(500, ex.Message);
+            }
             Console.WriteLine("stand-in server: " + req.method + " " + req.url + " -> " + reply.status);
             writeReply(stream, req, reply);
         }
@@ -212,7 +223,7 @@ namespace StandinServer
                 }
                 req.bodyBytes = body.ToArray();
             }
-            req.body = Encoding.UTF8.GetString(req.bodyBytes);
+            req.body = Encoding.UTF8.GetString(req.bodyBytes).TrimStart('\uFEFF');
             return req;
         }
 
