@@ -102,6 +102,8 @@ namespace StandinServer
             { "accounts.google.com", GoogleServer.handleAccounts },
             { "www.googleapis.com", GoogleServer.handleApis },
             { "picasaweb.google.com", PicasaServer.handle },
+            { "secure.smugmug.com", SmugMugServer.handleApi },
+            { "upload.smugmug.com", SmugMugServer.handleUpload },
         };
 
         static void Main(string[] args)
