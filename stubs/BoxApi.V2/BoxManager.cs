@@ -2,7 +2,8 @@
 // It works on a local store: $DRAVOTIA_CLOUD/box/<user id>/<folder>/.../<file>. The access token names its
 // user (the token is that id, or "<id>~..." as the stand-in server's sign-in issues them). The root folder has the id "0"; every other
 // folder or file has as id its path below the user folder, e.g. "TRIPS/ROME/a.jpg".
-// Uploads do not go through this library: the program posts them to upload.box.com with RestSharp.
+// Uploads do not go through this library: the program posts them to upload.box.com with RestSharp. A token refresh
+// goes, as in BoxApi.V2, to Box's OAuth 2.0 token endpoint (https://www.box.com/api/oauth2/token).
 using System;
 using System.IO;
 using System.Linq;
@@ -25,14 +26,34 @@ namespace BoxApi.V2.Authentication.OAuth2
 
     public class TokenProvider
     {
+        private readonly string clientId;
+        private readonly string clientSecret;
+        private readonly IWebProxy proxy;
+
         public TokenProvider(string clientId, string clientSecret, IWebProxy proxy = null, BoxManagerOptions options = BoxManagerOptions.None)
         {
+            this.clientId = clientId;
+            this.clientSecret = clientSecret;
+            this.proxy = proxy;
         }
 
-        // A refresh hands back a fresh token pair for the same user.
+        // A refresh asks Box's token endpoint (played by the stand-in server) for a fresh token pair of the same user.
         public OAuthToken RefreshAccessToken(string refreshToken)
         {
-            return new OAuthToken { AccessToken = refreshToken, RefreshToken = refreshToken };
+            using (var client = new WebClient())
+            {
+                if (proxy != null)
+                {
+                    client.Proxy = proxy;
+                }
+
+                var form = new System.Collections.Specialized.NameValueCollection
+                {
+                    { "grant_type", "refresh_token" }, { "refresh_token", refreshToken }, { "client_id", clientId }, { "client_secret", clientSecret }
+                };
+                Newtonsoft.Json.Linq.JObject answer = Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(client.UploadValues("https://www.box.com/api/oauth2/token", form)));
+                return new OAuthToken { AccessToken = (string)answer["access_token"], RefreshToken = (string)answer["refresh_token"] };
+            }
         }
     }
 }

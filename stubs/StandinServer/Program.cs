@@ -104,6 +104,8 @@ namespace StandinServer
             { "picasaweb.google.com", PicasaServer.handle },
             { "secure.smugmug.com", SmugMugServer.handleApi },
             { "upload.smugmug.com", SmugMugServer.handleUpload },
+            { "upload.box.com", BoxServer.handleUpload },
+            { "www.box.com", BoxServer.handleWww },
         };
 
         static void Main(string[] args)
