@@ -106,6 +106,8 @@ namespace StandinServer
             { "upload.smugmug.com", SmugMugServer.handleUpload },
             { "upload.box.com", BoxServer.handleUpload },
             { "www.box.com", BoxServer.handleWww },
+            { "graph.facebook.com", FacebookGraphServer.handle },
+            { "www.facebook.com", FacebookGraphServer.handleDialog },
         };
 
         static void Main(string[] args)
