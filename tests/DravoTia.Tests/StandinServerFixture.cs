@@ -19,6 +19,8 @@ namespace DravoTia.Tests
     {
         public readonly string dataDir = Path.Combine(Path.GetTempPath(), "dravotia-standin-" + Guid.NewGuid().ToString("N"));
         public readonly string proxyUrl;
+        public readonly string cloudDir;
+        public readonly int smtpPort = freePort();
         readonly Process script;
         readonly IWebProxy previousProxy = WebRequest.DefaultWebProxy;
 
@@ -29,11 +31,13 @@ namespace DravoTia.Tests
                 repoDir = Path.GetDirectoryName(repoDir.TrimEnd('/'));
             int port = freePort();
             proxyUrl = "http://127.0.0.1:" + port;
+            cloudDir = Path.Combine(dataDir, "cloud");
             // The script keeps the server up while its command (cat) runs, i.e. until Dispose closes cat's input.
             ProcessStartInfo psi = new ProcessStartInfo("bash", "\"" + Path.Combine(repoDir, "stubs", "with-standins") + "\" cat") { UseShellExecute = false, RedirectStandardInput = true };
             psi.EnvironmentVariables["STANDIN_DATA"] = dataDir;
             psi.EnvironmentVariables["STANDIN_PORT"] = port.ToString();
-            psi.EnvironmentVariables["STANDIN_SMTP_PORT"] = freePort().ToString();
+            psi.EnvironmentVariables["STANDIN_SMTP_PORT"] = smtpPort.ToString();
+            psi.EnvironmentVariables["DRAVOTIA_CLOUD"] = cloudDir;
             script = Process.Start(psi);
             for (int i = 0; i < 600 && !script.HasExited; i++)
             {
