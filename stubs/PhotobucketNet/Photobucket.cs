@@ -1,7 +1,8 @@
 // Stand-in for the PhotobucketNet library (the Photobucket API client), with only the members DravoTia
 // calls. It works on a local store: $DRAVOTIA_CLOUD/photobucket/<user name>/<album path>/<file>. The base
 // album is the user folder; album paths are "<user name>/<album>/...". A user token names its user (a token
-// is handed out for a user id and is that id), so a token without a user name signs in that user. Each upload
+// is handed out for a user id and is that id, or "<id>~..." from the stand-in server's sign-in page), so a token
+// without a user name signs in that user. Each upload
 // gets a file name of its own in its album; media addresses are those at which the stand-in server serves the
 // store (http://cloud.standin.example/photobucket/<user>/<album>/original/<file>).
 using System;
@@ -102,7 +103,7 @@ namespace PhotobucketNet
 
             if (string.IsNullOrEmpty(userToken.Username))
             {
-                userToken.Username = userToken.Token;
+                userToken.Username = userToken.Token.Split('~')[0];
             }
 
             userToken.Subdomain = "api.photobucket.com";

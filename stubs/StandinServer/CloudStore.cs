@@ -9,7 +9,7 @@
 // - A sign-in page signs in as the user named in <data>/signin/<service> (a text file; "alice" when absent).
 //   The tokens, codes and frobs it issues are kept in <data>/signin/tokens.json; each is "<user>~<random>", so
 //   that the library stand-ins, which take the part before "~" as the user, find the same store.
-// - www.photosaver.example, the address the sign-in flows send the browser back to, answers a plain page.
+// - www.photosaver.example and www.dravotia.example, where the sign-in flows send the browser back, answer a plain page.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -108,6 +108,8 @@ namespace StandinServer
             { "www.box.com", BoxServer.handleWww },
             { "graph.facebook.com", FacebookGraphServer.handle },
             { "www.facebook.com", FacebookGraphServer.handleDialog },
+            { "photobucket.com", PhotobucketLoginPages.handle },
+            { "www.dravotia.example", CloudStore.redirectTarget },
         };
 
         static void Main(string[] args)
