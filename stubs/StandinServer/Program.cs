@@ -71,7 +71,7 @@ namespace StandinServer
         public static string dataDir;
         static X509Certificate2 serverCert;
 
-        // The hosts played, by name; the photo services' endpoints join this table in their own issues.
+X
         static Dictionary<string, Func<pbmRequest, pbmReply>> hosts = new Dictionary<string, Func<pbmRequest, pbmReply>>(StringComparer.OrdinalIgnoreCase)
         {
             { "api.photovault.example", pbmProductServer.handle },
