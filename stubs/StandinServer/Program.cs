@@ -71,7 +71,7 @@ namespace StandinServer
         public static string dataDir;
         static X509Certificate2 serverCert;
 
-X
+        // The hosts played, by name; each photo service is played by a file of its own (DropboxServer.cs ...).
         static Dictionary<string, Func<pbmRequest, pbmReply>> hosts = new Dictionary<string, Func<pbmRequest, pbmReply>>(StringComparer.OrdinalIgnoreCase)
         {
             { "api.photovault.example", pbmProductServer.handle },
