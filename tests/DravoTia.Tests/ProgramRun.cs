@@ -144,6 +144,14 @@ partial class Driver {
             config = Regex.Replace(config, "(key=\"smtpHost\" value=\")[^\"]*", "${1}127.0.0.1");
             File.WriteAllText(exe + ".config", Regex.Replace(config, "(key=\"smtpPort\" value=\")[^\"]*", "${1}" + standins.smtpPort));
 
+            // Mono's trust store (where with-standins put the stand-in's CA) is read from HOME: the run's home gets a copy.
+            string store = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
+            foreach (string file in Directory.Exists(store) ? Directory.GetFiles(store, "*", SearchOption.AllDirectories) : new string[0])
+            {
+                string copy = Path.Combine(home, ".config", ".mono") + file.Substring(store.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy, true);
+            }
             var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
             start.EnvironmentVariables["HOME"] = home;
             start.EnvironmentVariables["DRAVOTIA_CLOUD"] = standins.cloudDir;
