@@ -559,6 +559,32 @@ namespace ObreNex
                 }
                 if (beforeUpload)
                     staticGlobalConst1.pbmUserObj.liFilesPhoto = utilityFn.getFilesToUpload(true);
+
+                // The status lines, as the video twin (getVideoStatusMessage) and the Mac program write them.
+                staticGlobalConst1.picsQueued.Clear();
+                List<pbmFiles> liPbmFiles = staticGlobalConst1.pbmUserObj.liFilesPhoto;
+                foreach (pbmFiles i in liPbmFiles)
+                {
+                    if (beforeUpload && !staticGlobalConst1.picsQueued.Contains(i.us_forUploadCheck_loginId_fileNameUrl_destId_folderName))
+                    {
+                        staticGlobalConst1.picsQueued.Add(i.us_forUploadCheck_loginId_fileNameUrl_destId_folderName);
+                        staticGlobalConst1.bytesQueuedPhoto = staticGlobalConst1.bytesQueuedPhoto + i.sizeOfFile;
+                    }
+                }
+                Func<Mono.Data.Sqlite.SqliteParameter> userId = () => new Mono.Data.Sqlite.SqliteParameter("@userId", staticGlobalConst1.pbmUserObj.pbmLoginId.ToString());
+                string dsTableTotal = pbmSqliteHelper.scalarQuery("select count(*) from lUpload where pbmUserId = @userId AND photoOrVideo='1' AND uploadStatusPassOrFail = '1' AND isMigrate = '0' AND isDedupe = '0'", userId()).ToString();
+                string dsTableTotalSize = pbmSqliteHelper.scalarQuery("select sum(sizeOfFile) from lUpload where pbmUserId = @userId AND photoOrVideo='1' AND uploadStatusPassOrFail = '1' AND isMigrate = '0' AND isDedupe = '0'", userId()).ToString();
+                if (dsTableTotalSize == "")
+                    dsTableTotalSize = "0";
+
+                this.Invoke((MethodInvoker)delegate
+                {
+                    if (beforeUpload)
+                        lblPhotoStatusLine1.Text = staticGlobalConst1.picsQueued.Count + (staticGlobalConst1.uploadAgainRequiredPhoto ? " plus photos [" : " photos [") + utilityFn.formatByteSize1dec(staticGlobalConst1.bytesQueuedPhoto) + "] queued for next upload.";
+                    else
+                        lblPhotoStatusLine1.Text = getUploadedPics(liPbmFiles) + "/" + liPbmFiles.Count + " photos [" + utilityFn.formatByteSize1dec(getUploadedPicsBytes(liPbmFiles)) + "/" + utilityFn.formatByteSize1dec(staticGlobalConst1.bytesQueuedPhoto) + "] uploaded.";
+                    lblPhotoStatusLine2.Text = dsTableTotal + " photos [" + utilityFn.formatByteSize1dec(Convert.ToDouble(dsTableTotalSize)) + "] uploaded so far.";
+                });
             }
             catch (Exception ex)
             {
