@@ -125,7 +125,11 @@ namespace StandinServer
             string[] parts = HttpUtility.UrlDecode(escapedPath ?? string.Empty).Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             if (parts.Any(p => p == ".." || p == "."))
                 throw new ArgumentException("bad path");
-            return parts.Length == 0 ? home : Path.Combine(home, string.Join("/", parts));
+            // Dropbox paths are case-insensitive: a part names the existing entry of any case.
+            string target = home;
+            foreach (string part in parts)
+                target = (Directory.Exists(target) ? Directory.GetFileSystemEntries(target).FirstOrDefault(e => string.Equals(Path.GetFileName(e), part, StringComparison.OrdinalIgnoreCase)) : null) ?? Path.Combine(target, part);
+            return target;
         }
 
         static string dropboxPath(string home, string target)

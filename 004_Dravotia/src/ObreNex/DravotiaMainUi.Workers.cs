@@ -20,6 +20,8 @@ namespace ObreNex
         {
             try
             {
+                // The Box token provider first, as the Mac start makes it: validating a Box account refreshes through it.
+                staticGlobalConst.boxTokenProvider = new BoxApi.V2.Authentication.OAuth2.TokenProvider(staticGlobalConst.box_clientID, staticGlobalConst.box_clientSecret, null, BoxApi.V2.Model.Enum.BoxManagerOptions.None);
                 // Many uploads and downloads may run in parallel to one host.
                 ServicePointManager.DefaultConnectionLimit = 1000;
                 string updateQuery = "UPDATE pbmSetting SET handleWin32 = @handle where pbmSettingId = 1";
