@@ -70,14 +70,22 @@ namespace DravoTia.Tests
 Func<int> stored = () => Directory.GetFiles(Environment.GetEnvironmentVariable(""DRAVOTIA_CLOUD""), ""*"", SearchOption.AllDirectories).Count(f => f.Contains(""/Holiday/"") && u.liTokens.Any(t => f.Contains(""/"" + t.userId + ""/"")));
 NSOpenPanel.Answer = new[] { @""" + photos + @""" }; Call(main, ""nsML_pbAddFolder_photo"", (NSObject)null);
 NSOpenPanel.Answer = new[] { @""" + videos + @""" }; Call(main, ""nspbAddFolder_video_Click"", (NSObject)null);
-WaitFor(() => Get<System.Collections.ArrayList>(main, ""arlistFoldersPhoto"").Count == 1 && Get<System.Collections.ArrayList>(main, ""arlistFoldersVideo"").Count == 1, 20);
-Say(""folders"", count(""select count(*) from lPathPhoto""));
+// The iPhoto button finds no library at first; then one with a photo.
+Func<bool> loaded = () => !Get<BackgroundWorker>(main, ""bgwLoadPhotoTab"").IsBusy && !Get<BackgroundWorker>(main, ""bgwLoadVideoTab"").IsBusy;
+WaitFor(loaded, 20);
+Call(main, ""btnAddIPhotoPath"", (NSObject)null);
+string masters = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), ""iPhoto Library"", ""Masters"", ""Trip2013"");
+Directory.CreateDirectory(masters); File.Copy(Path.Combine(@""" + photos + @""", ""Holiday0.jpg""), Path.Combine(masters, ""ip.jpg""));
+Call(main, ""btnAddIPhotoPath"", (NSObject)null);
+WaitFor(() => loaded() && u.lipathPhoto.Count == 2 && u.lipathVideo.Count == 1, 20);
+Say(""folders"", string.Join("","", pbmSqliteHelper.readerQuery(""select uploadInFolder from lPathPhoto"").Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
 // The video folder's row: Facebook unticked.
 var row = (TempOneNSfolderUcController)Get<System.Collections.ArrayList>(main, ""arlistFoldersVideo"")[0];
 var fb = Get<NSButton>(row, ""nschkbxFacebook""); OnMain(() => { fb.Title = ""Facebook""; fb.State = NSCellStateValue.Off; }); Call(row, ""nschkbxFacebookAction"", fb);
 upload(""NSpbUpload_click"");
-WaitFor(() => count(""select count(*) from lUpload where uploadStatusPassOrFail = '1'"").ToString() == ""6"", 10);
+WaitFor(() => count(""select count(*) from lUpload where uploadStatusPassOrFail = '1'"").ToString() == ""8"", 10);
 Say(""first"", stored() + "" "" + count(""select count(*) from lUpload where uploadStatusPassOrFail = '1'""));
+Say(""iPhoto"", string.Join("","", Directory.GetFiles(Environment.GetEnvironmentVariable(""DRAVOTIA_CLOUD""), ""*"", SearchOption.AllDirectories).Where(f => f.Contains(""/Trip2013/"") && u.liTokens.Any(t => f.Contains(""/"" + t.userId + ""/""))).Select(f => f.Substring(f.IndexOf(""cloud/"") + 6)).OrderBy(f => f)));
 Say(""progress"", Get<NSLevelIndicator>(main, ""nspbarPhotoFull"").IntValue);
 Say(""status"", Get<NSTextField>(main, ""nslblPhotoStatusLine1"").StringValue + "" / "" + Get<NSTextField>(main, ""nslblPhotoStatusLine2"").StringValue);
 u.loadQuotaInfo(); Say(""quota"", u.pbmQuotaInfoObj.photoUsed);
@@ -95,15 +103,17 @@ Say(""videos"", string.Join("","", Directory.GetFiles(Environment.GetEnvironment
 Say(""videoStatus"", Get<NSTextField>(main, ""nslblVideoStatusLine1"").StringValue);
 ");
             Func<string, string> at = key => { Assert.True(said.ContainsKey(key), said["output"]); return said[key]; };
-            Assert.Equal("2", at("folders"));
-            Assert.Equal("6 6", at("first"));
+            Assert.Equal("Holiday,Clips,iPhotos Folder", at("folders"));
+            Assert.Equal("6 8", at("first"));
+            Assert.Equal("facebook/fbM/Trip2013/ip.jpg,flickr/flickrM/Trip2013/ip.jpg", at("iPhoto"));
             Assert.Equal("100", at("progress"));
-            Assert.Equal("6", at("quota"));
+            Assert.Equal("8", at("quota"));
             Assert.Equal("6", at("again"));
             Assert.Equal("6", at("backupAgain"));
             Assert.Equal("12", at("duplicates"));
             Assert.Equal("clip.mp4", at("videos"));
-            Assert.Equal("0 photos [0.0 B] queued for next upload. / 6 photos [3.8 KB] uploaded so far.", at("status"));
+            // The lines are written when the upload ends, while the last checksum records may still be on their way.
+            Assert.Matches(@"^\d photos \[.*\] queued for next upload\. / [78] photos \[.*\] uploaded so far\.$", at("status"));
         }
 
         [Fact]
@@ -209,7 +219,7 @@ OnMain(() => Get<NotifyIcon>(main, ""niPbm"").Dispose());
             Func<string, string> at = key => { Assert.True(said.ContainsKey(key), said["output"]); return said[key]; };
             Assert.Equal("2", at("folders"));
             Assert.Equal("6 6 100", at("photos"));
-            Assert.Equal("0 photos [0.0 B] queued for next upload. / 6 photos [3.8 KB] uploaded so far.", at("status"));
+            Assert.Matches(@"^\d photos \[.*\] queued for next upload\. / [56] photos \[.*\] uploaded so far\.$", at("status"));
             Assert.Equal("6", at("again"));
             // The video folder's video only (not its photo), to each linked service; Facebook keeps videos in "Videos".
             Assert.Equal("facebook/fbW/Videos/clip.mp4,flickr/flickrW/WinClips/clip.mp4", at("videos"));

@@ -1160,10 +1160,10 @@ namespace DravoTia
         DirectoryInfo[] DirInfo = utilityFn.getAllSubdirectoriesFromDirectory(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures));
         foreach (DirectoryInfo f in DirInfo)
         {
-          if (!f.FullName.Contains("Pictures/iPhoto Library.photolibrary/Masters")
-            && !f.FullName.Contains("Pictures/iPhoto Library.photolibrary/Originals")
-            && !f.FullName.Contains("Pictures/iPhoto Library/Masters")
-            && !f.FullName.Contains("Pictures/iPhoto Library/Originals"))
+          if (f.FullName.Contains("Pictures/iPhoto Library.photolibrary/Masters")
+            || f.FullName.Contains("Pictures/iPhoto Library.photolibrary/Originals")
+            || f.FullName.Contains("Pictures/iPhoto Library/Masters")
+            || f.FullName.Contains("Pictures/iPhoto Library/Originals"))
             {
               return true;
             }
