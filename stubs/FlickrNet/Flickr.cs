@@ -32,6 +32,7 @@ namespace FlickrNet
 
     public class Auth
     {
+        public string Token { get; set; }
         public FoundUser User { get; set; }
     }
 
@@ -110,6 +111,22 @@ namespace FlickrNet
             string perms = level.ToString().ToLower();
             byte[] hash = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(sharedSecret + "api_key" + apiKey + "frob" + frob + "perms" + perms));
             return "http://www.flickr.com/services/auth/?api_key=" + apiKey + "&perms=" + perms + "&frob=" + frob + "&api_sig=" + Hex(hash);
+        }
+
+        // The one call of the sign-in that goes to Flickr itself (the stand-in server plays it): the token of an
+        // approved frob.
+        public Auth AuthGetToken(string frob)
+        {
+            byte[] hash = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(sharedSecret + "api_key" + apiKey + "frob" + frob + "methodflickr.auth.getToken"));
+            var rsp = System.Xml.Linq.XElement.Parse(new System.Net.WebClient().DownloadString("https://api.flickr.com/services/rest/?method=flickr.auth.getToken&api_key=" + apiKey + "&frob=" + frob + "&api_sig=" + Hex(hash)));
+            if ((string)rsp.Attribute("stat") != "ok")
+            {
+                throw new Exception((string)rsp.Element("err").Attribute("msg"));
+            }
+
+            var auth = rsp.Element("auth");
+            var user = auth.Element("user");
+            return new Auth { Token = (string)auth.Element("token"), User = new FoundUser { UserId = (string)user.Attribute("nsid"), UserName = (string)user.Attribute("username") } };
         }
 
         public Auth AuthCheckToken(string token)

@@ -248,6 +248,7 @@ namespace DravoTia
 					// Removing the default account also clears that service's in-memory dedupe
 					// flag; removing a non-default account leaves it unchanged.
 					staticGlobalConst.pbmUserObj.removeAct(tc);
+					addNewFlickrA.loadActRows();
 					if(tc.defaultAccount && tc.accountType.ToUpper() == "FLICKR")
 					{
 						staticGlobalConst.pbmUserObj.flickrDedupe = false;
@@ -334,6 +335,7 @@ namespace DravoTia
 					// Passed by ref so tc may be replaced by the moved account before its
 					// accountType is read below.
 					staticGlobalConst.pbmUserObj.moveActToDefault(ref tc);
+					InvokeOnMainThread(addNewFlickrA.loadActRows);
 
 					frmPbm.bgwLoadAccountTab.RunWorkerAsync (tc.accountType);
 					frmPbm.getPhotoStatusMessage(true,true);

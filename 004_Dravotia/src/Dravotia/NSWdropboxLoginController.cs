@@ -214,14 +214,16 @@ return new OAuthToken(oauth_token, oauth_token_secret);
         
 
         /// <summary>
-        /// Marks sign-in as done without checking anything, on the user's word that the browser
-        /// step finished, then closes on the main thread.
+        /// On the user's word that the browser step finished, exchanges the approved request token
+        /// for the access token (kept in the same global) and marks sign-in as done, then closes on
+        /// the main thread. A token the user did not approve fails the exchange: the dialog stays.
         /// </summary>
         [Action("nsbutton2_ClickOrig:")]
         void nsbutton2_ClickOrig(NSObject sender)
         {
             try
             {
+                staticGlobalConst.oauthToken_dropbox = GetAccessToken(staticGlobalConst.oauthToken_dropbox);
                 authenticated = true;
               
                 base.InvokeOnMainThread(delegate

@@ -31,7 +31,7 @@ namespace DravoTia
 
         }
         /// <summary>
-        /// Keeps the sign-in address for later; nothing in this class loads it into the web view.
+        /// Keeps the sign-in address, which AwakeFromNib loads into the web view.
         /// </summary>
         public NSWfoursquareLoginController(string navigateUrlL)
             : base("NSWfoursquareLogin")
@@ -53,6 +53,14 @@ namespace DravoTia
         public override void AwakeFromNib()
         {
             base.AwakeFromNib();
+            this.Window.WindowShouldClose += new NSObjectPredicate(sender =>
+            {
+                Close();
+                return true;
+            });
+            this.nswebBrowser1.FinishedLoad += new EventHandler<WebFrameEventArgs>(HandleFinishedLoad);
+            clearCookie();
+            this.nswebBrowser1.MainFrameUrl = navigateUrl;
 
         }
 

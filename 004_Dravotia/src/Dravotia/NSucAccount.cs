@@ -13,6 +13,8 @@ namespace DravoTia
     {
 		private MainWindowController pbmMainWC;
 		private string accountType;
+		// The open add-account window, kept so that it lives while it is shown.
+		public NSWAddNewActFlickrController addNewActWindow;
         #region Constructors
 
         // Called when created from unmanaged code
@@ -50,8 +52,8 @@ namespace DravoTia
 		/// </summary>
 		public void linkClicked (NSObject sender)
 		{
-			NSWAddNewActFlickrController wndController = new NSWAddNewActFlickrController(pbmMainWC, accountType);
-			wndController.ShowWindow(sender);			
+			addNewActWindow = new NSWAddNewActFlickrController(pbmMainWC, accountType);
+			addNewActWindow.ShowWindow(sender);
 		}
 		
         private void ReleaseDesignerOutlets()

@@ -33,7 +33,7 @@ namespace DravoTia
 		/// makes a repeat release harmless.
 		/// </summary>
 		[Outlet]
-		WebView wbflickr { get; set; }
+		internal WebView wbflickr { get; set; }
         void ReleaseDesignerOutlets()
         {
             if (wbflickr != null) {

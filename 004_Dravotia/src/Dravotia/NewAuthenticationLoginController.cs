@@ -51,6 +51,11 @@ namespace DravoTia
             get { return this.running; }
             private set { this.running = value; }
         }
+        public override void Close()
+        {
+            base.Close();
+            Running = false;
+        }
         public override void AwakeFromNib()
         {
             base.AwakeFromNib();
@@ -61,10 +66,12 @@ namespace DravoTia
             });
             try
             {
-                // Gets a new frob and builds the Flickr auth address with delete permission. The
-                // address is built but not loaded here, and errors are logged, not raised.
+                // Gets a new frob and loads the Flickr auth address with delete permission in the
+                // window's web view; errors are logged, not raised.
                 tempFlickrOb = staticGlobalConst.myFlickr.AuthGetFrob();
                 string authUrl = staticGlobalConst.myFlickr.AuthCalcUrl(tempFlickrOb, FlickrNet.AuthLevel.Delete); 
+                this.Window.wbflickr.FinishedLoad += HandleFinishedLoad;
+                this.Window.wbflickr.MainFrameUrl = authUrl;
             }
             catch (Exception ex)
             {
@@ -92,8 +99,8 @@ namespace DravoTia
                 else if (urlToCheck.ToUpper().Equals("https://www.flickr.com/services/auth/".ToUpper()) || urlToCheck.ToUpper().Equals("http://www.flickr.com/services/auth/".ToUpper()) || urlToCheck.ToUpper().Equals("http://www.photosaver.example".ToUpper()))
                 {
 
-                    // Reaching the auth page or the callback host counts as approval. The frob
-                    // still has to be exchanged for a token elsewhere.
+                    // Reaching the auth page or the callback host counts as approval. The caller
+                    // (the add-account window) exchanges the frob for the token.
                     authenticated = true;
                     base.InvokeOnMainThread(delegate
                     {

@@ -127,6 +127,10 @@ namespace DravoTia
     public static string _FacebookAppId = "YOUR_FACEBOOK_APP_ID";
     public static string _FacebookExtendedPermissions = "user_about_me,publish_stream,read_stream,user_photos,photo_upload,user_videos";
 
+    // Foursquare and Instagram: the client ids of their sign-in addresses (NSWAddNewActFlickrController)
+    public static string Foursquare_CLIENT_ID = "YOUR_FOURSQUARE_CLIENT_ID";
+    public static string Instagram_CLIENT_ID = "YOUR_INSTAGRAM_CLIENT_ID";
+
     // PBM
     public static DirectoryInfo dravotiaAppDataFolder = new System.IO.DirectoryInfo(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Dravotia\\");
     public static string albumDescripton = "DravoTia Album";

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -111,8 +112,8 @@ namespace ObreNex
         }
 
         /// <summary>
-        /// The form has no account rows; each account type is validated by its own load worker,
-        /// which all run bgwLoadFlickr_DoWork with the type as argument.
+        /// Each account type is validated and its row filled by its own load worker, which all run
+        /// bgwLoadFlickr_DoWork with the type as argument.
         /// </summary>
         private void loadAccountTab()
         {
@@ -142,6 +143,19 @@ namespace ObreNex
                     pbmServiceTokenRelated.initializeTokenReqBeforeValidateEtc(tokenClObj);
                     pbmServiceTokenRelated.validateAccount(tokenClObj);
                 }
+                // One row for each service, as the Mac account tab has: its linked accounts, the
+                // default one marked with its state (validateAccount has removed it if expired).
+                List<string> accounts = utilityFn.liTokenSearchMulti(accountType).Select(tc => tc.userName + (tc.defaultAccount ? (tc.tokenExpired ? " (default, Token Expired)" : " (default, Connected)") : string.Empty)).ToList();
+                this.Invoke((MethodInvoker)delegate
+                {
+                    Label row = flowLayoutPanel5.Controls["lblAct" + accountType] as Label;
+                    if (row == null)
+                    {
+                        row = new Label { Name = "lblAct" + accountType, AutoSize = true, Margin = new Padding(0, 0, 0, 10) };
+                        flowLayoutPanel5.Controls.Add(row);
+                    }
+                    row.Text = accountType + ": " + (accounts.Count == 0 ? "Not Connected" : string.Join(", ", accounts));
+                });
             }
             catch (Exception ex)
             {
