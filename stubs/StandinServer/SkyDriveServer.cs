@@ -40,7 +40,10 @@ namespace StandinServer
                 JObject entry = CloudStore.find("skydrive", grant == "refresh_token" ? "refresh" : "code", value);
                 if (entry == null)
                     return pbmReply.json(400, new JObject { { "error", "invalid_grant" }, { "error_description", "The provided value for the input parameter '" + (grant == "refresh_token" ? "refresh_token" : "code") + "' is not valid." } });
-                CloudStore.revoke(value);
+                // A code is used once; a refresh token stays valid when a new one is issued, as Live's do (the program
+                // refreshes the same account from two workers at once: its account-tab row and its add-account row).
+                if (grant != "refresh_token")
+                    CloudStore.revoke(value);
                 string user = (string)entry["user"];
                 return pbmReply.json(200, new JObject
                 {
