@@ -48,6 +48,10 @@ WaitFor(() => rows(w).Count == 1, 20);
 Say(""flickr1"", listed(w));
 WaitFor(() => Get<NSTextField>(Get(main, ""flickrTemp""), ""nslblActUser"").StringValue == ""alice"", 20);
 Say(""flickrRow"", Get<NSTextField>(Get(main, ""flickrTemp""), ""nslblActStatus"").StringValue + "":"" + Get<NSTextField>(Get(main, ""flickrTemp""), ""nslblActUser"").StringValue);
+// The same account signed in again is not added twice.
+w = openAddAccount(""flickrTemp"");
+WaitFor(() => !Get<BackgroundWorker>(w, ""bgwSignIn"").IsBusy, 20);
+Say(""again"", listed(w));
 File.WriteAllText(""" + signInUser + @""", ""bob"");
 w = openAddAccount(""flickrTemp"");
 WaitFor(() => rows(w).Count == 2, 20);
@@ -65,6 +69,9 @@ Say(""afterDelete"", listed(w));
 w = openAddAccount(""DropboxTemp"");
 object dropboxLogin = Get(w, ""loginWindow"");
 Call(dropboxLogin, ""nsbutton1_Click"", (NSObject)null);
+// Before the user approves, the exchange fails and the window stays open.
+Call(dropboxLogin, ""nsbutton2_ClickOrig"", (NSObject)null);
+Say(""unapproved"", Get(dropboxLogin, ""authenticated"") + "":"" + Get(dropboxLogin, ""Running""));
 // The browser's part: the user approves the request token at the address the program opens.
 new System.Net.WebClient().DownloadString(""https://www.dropbox.com/1/oauth/authorize?oauth_token="" + staticGlobalConst.oauthToken_dropbox.Token);
 Call(dropboxLogin, ""nsbutton2_ClickOrig"", (NSObject)null);
@@ -75,6 +82,8 @@ Say(""dropbox"", listed(w));
             Assert.Equal("True", said["in"]);
             Assert.Equal("alice:True", said["flickr1"]);
             Assert.Equal("Connected:alice", said["flickrRow"]);
+            Assert.Equal("alice:True", said["again"]);
+            Assert.Equal("False:True", said["unapproved"]);
             Assert.Equal("bob:True", said["afterDelete"]);
             Assert.Equal("3.000 MB", said["used"]);
             Assert.Equal("alice:True", said["dropbox"]);
