@@ -66,8 +66,7 @@ namespace DravoTia
         public Queue<string> photoQueue;
         public Queue<string> videoQueue; 
         public Queue<string> migrateQueue;
-        // Used by the Windows program. No code sets the tier from the server, so every user is BASIC
-        // and the PLATINUM-only features keep offering the upgrade.
+        // Used by the Windows program. loadQuotaInfo sets it from the user's pic_payments row; unpaid stays BASIC.
         public enum subscriberType { BASIC, GOLD, PLATINUM }
         public subscriberType subscriberTypeObj = subscriberType.BASIC;
         public List<string> liPhotoExclude = new List<string>();
@@ -172,7 +171,7 @@ namespace DravoTia
         }
 
         /// <summary>
-        /// Sets isPaidAccount from whether any pic_payments row exists for this email. It then
+        /// Sets isPaidAccount and the paid tier from the pic_payments row for this email. It then
         /// loads this month's allotment. If this month has no allotment row, the free-plan limits
         /// are copied into a new row, and that row is read back. Any parse or network failure is
         /// logged and leaves the counters partly filled.
@@ -195,7 +194,8 @@ namespace DravoTia
 
                 Dictionary<string, string> updColVal = new Dictionary<string, string>()
                 {
-                    {"amount",string.Empty}
+                    {"amount",string.Empty},
+                    {"subscriberType",string.Empty}
                 };
 
                 string updableColVal = Newtonsoft.Json.JsonConvert.SerializeObject(updColVal, Newtonsoft.Json.Formatting.Indented);
@@ -213,6 +213,9 @@ namespace DravoTia
                     else
                     {
                         pbmQuotaInfoObj.isPaidAccount = true;
+                        // The tier the payment names; a payment that names none is PLATINUM.
+                        string tier = json["data"][0]["subscriberType"].ToString();
+                        subscriberTypeObj = tier == string.Empty ? subscriberType.PLATINUM : (subscriberType)Enum.Parse(typeof(subscriberType), tier, true);
                     }
 
                     dc = new Dictionary<string, string>()

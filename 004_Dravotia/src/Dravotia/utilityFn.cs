@@ -681,6 +681,7 @@ namespace DravoTia
     {
       try
       {
+        Console.WriteLine("errorLogging: " + ex);
       }
       catch (Exception ex1)
       {
