@@ -61,6 +61,9 @@ namespace DravoTia.Tests
                     Say(""loginPanel"", Get<NSView>(main, ""csvpnlLogin"").Hidden ? ""hidden"" : ""shown"");
                     Get<NSTextField>(main, ""nstxtbxPwd"").StringValue = ""wrong12"";
                 });
+                Call(main, ""nsUi_pbRegisterAction"", (NSObject)null);
+                OnMain(() => Get<NSTextField>(main, ""nstxtbxRegisterConfPwd"").StringValue = ""secret2"");
+                Call(main, ""nsUi_pbRegisterAction"", (NSObject)null);
                 Call(main, ""nsUi_pbLoginAction"", (NSObject)null);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy, 30);
                 Call(main, ""ForgotPasswordAction"", (NSObject)null);
@@ -74,6 +77,8 @@ namespace DravoTia.Tests
             Assert.Equal("hidden", said["loginPanel"]);
             Assert.Equal("Mac", (string)row("pic_pbmTUser", email)["pbmPlatform"]);
             Assert.Equal("100", (string)row("pbmQuotaAllotedThisMonth", email)["photoMax"]);
+            Assert.Contains("NSAlert: Username already exists", output);
+            Assert.Contains("NSAlert: Password and Confirm password should match.", output);
             Assert.Contains("NSAlert: Login email and/or password are incorrect", output);
             Assert.DoesNotContain("Password Reset mail sent", output);
             Assert.False(mailTo("nobody@mail.test"));
@@ -120,7 +125,7 @@ namespace DravoTia.Tests
                     Get<TextBox>(main, ""txtbxEmail"").Text = email;
                     Get<TextBox>(main, ""txtbxPwd"").Text = ""wrong12"";
                 });
-                Call(main, ""Ui_pbLogin_Click"", null, EventArgs.Empty);
+                Call(main, ""txtbxPwd_KeyDown"", Get<TextBox>(main, ""txtbxPwd""), new KeyEventArgs(Keys.Return));
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy, 30);
                 OnMain(() => {
                     Say(""wrong"", Get<Control>(main, ""pnlLoginResultInvalid"").Visible + "" "" + (staticGlobalConst.pbmUserObj == null));

@@ -20,7 +20,8 @@ namespace DravoTia.Tests
     {
         // The script's members: main (the MainWindowController or the DravotiaMainUi form), Get/Set/Call on any
         // field, property or method whatever its visibility (Call runs on the program's main thread), OnMain,
-        // WaitFor, Say, and SignIn(email, password) through the program's own sign-in button or action.
+        // WaitFor, Idle, Say, and SignIn(email, password) through the program's own sign-in button or action (true once
+        // signed in as email and the photo, video and migrate tabs have loaded).
         const string prelude = @"
 using System; using System.Linq; using System.Threading; using System.Reflection; using System.ComponentModel;
 using System.Collections.Generic; using System.IO;
@@ -58,6 +59,8 @@ partial class Driver {
         for (int i = 0; i < seconds * 10; i++) { if (done()) return true; Thread.Sleep(100); }
         return done();
     }
+    // True once none of the named workers of main is busy.
+    public static bool Idle(params string[] workers) { return workers.All(w => !Get<BackgroundWorker>(main, w).IsBusy); }
     public static void Say(string key, object value) { Console.WriteLine(""@say "" + key + ""="" + Convert.ToString(value).Replace(""\n"", "" "")); }
     static void Main(string[] args) {
         new Thread(() => {
@@ -82,7 +85,8 @@ partial class Driver {
     public static bool SignIn(string email, string pwd) {
         OnMain(() => { Get<NSTextField>(main, ""nstxtbxEmail"").StringValue = email; Get<NSTextField>(main, ""nstxtbxPwd"").StringValue = pwd; });
         Call(main, ""nsUi_pbLoginAction"", (NSObject)null);
-        return WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null && staticGlobalConst.pbmUserObj.pbmLoginEmail == email);
+        return WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null && staticGlobalConst.pbmUserObj.pbmLoginEmail == email)
+            && WaitFor(() => Idle(""bgwLoadPhotoTab"", ""bgwLoadVideoTab"", ""bgwLoadMigrateTab""), 30);
     }
 }
 ";
@@ -100,7 +104,8 @@ partial class Driver {
     public static bool SignIn(string email, string pwd) {
         OnMain(() => { Get<TextBox>(main, ""txtbxEmail"").Text = email; Get<TextBox>(main, ""txtbxPwd"").Text = pwd; });
         Call(main, ""Ui_pbLogin_Click"", null, EventArgs.Empty);
-        return WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null && staticGlobalConst.pbmUserObj.pbmLoginEmail == email);
+        return WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null && staticGlobalConst.pbmUserObj.pbmLoginEmail == email)
+            && WaitFor(() => Idle(""bgwLoadPhotoTab"", ""bgwLoadVideoTab"", ""bgwLoadMigrateTab""), 30);
     }
 }
 ";
