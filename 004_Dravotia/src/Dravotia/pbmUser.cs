@@ -214,8 +214,8 @@ namespace DravoTia
                     {
                         pbmQuotaInfoObj.isPaidAccount = true;
                         // The tier the payment names; a payment that names none is PLATINUM.
-                        string tier = json["data"][0]["subscriberType"].ToString();
-                        subscriberTypeObj = tier == string.Empty ? subscriberType.PLATINUM : (subscriberType)Enum.Parse(typeof(subscriberType), tier, true);
+                        subscriberType tier;
+                        subscriberTypeObj = Enum.TryParse(json["data"][0]["subscriberType"].ToString(), true, out tier) ? tier : subscriberType.PLATINUM;
                     }
 
                     dc = new Dictionary<string, string>()
