@@ -17,7 +17,6 @@ namespace DravoTia.Tests
         // The rows of the add-account window the account row's link opened, as "user:default" pairs.
         const string helpers = @"
 Func<string, object> openAddAccount = field => { var row = (NSucAccountController)Get(main, field); Call(row, ""lnkAddAccount_Click"", (NSObject)null); return row.View.addNewActWindow; };
-Func<string, bool> signInTmp = e => { var u = Newtonsoft.Json.Linq.JObject.Parse(pbmWebServiceNew.authenticateUser(e, ""secret1""))[""data""][0]; Call(main, ""loginSuccess"", Convert.ToInt32((string)u[""loginId""]), e, """", ""secret1"", ""0"",""0"","""","""","""",""0"",""0""); return staticGlobalConst.pbmUserObj != null; };
 Func<object, List<object>> rows = x => ((System.Collections.IList)Get(x, ""liActRows"")).Cast<object>().ToList();
 Func<object, string> listed = x => string.Join("","", rows(x).Select(r => Get<TokenCl>(r, ""tc"")).Select(t => t.userName + "":"" + t.defaultAccount));
 ";
@@ -36,13 +35,9 @@ Func<object, string> listed = x => string.Join("","", rows(x).Select(r => Get<To
             File.WriteAllText(signInUser, "alice");
             Directory.CreateDirectory(Path.Combine(standins.cloudDir, "flickr", "alice", "Trip"));
             File.WriteAllBytes(Path.Combine(standins.cloudDir, "flickr", "alice", "Trip", "a.jpg"), new byte[3 * 1024 * 1024]);
-            string home = ProgramRun.NewHome();
-            // TEMP until sign-in (issue 11) lands: the stand-in CA trusted in the run's home.
-            new System.Diagnostics.Process { StartInfo = new System.Diagnostics.ProcessStartInfo("cp", "-r /root/.config " + home + "/") }.Start();
-            System.Threading.Thread.Sleep(500);
-            var said = ProgramRun.Mac(standins, home, helpers + @"
+            var said = ProgramRun.Mac(standins, ProgramRun.NewHome(), helpers + @"
 pbmWebServiceNew.register(""" + email + @""", ""secret1"", ""Mac"");
-Say(""in"", signInTmp(""" + email + @"""));
+Say(""in"", SignIn(""" + email + @""", ""secret1""));
 object w = openAddAccount(""flickrTemp"");
 WaitFor(() => rows(w).Count == 1, 20);
 Say(""flickr1"", listed(w));
@@ -90,15 +85,13 @@ Say(""dropbox"", listed(w));
             Assert.Equal(new[] { "FLICKR bob 1", "DROPBOX alice 1" }, accounts(email).Select(r => r["accountType"] + " " + r["userName"] + " " + r["defaultAct"]));
 
             // The Windows program's accounts tab lists what the Mac program linked.
-            string winHome = ProgramRun.NewHome();
-            new System.Diagnostics.Process { StartInfo = new System.Diagnostics.ProcessStartInfo("cp", "-r /root/.config " + winHome + "/") }.Start();
-            System.Threading.Thread.Sleep(500);
-            said = ProgramRun.Windows(standins, winHome, @"
-var u = Newtonsoft.Json.Linq.JObject.Parse(pbmWebServiceNew.authenticateUser(""" + email + @""", ""secret1""))[""data""][0]; Call(main, ""loginSuccess"", Convert.ToInt32((string)u[""loginId""]), """ + email + @""", """", ""secret1"", ""0"",""0"","""","""","""",""0"",""0"");
+            said = ProgramRun.Windows(standins, ProgramRun.NewHome(), @"
+Say(""in"", SignIn(""" + email + @""", ""secret1""));
 Func<string, string> row = type => { string text = null; OnMain(() => { var c = Get<FlowLayoutPanel>(main, ""flowLayoutPanel5"").Controls[""lblAct"" + type]; text = c == null ? null : c.Text; }); return text; };
 WaitFor(() => row(""FLICKR"") != null && row(""DROPBOX"") != null && row(""BOX"") != null, 30);
 Say(""flickr"", row(""FLICKR"")); Say(""dropbox"", row(""DROPBOX"")); Say(""box"", row(""BOX""));
 ");
+            Assert.Equal("True", said["in"]);
             Assert.Equal("FLICKR: bob (default, Connected)", said["flickr"]);
             Assert.Equal("DROPBOX: alice (default, Connected)", said["dropbox"]);
             Assert.Equal("BOX: Not Connected", said["box"]);
