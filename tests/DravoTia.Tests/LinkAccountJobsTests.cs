@@ -35,7 +35,10 @@ Func<object, string> listed = x => string.Join("","", rows(x).Select(r => Get<To
             File.WriteAllText(signInUser, "alice");
             Directory.CreateDirectory(Path.Combine(standins.cloudDir, "flickr", "alice", "Trip"));
             File.WriteAllBytes(Path.Combine(standins.cloudDir, "flickr", "alice", "Trip", "a.jpg"), new byte[3 * 1024 * 1024]);
-            var said = ProgramRun.Mac(standins, ProgramRun.NewHome(), helpers + @"
+            System.Collections.Generic.Dictionary<string, string> said;
+            try
+            {
+                said = ProgramRun.Mac(standins, ProgramRun.NewHome(), helpers + @"
 pbmWebServiceNew.register(""" + email + @""", ""secret1"", ""Mac"");
 Say(""in"", SignIn(""" + email + @""", ""secret1""));
 object w = openAddAccount(""flickrTemp"");
@@ -50,7 +53,6 @@ Say(""again"", listed(w));
 File.WriteAllText(""" + signInUser + @""", ""bob"");
 w = openAddAccount(""flickrTemp"");
 WaitFor(() => rows(w).Count == 2, 20);
-Say(""flickr2"", listed(w));
 Call(rows(w).First(r => Get<TokenCl>(r, ""tc"").userName == ""bob""), ""activateLblClicked"", (NSObject)null);
 WaitFor(() => listed(w) == ""bob:True,alice:False"" || listed(w) == ""alice:False,bob:True"", 20);
 Say(""afterDefault"", listed(w));
@@ -73,12 +75,20 @@ Call(dropboxLogin, ""nsbutton2_ClickOrig"", (NSObject)null);
 WaitFor(() => rows(w).Count == 1, 20);
 Say(""dropbox"", listed(w));
 ");
+            }
+            finally
+            {
+                // Other tests sign in to Flickr as the default user.
+                File.Delete(signInUser);
+            }
+
             Assert.True(said.ContainsKey("dropbox"), said["output"]);
             Assert.Equal("True", said["in"]);
             Assert.Equal("alice:True", said["flickr1"]);
             Assert.Equal("Connected:alice", said["flickrRow"]);
             Assert.Equal("alice:True", said["again"]);
             Assert.Equal("False:True", said["unapproved"]);
+            Assert.Equal(new[] { "alice:False", "bob:True" }, said["afterDefault"].Split(',').OrderBy(x => x));
             Assert.Equal("bob:True", said["afterDelete"]);
             Assert.Equal("3.000 MB", said["used"]);
             Assert.Equal("alice:True", said["dropbox"]);
