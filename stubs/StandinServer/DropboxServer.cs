@@ -119,13 +119,20 @@ namespace StandinServer
             return error(404, "Unknown API call " + path);
         }
 
-        // An escaped Dropbox path ("/a%2Fb.jpg" or "/a/b.jpg") -> the file in the user's folder.
+        // An escaped Dropbox path ("/a%2Fb.jpg" or "/a/b.jpg") -> the file in the user's folder. Dropbox paths are
+        // case-insensitive: a part names the entry already there whatever its case.
         static string local(string home, string escapedPath)
         {
             string[] parts = HttpUtility.UrlDecode(escapedPath ?? string.Empty).Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             if (parts.Any(p => p == ".." || p == "."))
                 throw new ArgumentException("bad path");
-            return parts.Length == 0 ? home : Path.Combine(home, string.Join("/", parts));
+            string target = home;
+            foreach (string part in parts)
+            {
+                string found = Directory.Exists(target) ? Directory.GetFileSystemEntries(target).FirstOrDefault(e => string.Equals(Path.GetFileName(e), part, StringComparison.OrdinalIgnoreCase)) : null;
+                target = found ?? Path.Combine(target, part);
+            }
+            return target;
         }
 
         static string dropboxPath(string home, string target)

@@ -2,7 +2,8 @@
 -- The start-up upgrade (MainWindowController.updateDbToLatestVersion, DravotiaMainUi.updateDbToLatestVersion)
 -- adds the rest: lMigrate, pbmHttpUrlDeduped, pbmHttpUrlRecord and the later columns of lUpload,
 -- lUploadFailed, pbmHttpUrl and pbmIndividualSetting. pbmHttpUrl keeps the column order of
--- pbmHttpUrlDeduped, which is filled by "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl".
+-- pbmHttpUrlDeduped, which is filled by "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl"; its ids are
+-- never reused (AUTOINCREMENT: each dedupe run deletes and reloads the rows), so the copies keep ids of their own.
 -- BOOL columns are read back as booleans.
 
 CREATE TABLE 'pbmSetting' ('pbmSettingId' INTEGER PRIMARY KEY NOT NULL, 'loginId' VARCHAR DEFAULT '', 'loginPwd' VARCHAR DEFAULT '', 'handleWin32' VARCHAR DEFAULT '');
@@ -18,7 +19,7 @@ CREATE TABLE 'lUpload' ('lUploadId' INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL, 
 
 CREATE TABLE 'lUploadFailed' ('lUploadFailedId' INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL, 'uploadedTo' VARCHAR, 'fullPath' VARCHAR, 'photoOrVideo' BOOL, 'fileOrUrl' BOOL, 'uploadedInFolder' VARCHAR, 'pbmUserId' INTEGER, 'sizeOfFile' INTEGER, 'responseString' VARCHAR, 'uploadStatusPassOrFail' BOOL, 'checksum' VARCHAR, 'uniqueString' VARCHAR, 'fileExtension' VARCHAR, 'smallChecksum' VARCHAR, 'uploadStartTime' VARCHAR, 'uploadEndTime' VARCHAR, 'uploadDuration' VARCHAR);
 
-CREATE TABLE 'pbmHttpUrl' ('pbmHttpUrlId' INTEGER PRIMARY KEY NOT NULL, 'pbmUserEmail' VARCHAR, 'sourceActUserId' VARCHAR, 'url' VARCHAR, 'accountType' VARCHAR, 'checksum' VARCHAR, 'photoId' VARCHAR);
+CREATE TABLE 'pbmHttpUrl' ('pbmHttpUrlId' INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL, 'pbmUserEmail' VARCHAR, 'sourceActUserId' VARCHAR, 'url' VARCHAR, 'accountType' VARCHAR, 'checksum' VARCHAR, 'photoId' VARCHAR);
 
 CREATE TABLE 'lPhotoExclude' ('lPhotoExcludeId' INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL, 'pbmUserId' INTEGER, 'excludedCsv' VARCHAR DEFAULT '');
 

@@ -2277,6 +2277,10 @@ namespace DravoTia
           }
         }
       }
+      foreach (pbmFiles f in liF)
+      {
+        f.isMigrate = true;
+      }
       return liF;
     }
 
