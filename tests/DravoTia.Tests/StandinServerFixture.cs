@@ -19,7 +19,6 @@ namespace DravoTia.Tests
     {
         public readonly string dataDir = Path.Combine(Path.GetTempPath(), "dravotia-standin-" + Guid.NewGuid().ToString("N"));
         public readonly string proxyUrl;
-        // The photo services' store that the server plays from; a test points DRAVOTIA_CLOUD of the stand-in libraries here.
         public readonly string cloudDir;
         public readonly int smtpPort = freePort();
         readonly Process script;
