@@ -96,6 +96,29 @@ namespace DravoTia
         staticGlobalConst.pbmUserObj.loadQuotaInfo();
     }
 
+    // A duplicate of a local dedupe folder is kept in that folder's "DravoTia DUPLICATES" folder (which the folder's
+    // dedupe, reading only its top level, leaves out), as the services keep theirs in an album of that name.
+    public static bool copyFileToParentDirectory(string filePath)
+    {
+      try
+      {
+        string target = Path.Combine(Path.GetDirectoryName(filePath), staticGlobalConst.dedeupeIgnoreThisAlbumName);
+        Directory.CreateDirectory(target);
+        File.Copy(filePath, Path.Combine(target, Path.GetFileName(filePath)), true);
+        return true;
+      }
+      catch (Exception ex)
+      {
+        pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString(), ex);
+        return false;
+      }
+    }
+
+    public static void deleteFile(string filePath)
+    {
+      File.Delete(filePath);
+    }
+
     public static FileInfo[] getFilesFromDirectory(string directoryPath)
     {
       DirectoryInfo dirInfo = new DirectoryInfo(directoryPath);

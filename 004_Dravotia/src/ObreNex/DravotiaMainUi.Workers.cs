@@ -354,6 +354,9 @@ namespace ObreNex
                         utilityFn.pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString() + " > " + ex.StackTrace, ex);
                     }
                 }
+                // The files of the local dedupe folders (lDedupe) join the list as FOLDER rows.
+                if (migrateOrDedupe == "DEDUPE")
+                    addDedupeUrlForFolder();
                 staticGlobalConst.stopWaitHandleLoadHttpUrl.Set();
             }
             catch (Exception ex)
@@ -727,15 +730,15 @@ namespace ObreNex
 
                 string strSql = "select * from pbmHttpUrl WHERE dedupeProcessed = '0' AND pbmUserEmail = @email";
                 DataSet dsUploaded = pbmSqliteHelper.readerQuery(strSql, new SqliteParameter("@email", staticGlobalConst.pbmUserObj.pbmLoginEmail));
-                // Keeps only rows of the default account of a service whose dedupe flag is set;
-                // walked backwards because RemoveAt shifts later rows.
+                // Keeps the local folders' rows and the rows of the default account of a service whose
+                // dedupe flag is set; walked backwards because RemoveAt shifts later rows.
                 for (int irow = dsUploaded.Tables[0].Rows.Count - 1; irow >= 0; irow--)
                 {
                     if (staticGlobalConst.pbmUserObj.pauseUpload || staticGlobalConst.pbmUserObj.pauseDedupe)
                         return;
                     DataRow row = dsUploaded.Tables[0].Rows[irow];
                     string accountType = row["accountType"].ToString();
-                    if (!dedupeFlag(accountType) || utilityFn.getDefaultUserId(accountType) != row["sourceActUserId"].ToString())
+                    if (accountType != "FOLDER" && (!dedupeFlag(accountType) || utilityFn.getDefaultUserId(accountType) != row["sourceActUserId"].ToString()))
                         dsUploaded.Tables[0].Rows.RemoveAt(irow);
                 }
                 foreach (string accountType in new[] { "FLICKR", "PICASA", "SMUGMUG", "FACEBOOK" })

@@ -234,6 +234,9 @@ namespace DravoTia.belsaRen
                         }
 
                         break;
+                    case "FOLDER":
+                        dedupeFolderPhoto(pbmHttpUrlId, pbmFileTemp);
+                        break;
                 }
             }
             catch (Exception ex)
@@ -1547,6 +1550,66 @@ namespace DravoTia.belsaRen
                 query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
                 pbmSqliteHelper.insertDeleteUpdateQuery(query);
                 query = "DELETE FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
+                pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                pbmFileTemp.responseString = pbmFileTemp.responseString + " >  delete not successful " + ex;
+            }
+            finally
+            {
+                finishDedupe(pbmFileTemp, startTime);
+            }
+        }
+
+        /// <summary>
+        ///     The dedupe of a file of a local dedupe folder (the Windows program's lDedupe rows): moved to the
+        ///     folder's "DravoTia DUPLICATES" folder or deleted, as the account dedupes do.
+        /// </summary>
+        private static void dedupeFolderPhoto(string pbmHttpUrlId, pbmFiles pbmFileTemp)
+        {
+            DateTime startTime = DateTime.Now;
+            string urlId = sqlIdValue(pbmHttpUrlId);
+            try
+            {
+                if (!staticGlobalConst.pbmUserObj.dedupeDeleteUpload)
+                {
+                    if (utilityFn.copyFileToParentDirectory(pbmFileTemp.fullPath))
+                    {
+                        pbmFileTemp.responseString += " > upload selected, upload successful > ";
+                        utilityFn.deleteFile(pbmFileTemp.fullPath);
+                        pbmFileTemp.responseString += " > delete successful > ";
+                        string query = "UPDATE  pbmHttpUrl SET  deDuped = '1', dedupeProcessed = '1' WHERE pbmHttpUrlId = " + urlId;
+                        pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                        query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
+                        pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                    }
+                    else
+                    {
+                        pbmFileTemp.responseString += " > upload not successful > ";
+                        string query = "UPDATE  pbmHttpUrl SET  comment = '" + pbmFileTemp.responseString.Replace("'", "''") + "', dedupeProcessed = '1'  WHERE pbmHttpUrlId = " + urlId;
+                        pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                        query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
+                        pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                        query = "DELETE FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
+                        pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                        return;
+                    }
+                }
+                else
+                {
+                    pbmFileTemp.responseString += " > upload not selected > ";
+                    utilityFn.deleteFile(pbmFileTemp.fullPath);
+                    pbmFileTemp.responseString += " > delete successful > ";
+                    string query = "UPDATE  pbmHttpUrl SET  deDuped = '1', dedupeProcessed = '1'  WHERE pbmHttpUrlId = " + urlId;
+                    pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                    query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
+                    pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                    updateDedupeCounter(pbmFileTemp);
+                }
+            }
+            catch (Exception ex)
+            {
+                string query = "UPDATE  pbmHttpUrl SET  comment = '" + ex.Message.Replace("'", "''") + "', dedupeProcessed = '1'  WHERE pbmHttpUrlId = " + urlId;
+                pbmSqliteHelper.insertDeleteUpdateQuery(query);
+                query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
                 pbmSqliteHelper.insertDeleteUpdateQuery(query);
                 pbmFileTemp.responseString = pbmFileTemp.responseString + " >  delete not successful " + ex;
             }
