@@ -3,7 +3,7 @@
 // display) with a home folder of the test's, DRAVOTIA_CLOUD and http_proxy at the stand-in server, waits for its
 // start-up worker, then runs the test's script (C# statements) on a thread of its own. The script plays the user
 // and Cocoa's part with the members below and tells what it reads with Say("key", value); Run answers those pairs, and the whole
-// console output under "output".
+// console output under "output" (its error output too, each line marked ERR).
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -152,7 +152,7 @@ partial class Driver {
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy, true);
             }
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["HOME"] = home;
             start.EnvironmentVariables["DRAVOTIA_CLOUD"] = standins.cloudDir;
             start.EnvironmentVariables["http_proxy"] = standins.proxyUrl;
@@ -162,6 +162,8 @@ partial class Driver {
                 var output = new System.Text.StringBuilder();
                 p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
                 p.BeginOutputReadLine();
+                p.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine("ERR " + e.Data); };
+                p.BeginErrorReadLine();
                 bool exited = p.WaitForExit(seconds * 1000);
                 if (!exited)
                     p.Kill();

@@ -90,7 +90,7 @@ namespace ObreNex
                             uploadTarget("FLICKR", source), uploadTarget("PICASA", source), uploadTarget("SMUGMUG", source),
                             uploadTarget("SKYDRIVE", source), uploadTarget("DROPBOX", source), uploadTarget("BOX", source),
                             uploadTarget("FACEBOOK", source), uploadTarget("GOOGLEDRIVE", source), true, true, uploadTarget("PHOTOBUCKET", source));
-                        staticGlobalConst.pbmUserObj.insertIntoPbmMigrate(source, false, utilityFn.getDefaultUserName(source), utilityFn.getDefaultUserId(source));
+                        staticGlobalConst.pbmUserObj.insertIntoPbmMigrate(utilityFn.getAccountTypeNotCapital(utilityFn.liDefaultTokenSearch(source)), false, utilityFn.getDefaultUserName(source), utilityFn.getDefaultUserId(source));
                     }
                     else
                     {

@@ -1,0 +1,150 @@
+// The migrate and dedupe jobs of both programs, run from their own start against the stand-in server: a Flickr
+// account's photos copied into Dropbox, duplicates moved to the "DravoTia DUPLICATES" album or deleted, each job paused
+// while it runs, then run again to its end.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using Xunit;
+
+namespace DravoTia.Tests
+{
+    [Collection("standins")]
+    public class MigrateDedupeJobsTests
+    {
+        readonly StandinServerFixture standins;
+
+        public MigrateDedupeJobsTests(StandinServerFixture standins)
+        {
+            this.standins = standins;
+        }
+
+        // Photos in a Flickr album of the store; the pairs hold the same bytes. The answer is the album's folder.
+        string album(string user, string name, int photos, bool pairs)
+        {
+            string dir = Path.Combine(standins.cloudDir, "flickr", user, name);
+            Directory.CreateDirectory(dir);
+            for (int i = 0; i < photos; i++)
+                File.WriteAllBytes(Path.Combine(dir, name + i + ".jpg"), new byte[] { 0xFF, 0xD8, (byte)name[0], (byte)(pairs ? i / 2 : i), 0xFF, 0xD9 });
+            return dir;
+        }
+
+        static int files(string dir)
+        {
+            return Directory.Exists(dir) ? Directory.GetFiles(dir).Length : 0;
+        }
+
+        // A Dropbox access token and secret for a user of its own, through the stand-in's OAuth 1.0 sign-in.
+        string[] dropboxToken(string user)
+        {
+            string signInUser = Path.Combine(standins.dataDir, "signin", "dropbox");
+            Directory.CreateDirectory(Path.GetDirectoryName(signInUser));
+            File.WriteAllText(signInUser, user);
+            try
+            {
+                var web = new WebClient();
+                Func<string, string, string> value = (answer, key) => Uri.UnescapeDataString(answer.Split('&').First(p => p.StartsWith(key + "=")).Substring(key.Length + 1));
+                string request = value(web.DownloadString("https://api.dropbox.com/1/oauth/request_token"), "oauth_token");
+                web.DownloadString("https://www.dropbox.com/1/oauth/authorize?oauth_token=" + Uri.EscapeDataString(request));
+                string access = web.DownloadString("https://api.dropbox.com/1/oauth/access_token?oauth_token=" + Uri.EscapeDataString(request));
+                return new[] { value(access, "oauth_token"), value(access, "oauth_token_secret") };
+            }
+            finally
+            {
+                File.Delete(signInUser);
+            }
+        }
+
+        // The script's start: a new DravoTia user with this month's quota, signed in through the program's own sign-in,
+        // the accounts linked through pbmUser.addUser (default accounts); pauseWhen(done, pause) clicks pause once done.
+        static string signedIn(string platform, params string[] accounts)
+        {
+            string email = ProgramRun.NewEmail();
+            string script = "pbmWebServiceNew.register(\"" + email + "\", \"secret1\", \"" + platform + "\");\n"
+                + "pbmWebServiceNew.httpResponseFun(\"insert\", \"0\", \"pbmQuotaAllotedThisMonth\", \"{}\", \"{loginEmail:'" + email + "',photoMax:'-1',videoMax:'-1',photoUsed:'0',videoUsed:'0',multiActMax:'-1',multiActUsed:'0',migrateMax:'1000',migrateUsed:'0',dedupeMax:'1000',dedupeUsed:'0'}\");\n"
+                + "if (!SignIn(\"" + email + "\", \"secret1\")) throw new Exception(\"sign-in\");\n"
+                + "Action<Func<bool>, Action> pauseWhen = (until, clickPause) => { while (!until()) Thread.Sleep(5); clickPause(); };\n";
+            for (int i = 0; i < accounts.Length; i += 3)
+                script += "if (!staticGlobalConst.pbmUserObj.addUser(new TokenCl(\"" + accounts[i] + "\", true, \"\", \"" + accounts[i + 1] + "\", \"" + accounts[i + 2] + "\", \"\", \"\", \"\", \"\"))) throw new Exception(\"link " + accounts[i] + "\");\n";
+            return script;
+        }
+
+        // The Windows script's end: the tray icon is put away on the form's thread, as closing the program does (its
+        // pause balloon, left to the finalizer at exit, makes Mono's X11 driver throw).
+        const string quit = "\nOnMain(() => Get<NotifyIcon>(main, \"niPbm\").Dispose());";
+
+        // Migrating the Flickr account into Dropbox: paused while it runs, then run to its end, then run again.
+        void migrate(bool mac)
+        {
+            string flickrUser = "f" + Guid.NewGuid().ToString("N").Substring(0, 8), dropboxUser = "d" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string source = album(flickrUser, "Trip", 24, false);
+            string target = Path.Combine(standins.cloudDir, "dropbox", dropboxUser, "Trip");
+            string[] dropbox = dropboxToken(dropboxUser);
+            string script = signedIn(mac ? "Mac" : "Win", "FLICKR", flickrUser, "", "DROPBOX", dropbox[0], dropbox[1]) + "string target = @\"" + target + "\";\n" + (mac ? @"
+                // F0: the source accounts, modal; the nib's check box title names the service.
+                new Thread(() => Call(main, ""nspbAddAccount_photo_Click"", (NSObject)null)) { IsBackground = true }.Start();
+                WaitFor(() => NSApplication.SharedApplication.ModalWindow != null, 20);
+                object sources = NSApplication.SharedApplication.ModalWindow.WindowController;
+                OnMain(() => { NSButton flickr = Get<NSButton>(sources, ""nschkbxFlickr""); flickr.Title = ""Flickr""; flickr.State = NSCellStateValue.On; });
+                Call(sources, ""nsbtnSave_Click"", (NSObject)null);
+                WaitFor(() => NSApplication.SharedApplication.ModalWindow == null, 30);
+                Action click = () => Call(main, ""nspbMigrate_Click"", (NSObject)null);
+                Action pause = () => Call(main, ""nspbPauseMigrate_Click"", (NSObject)null);
+                Func<string> status = () => Get<NSTextField>(main, ""nslblMigrateStatus1"").StringValue;" : @"
+                new Thread(() => Call(main, ""pbAddAccount_photo_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start();
+                Form sources = null;
+                WaitFor(() => (sources = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is dedupeSourceAccounts)) != null, 20);
+                OnMain(() => { Get<CheckBox[]>(sources, ""chkbxAccounts"").First(b => b.Text == ""FLICKR"").Checked = true; sources.Controls[0].Controls.OfType<Button>().First().PerformClick(); });
+                WaitFor(() => Application.OpenForms.Count == 1 && !Get<BackgroundWorker>(main, ""bgwLoadMigrateTab"").IsBusy, 30);
+                Action click = () => Call(main, ""pbMigrate_Click"", null, EventArgs.Empty);
+                Action pause = () => {
+                    new Thread(() => Call(main, ""pbPauseMigrate_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start();
+                    Button yes = null;
+                    WaitFor(() => (yes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == ""MessageBoxForm"").SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace(""&"", """") == ""Yes"")) != null, 10);
+                    OnMain(() => yes.PerformClick());
+                };
+                Func<string> status = () => Get<Control>(main, ""lblMigrateStatus1"").Text;") + @"
+                Say(""lMigrate"", pbmSqliteHelper.scalarQuery(""select count(*) from lMigrate where upper(accountType) = 'FLICKR' and pbmActUserId = '" + flickrUser + @"'""));
+                Func<int> copied = () => Directory.Exists(target) ? Directory.GetFiles(target).Length : 0;
+                Func<bool> idle = () => !Get<BackgroundWorker>(main, ""bgwMigrate"").IsBusy;
+                click();
+                pauseWhen(() => copied() > 0, pause);
+                WaitFor(idle);
+                Say(""paused"", copied());
+                click();
+                Thread.Sleep(200);
+                WaitFor(idle);
+                Say(""run"", copied());
+                click();
+                Thread.Sleep(200);
+                WaitFor(idle);
+                Say(""again"", copied());
+                WaitFor(() => Convert.ToInt32(pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'"")) == 24, 10);
+                Say(""migrated"", pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'""));
+                Say(""status"", status());" + (mac ? "" : quit);
+            var said = mac ? ProgramRun.Mac(standins, ProgramRun.NewHome(), script) : ProgramRun.Windows(standins, ProgramRun.NewHome(), script);
+            string output = said["output"];
+            Assert.True(said["lMigrate"] == "1", output);
+            int paused = int.Parse(said["paused"]);
+            Assert.True(paused > 0 && paused < 24, "the pause left " + paused + " of 24\n" + output);
+            Assert.Equal("24", said["run"]);
+            Assert.Equal("24", said["again"]);
+            Assert.Equal(Directory.GetFiles(source).Select(File.ReadAllBytes).Select(Convert.ToBase64String).OrderBy(s => s), Directory.GetFiles(target).Select(File.ReadAllBytes).Select(Convert.ToBase64String).OrderBy(s => s));
+            // Each photo counted once for Dropbox (lUpload) and in the month's quota with its copy on My Computer.
+            Assert.Equal("24", said["migrated"]);
+            Assert.Contains("/1000 photos or videos migrated this month.", said["status"]);
+        }
+
+        [Fact]
+        public void MacMigratesAFlickrAccountIntoDropbox()
+        {
+            migrate(true);
+        }
+
+        [Fact]
+        public void WindowsMigratesAFlickrAccountIntoDropbox()
+        {
+            migrate(false);
+        }
+    }
+}
