@@ -146,5 +146,103 @@ namespace DravoTia.Tests
         {
             migrate(false);
         }
+        // Deduping the Flickr account (twelve photos twice and one alone): moving, paused while it runs, then run to its
+        // end; then deleting, on two more copies of one photo.
+        void dedupe(bool mac)
+        {
+            string flickrUser = "f" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string trip = album(flickrUser, "Trip", 25, true), beach = Path.Combine(standins.cloudDir, "flickr", flickrUser, "Beach");
+            string duplicates = Path.Combine(standins.cloudDir, "flickr", flickrUser, "DravoTia DUPLICATES");
+            string folder = Path.Combine(standins.dataDir, "pictures-" + flickrUser);
+            string script = signedIn(mac ? "Mac" : "Win", "FLICKR", flickrUser, "") + "string duplicates = @\"" + duplicates + "\", beach = @\"" + beach + "\";\n" + (mac ? @"
+                // G1: dedupe on in the Flickr row; G2: move or delete.
+                object row = Get<List<NSUcPbmDedupeController>>(main, ""accusrcnt1"").First(c => c.accountType == ""FLICKR"");
+                OnMain(() => Get<NSButton>(row, ""nschkbxDedupeEnableDisable"").State = NSCellStateValue.On);
+                Call(row, ""nschkbxDedupeEnableDisable_CheckedChanged"", (NSObject)null);
+                Action<bool> deleteOrMove = delete => Call(main, delete ? ""rbDeleteClicked"" : ""rbMoveClicked"", (NSObject)null);
+                Action click = () => Call(main, ""nspbDedupe_Click"", (NSObject)null);
+                Action pause = () => Call(main, ""nspbPauseDedupe_Click"", (NSObject)null);
+                Func<string> status = () => Get<NSTextField>(row, ""nslblUsername"").StringValue + "" "" + Get<NSTextField>(main, ""nslblDedupeStatus1"").StringValue;" : @"
+                WaitFor(() => Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().Any(), 20);
+                ucPbmDedupe row = Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().First(c => c.accountType == ""FLICKR"");
+                OnMain(() => Get<CheckBox>(row, ""chkbxDedupeEnableDisable"").Checked = true);
+                Action<bool> deleteOrMove = delete => OnMain(() => Get<RadioButton>(main, delete ? ""rbDupeDelete"" : ""rbDupeMove"").Checked = true);
+                Action click = () => Call(main, ""pbDedupe_Click"", null, EventArgs.Empty);
+                Func<string, string> answer = text => {
+                    Button button = null;
+                    WaitFor(() => (button = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == ""MessageBoxForm"").SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace(""&"", """") == text)) != null, 10);
+                    string asked = button.FindForm().Text;
+                    OnMain(() => button.PerformClick());
+                    return asked;
+                };
+                Action pause = () => { new Thread(() => Call(main, ""pbPauseDedupe_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start(); answer(""Yes""); };
+                Func<string> status = () => Get<Control>(row, ""lblUsername"").Text + "" "" + Get<Control>(main, ""lblDedupeStatus1"").Text;") + @"
+                WaitFor(() => staticGlobalConst.pbmUserObj.flickrDedupe, 10);
+                Func<string, int> count = dir => Directory.Exists(dir) ? Directory.GetFiles(dir).Length : 0;
+                Func<bool> idle = () => !Get<BackgroundWorker>(main, ""bgwDedupe"").IsBusy;
+                deleteOrMove(false);
+                click();
+                pauseWhen(() => count(duplicates) > 0, pause);
+                WaitFor(idle);
+                Say(""paused"", count(duplicates));
+                click();
+                Thread.Sleep(200);
+                WaitFor(idle);
+                Say(""moved"", count(duplicates));
+                Directory.CreateDirectory(beach);
+                File.WriteAllBytes(Path.Combine(beach, ""b0.jpg""), new byte[] { 0xFF, 0xD8, 9, 9, 0xFF, 0xD9 });
+                File.WriteAllBytes(Path.Combine(beach, ""b1.jpg""), new byte[] { 0xFF, 0xD8, 9, 9, 0xFF, 0xD9 });
+                deleteOrMove(true);
+                click();
+                Thread.Sleep(200);
+                WaitFor(idle);
+                Say(""left"", count(beach) + "" "" + count(duplicates));
+                Say(""deduped"", pbmSqliteHelper.scalarQuery(""select count(*) from pbmHttpUrlDeduped where deDuped = '1'""));
+                Say(""status"", status());" + (mac ? "" : @"
+                // J14: a local dedupe folder (what the folder dialog adds) is a PLATINUM feature.
+                string folder = @""" + folder + @""";
+                Directory.CreateDirectory(folder);
+                File.WriteAllBytes(Path.Combine(folder, ""a.jpg""), new byte[] { 0xFF, 0xD8, 5, 5, 0xFF, 0xD9 });
+                File.WriteAllBytes(Path.Combine(folder, ""b.jpg""), new byte[] { 0xFF, 0xD8, 5, 5, 0xFF, 0xD9 });
+                Call(main, ""addDedupeFolderThroughRightClick"", folder, false);
+                deleteOrMove(false);
+                new Thread(() => click()) { IsBackground = true }.Start();
+                Say(""basic"", answer(""No""));
+                WaitFor(idle);
+                Say(""basicLeft"", count(folder));
+                staticGlobalConst.pbmUserObj.subscriberTypeObj = pbmUser.subscriberType.PLATINUM;
+                click();
+                Thread.Sleep(200);
+                WaitFor(idle);
+                Say(""platinum"", count(folder) + "" "" + count(Path.Combine(folder, ""DravoTia DUPLICATES"")));" + quit);
+            var said = mac ? ProgramRun.Mac(standins, ProgramRun.NewHome(), script) : ProgramRun.Windows(standins, ProgramRun.NewHome(), script);
+            string output = said["output"];
+            int paused = int.Parse(said["paused"]);
+            Assert.True(paused > 0 && paused < 12, "the pause left " + paused + " of 12 moved\n" + output);
+            Assert.Equal("12", said["moved"]);
+            Assert.Equal(13, Directory.GetFiles(trip).Select(File.ReadAllBytes).Select(Convert.ToBase64String).Distinct().Count());
+            Assert.Equal(13, files(trip));
+            Assert.Equal("1 12", said["left"]);
+            Assert.Equal("13", said["deduped"]);
+            Assert.Contains("13 photos deduped.", said["status"]);
+            if (!mac)
+            {
+                Assert.Equal("DravoTia Platinum", said["basic"]);
+                Assert.Equal("2", said["basicLeft"]);
+                Assert.Equal("1 1", said["platinum"]);
+            }
+        }
+
+        [Fact]
+        public void MacDedupesAFlickrAccount()
+        {
+            dedupe(true);
+        }
+
+        [Fact]
+        public void WindowsDedupesAFlickrAccountAndAFolder()
+        {
+            dedupe(false);
+        }
     }
 }
