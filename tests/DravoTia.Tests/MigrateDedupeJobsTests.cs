@@ -210,7 +210,9 @@ namespace DravoTia.Tests
                 Say(""basic"", answer(""No""));
                 WaitFor(idle);
                 Say(""basicLeft"", count(folder));
-                staticGlobalConst.pbmUserObj.subscriberTypeObj = pbmUser.subscriberType.PLATINUM;
+                // The user pays for PLATINUM (a payment row on the product server); the program reads its quota again.
+                pbmWebServiceNew.httpResponseFun(""insert"", ""0"", ""pic_payments"", ""{}"", ""{loginEmail:'"" + staticGlobalConst.pbmUserObj.pbmLoginEmail + ""',amount:'99',subscriberType:'PLATINUM'}"");
+                utilityFn.updatePhotoQuotaInfoOnce();
                 click();
                 Thread.Sleep(200);
                 WaitFor(idle);
