@@ -85,7 +85,6 @@ namespace DravoTia.Tests
 
             pay(email, "");
             said = ProgramRun.Mac(standins, home, @"
-                WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null, 30);
                 OnMain(() => {
                     Say(""user"", Get<NSPopUpButton>(main, ""popupBtn"").Title);
                     Say(""title"", ((NSWindowController)main).Window.Title);
@@ -144,7 +143,6 @@ namespace DravoTia.Tests
 
             pay(email, "");
             said = ProgramRun.Windows(standins, home, @"
-                WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null, 30);
                 OnMain(() => {
                     Say(""header"", Get<Label>(main, ""lblLoggedUser"").Text);
                     Say(""title"", ((Form)main).Text);

@@ -1,8 +1,8 @@
 // Runs a job in a program of its own, as a user would: a small driver compiled beside DravoTia.exe and ObreNex.exe
 // starts the program's own Main (the Mac program on the MonoMac stand-in, or the Windows form under the test's X
 // display) with a home folder of the test's, DRAVOTIA_CLOUD and http_proxy at the stand-in server, waits for its
-// start-up worker, then runs the test's script (C# statements) on a thread of its own. The script plays the user
-// and Cocoa's part with the members below and tells what it reads with Say("key", value); Run answers those pairs, and the whole
+// start-up worker (and the sign-in at start), then runs the test's script (C# statements) on a thread of its own.
+// The script plays the user and Cocoa's part with the members below and tells what it reads with Say("key", value); Run answers those pairs, and the whole
 // console output under "output".
 using System;
 using System.CodeDom.Compiler;
@@ -81,6 +81,8 @@ partial class Driver {
         if (!WaitFor(() => staticGlobalConst.pauseG != null, 120)) throw new TimeoutException(""FinishedLaunching"");
         main = Get(NSApplication.SharedApplication.Delegate, ""mainWindowController"");
         if (!WaitFor(() => !Get<BackgroundWorker>(main, ""bgwPbmStart"").IsBusy, 120)) throw new TimeoutException(""bgwPbmStart"");
+        // With a saved login the start-up worker signs in: that sign-in and its tabs end first.
+        if (!WaitFor(() => Idle(""bgwLogin"", ""bgwLoadPhotoTab"", ""bgwLoadVideoTab"", ""bgwLoadMigrateTab""), 120)) throw new TimeoutException(""sign-in at start"");
     }
     public static bool SignIn(string email, string pwd) {
         OnMain(() => { Get<NSTextField>(main, ""nstxtbxEmail"").StringValue = email; Get<NSTextField>(main, ""nstxtbxPwd"").StringValue = pwd; });
@@ -99,7 +101,10 @@ partial class Driver {
     static void Start() {
         if (!WaitFor(() => Application.OpenForms.Count > 0 && Application.OpenForms[0].IsHandleCreated && Application.OpenForms[0].Visible, 120)) throw new TimeoutException(""the main form"");
         main = Application.OpenForms[0];
+        OnMain(() => { }); // after Load, which starts the start-up worker (the form shows as Load runs)
         if (!WaitFor(() => !Get<BackgroundWorker>(main, ""bgwPbmStart"").IsBusy, 120)) throw new TimeoutException(""bgwPbmStart"");
+        // With a saved login the start-up worker signs in: that sign-in and its tabs end first.
+        if (!WaitFor(() => Idle(""bgwLogin"", ""bgwLoadPhotoTab"", ""bgwLoadVideoTab"", ""bgwLoadMigrateTab""), 120)) throw new TimeoutException(""sign-in at start"");
     }
     public static bool SignIn(string email, string pwd) {
         OnMain(() => { Get<TextBox>(main, ""txtbxEmail"").Text = email; Get<TextBox>(main, ""txtbxPwd"").Text = pwd; });
