@@ -67,6 +67,7 @@ namespace DravoTia.Tests
                 Call(main, ""nsUi_pbLoginAction"", (NSObject)null);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy, 30);
                 Call(main, ""ForgotPasswordAction"", (NSObject)null);
+                Say(""resetPanel"", Get<NSView>(main, ""nsvpnlLoginRegister"").Hidden + "" "" + Get<NSView>(main, ""nspnlResetResult"").Hidden);
                 OnMain(() => Get<NSTextField>(main, ""nstxtbxResetPwdEmail"").StringValue = ""nobody@mail.test"");
                 Call(main, ""nsUi_pbResetAction"", (NSObject)null);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwResetPwd"").IsBusy, 30);");
@@ -80,6 +81,7 @@ namespace DravoTia.Tests
             Assert.Contains("NSAlert: Username already exists", output);
             Assert.Contains("NSAlert: Password and Confirm password should match.", output);
             Assert.Contains("NSAlert: Login email and/or password are incorrect", output);
+            Assert.Equal("True False", said["resetPanel"]);
             Assert.DoesNotContain("Password Reset mail sent", output);
             Assert.False(mailTo("nobody@mail.test"));
 
