@@ -67,6 +67,7 @@ namespace DravoTia.Tests
                 Call(main, ""nsUi_pbLoginAction"", (NSObject)null);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy, 30);
                 Call(main, ""ForgotPasswordAction"", (NSObject)null);
+                Say(""resetPanel"", Get<NSView>(main, ""nsvpnlLoginRegister"").Hidden + "" "" + Get<NSView>(main, ""nspnlResetResult"").Hidden);
                 OnMain(() => Get<NSTextField>(main, ""nstxtbxResetPwdEmail"").StringValue = ""nobody@mail.test"");
                 Call(main, ""nsUi_pbResetAction"", (NSObject)null);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwResetPwd"").IsBusy, 30);");
@@ -80,12 +81,12 @@ namespace DravoTia.Tests
             Assert.Contains("NSAlert: Username already exists", output);
             Assert.Contains("NSAlert: Password and Confirm password should match.", output);
             Assert.Contains("NSAlert: Login email and/or password are incorrect", output);
+            Assert.Equal("True False", said["resetPanel"]);
             Assert.DoesNotContain("Password Reset mail sent", output);
             Assert.False(mailTo("nobody@mail.test"));
 
             pay(email, "");
             said = ProgramRun.Mac(standins, home, @"
-                WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null, 30);
                 OnMain(() => {
                     Say(""user"", Get<NSPopUpButton>(main, ""popupBtn"").Title);
                     Say(""title"", ((NSWindowController)main).Window.Title);
@@ -144,7 +145,6 @@ namespace DravoTia.Tests
 
             pay(email, "");
             said = ProgramRun.Windows(standins, home, @"
-                WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null, 30);
                 OnMain(() => {
                     Say(""header"", Get<Label>(main, ""lblLoggedUser"").Text);
                     Say(""title"", ((Form)main).Text);

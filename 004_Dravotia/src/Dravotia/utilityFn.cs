@@ -2278,6 +2278,10 @@ namespace DravoTia
           }
         }
       }
+      foreach (pbmFiles f in liF)
+      {
+        f.isMigrate = true;
+      }
       return liF;
     }
 
