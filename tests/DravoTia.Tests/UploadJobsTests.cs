@@ -1,7 +1,6 @@
 // The backup jobs (issue 13): folders to back up, and the photo and video upload to the linked services, run by
 // each program's own actions against the library stand-ins (Flickr, Facebook) and the stand-in server.
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -18,11 +17,6 @@ namespace DravoTia.Tests
         public UploadJobsTests(StandinServerFixture standins)
         {
             this.standins = standins;
-            // The free plan on the product server, as loadQuotaInfo copies it into each user's month.
-            string plan = Path.Combine(standins.dataDir, "tables", "pbmQuotaInfo.json");
-            Directory.CreateDirectory(Path.GetDirectoryName(plan));
-            if (!File.Exists(plan))
-                File.WriteAllText(plan, "[{\"userType\":\"free\",\"photoMax\":\"100\",\"videoMax\":\"100\",\"serviceMax\":\"3\",\"sourceMax\":\"3\",\"multiActMax\":\"5\",\"migrateMax\":\"100\",\"dedupeMax\":\"100\"}]");
         }
 
         // A folder of n small real JPEGs (each different), and the given other files.
@@ -39,12 +33,6 @@ namespace DravoTia.Tests
             foreach (string other in others)
                 File.WriteAllBytes(Path.Combine(dir, other), Guid.NewGuid().ToByteArray());
             return dir;
-        }
-
-        int stored(string service, string user)
-        {
-            string dir = Path.Combine(standins.cloudDir, service, user);
-            return Directory.Exists(dir) ? Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Length : 0;
         }
 
         // Script lines: sign up and in, then link the accounts the way the program keeps them (pbmUser.addUser).
@@ -197,6 +185,9 @@ addFolder(""pbAddFolder_photo_Click"", @""" + photos + @""");
 addFolder(""pbAddFolder_video_Click"", @""" + videos + @""");
 WaitFor(() => Get<FlowLayoutPanel>(main, ""flpContainer_photo"").Controls.Count == 1 && Get<FlowLayoutPanel>(main, ""flpContainer_video"").Controls.Count == 1, 20);
 Say(""folders"", count(""select count(*) from lPathPhoto""));
+// The video folder's row: Facebook unticked (clicked).
+Call(Get<CheckBox>(Get<FlowLayoutPanel>(main, ""flpContainer_video"").Controls[0], ""chkbxFacebook""), ""OnClick"", EventArgs.Empty);
+WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLoadVideoTab"").IsBusy && !u.lipathVideo[0].uploadInFacebook, 10);
 upload(""pbUpload_Click"", ""bgwUploadPhoto"");
 WaitFor(() => count(""select count(*) from lUpload where uploadStatusPassOrFail = '1'"").ToString() == ""6"", 10);
 Say(""photos"", inStore(""WinHoliday"") + "" "" + count(""select count(*) from lUpload where uploadStatusPassOrFail = '1'"") + "" "" + Get<ProgressBar>(main, ""pbarPhotoFull"").Value);
@@ -221,8 +212,8 @@ OnMain(() => Get<NotifyIcon>(main, ""niPbm"").Dispose());
             Assert.Equal("6 6 100", at("photos"));
             Assert.Matches(@"^\d photos \[.*\] queued for next upload\. / [56] photos \[.*\] uploaded so far\.$", at("status"));
             Assert.Equal("6", at("again"));
-            // The video folder's video only (not its photo), to each linked service; Facebook keeps videos in "Videos".
-            Assert.Equal("facebook/fbW/Videos/clip.mp4,flickr/flickrW/WinClips/clip.mp4", at("videos"));
+            // The video folder's video only (not its photo), to Flickr only.
+            Assert.Equal("flickr/flickrW/WinClips/clip.mp4", at("videos"));
             Assert.Equal("100", at("videoProgress"));
             Assert.InRange(int.Parse(at("paused")), 1, 19);
         }

@@ -442,8 +442,7 @@ namespace ObreNex
         /// </summary>
         private Dravotia.folderAddUc newFolderRow(pbmPath pPath)
         {
-            string record = pPath.fullPath + ";" + pPath.uploadInFolder + ";" + pPath.uploadInFlickr + ";" + pPath.uploadInPicasa + ";" + pPath.uploadInSmugmug + ";" + pPath.uploadInSkydrive + ";" + pPath.uploadInDropbox + ";" + pPath.uploadInBox + ";" + pPath.uploadInFacebook + ";" + staticGlobalConst.pbmUserObj.pbmLoginId;
-            Dravotia.folderAddUc row = new Dravotia.folderAddUc(pPath.fullPath, record, null, this);
+            Dravotia.folderAddUc row = new Dravotia.folderAddUc(pPath.fullPath, folderRecord(pPath), folderRecords, this);
             row.path = pPath;
             return row;
         }

@@ -228,6 +228,7 @@ namespace ObreNex
                     this.Invoke((MethodInvoker)delegate { container.Controls.Add(newFolderRow(pPath)); });
                 paths.Add(pPath);
             }
+            writeFolderRecords();
             bool noRows = ds.Tables[0].Rows.Count == 0;
             this.Invoke((MethodInvoker)delegate
             {
