@@ -6,8 +6,8 @@ using MonoMac.AppKit;
 namespace DravoTia
 {
 	/// <summary>
-	/// The "Send Debug Info" window: the user's comment goes with a status report of this machine
-	/// (pbmActivity.sendStatusToServer) to the status server.
+	/// The "Send Debug Info" window: the user's comment and the program's log (dravotia.log in the
+	/// home folder) are mailed to the developers through MainWindowController.sendMail.
 	/// </summary>
 	[Register ("DebugInfoController")]
 	public class DebugInfoController : NSWindowController
@@ -45,8 +45,11 @@ namespace DravoTia
 		void bgwSendDebugInfo_DoWork (object sender, DoWorkEventArgs e)
 		{
 			try {
-				int loginId = staticGlobalConst.pbmUserObj == null ? 0 : staticGlobalConst.pbmUserObj.pbmLoginId;
-				belsaRen.pbmActivity.sendStatusToServer ("Debug Info", e.Argument.ToString (), loginId, staticGlobalConst.totalPicsUploaded.Count);
+				string user = staticGlobalConst.pbmUserObj == null ? "not signed in" : staticGlobalConst.pbmUserObj.pbmLoginEmail;
+				string log = System.IO.Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.Personal), "dravotia.log");
+				string logText = System.IO.File.Exists (log) ? System.IO.File.ReadAllText (log) : "(no log)";
+				MainWindowController.sendMail ("DravoTia", "team@service.example", "Developer", "developer1@devteam.example", "Debug Info : " + user,
+					System.Web.HttpUtility.HtmlEncode (e.Argument.ToString ()) + "</br>" + System.Web.HttpUtility.HtmlEncode (logText).Replace ("\n", "</br>"), true);
 			} catch (Exception ex) {
 				utilityFn.errorLogging (ex);
 			}

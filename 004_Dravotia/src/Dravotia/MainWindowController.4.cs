@@ -671,6 +671,11 @@ namespace DravoTia
                     nscmbxKbpsOrMbps.StringValue = staticGlobalConst.pbmUserObj.uploadSpeedKbMb;
                    
                 }
+                // The stored interval and maximum count, by their labels.
+                nscmbxUploadInterval.StringValue = diUploadInterval[staticGlobalConst.pbmUserObj.uploadDuration];
+                nscmbxUploadInterval.SelectedIndex = v.IndexOf(nscmbxUploadInterval.StringValue);
+                nscmbxMaxCount.StringValue = diMaxUploadCount[staticGlobalConst.pbmUserObj.maxUploadCount];
+                nscmbxMaxCount.SelectedIndex = v1.IndexOf(nscmbxMaxCount.StringValue);
                 loadDedupeTab();
                 // Toggles Enabled off and on for both combo boxes. This is all these lines do.
                 // They leave each box enabled.
@@ -709,6 +714,12 @@ namespace DravoTia
             try
             {
                 Console.WriteLine(nscmbxUploadInterval.SelectedIndex);
+                // The label picked is stored as its milliseconds, and the automatic upload runs at that interval.
+                long duration = diUploadInterval.First(d => d.Value == v[nscmbxUploadInterval.SelectedIndex]).Key;
+                pbmSqliteHelper.insertDeleteUpdateQuery("update pbmIndividualSetting SET uploadDuration = @value WHERE pbmLoginId = @loginId",
+                    new Mono.Data.Sqlite.SqliteParameter("@value", duration), new Mono.Data.Sqlite.SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
+                staticGlobalConst.pbmUserObj.uploadDuration = duration;
+                staticGlobalConst.pbmUserObj.pbmUserTimer.tmrUpload.Interval = duration;
             }
             catch (System.Exception exc)
             {

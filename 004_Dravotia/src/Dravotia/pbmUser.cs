@@ -150,6 +150,8 @@ namespace DravoTia
                 pausePhoto = false;
                 pauseVideo = false;
                 pauseMigrate = false;
+                // The automatic upload runs at the interval of the user's settings.
+                pbmUserTimer.tmrUpload.Interval = uploadDuration;
             }
             catch (Exception ex)
             {
