@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using DravoTia;
@@ -224,13 +225,82 @@ namespace ObreNex
             }
         }
 
-        // The Mac twins of these settings handlers have empty bodies, and the three PLATINUM
-        // options (actual structure, super fast upload, reupload) have no twin at all; their
-        // state is only set by performRequiredFunctionsAfterLoginSuccess.
-        private void chkbxUploadWhenIdle_CheckedChanged(object sender, EventArgs e) { }
+        // The timer and the start buttons read uploadOnIdle: uploads then wait until the user is idle.
+        private void chkbxUploadWhenIdle_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                settingChangeRefused(chkbxUploadWhenIdle, chkbxUploadWhenIdle_CheckedChanged);
+                updateIndividualSetting("uploadOnIdle", chkbxUploadWhenIdle.Checked);
+                staticGlobalConst.pbmUserObj.uploadOnIdle = chkbxUploadWhenIdle.Checked;
+            }
+            catch (Exception ex)
+            {
+                utilityFn.pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString() + " > " + ex.StackTrace, ex);
+            }
+        }
 
-        private void chkbxUploadLimit_CheckedChanged(object sender, EventArgs e) { }
+        /// <summary>
+        /// The upload limit: the box is stored as throttleSpeed, with the speed typed beside it and
+        /// its unit (Kbps or Mbps).
+        /// </summary>
+        private void chkbxUploadLimit_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                int speed = Convert.ToInt32(txtbxUploadSpeed.Text.Trim());
+                string q = "update pbmIndividualSetting SET throttleSpeed = @on, uploadSpeed = @speed, uploadSpeedKbMb = @unit WHERE pbmLoginId = @loginId";
+                pbmSqliteHelper.insertDeleteUpdateQuery(q, new SqliteParameter("@on", chkbxUploadLimit.Checked ? "1" : "0"), new SqliteParameter("@speed", speed),
+                    new SqliteParameter("@unit", cmbxKbpsOrMbps.Text), new SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
+                staticGlobalConst.pbmUserObj.throttleSpeed = chkbxUploadLimit.Checked;
+                staticGlobalConst.pbmUserObj.uploadSpeed = speed;
+                staticGlobalConst.pbmUserObj.uploadSpeedKbMb = cmbxKbpsOrMbps.Text;
+            }
+            catch (Exception ex)
+            {
+                utilityFn.pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString() + " > " + ex.StackTrace, ex);
+            }
+        }
 
+        // The labels of the interval and maximum count lists (as the Mac createUi has them), by
+        // their stored values: milliseconds, and files per run (-1: all).
+        static readonly Dictionary<long, string> uploadIntervals = new Dictionary<long, string> { { 60000, "1min" }, { 120000, "2min" }, { 300000, "5min" }, { 900000, "15min" },
+            { 1800000, "30min" }, { 3600000, "1hour" }, { 10800000, "3hours" }, { 21600000, "6hours" }, { 43200000, "12hours" }, { 86400000, "24hours" } };
+        static readonly Dictionary<long, string> maxUploadCounts = new Dictionary<long, string> { { -1, "All" }, { 500, "500" }, { 1000, "1000" }, { 5000, "5000" }, { 10000, "10000" }, { 25000, "25000" }, { 50000, "50000" } };
+
+        private void cmbxUploadInterval_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            try
+            {
+                long duration = uploadIntervals.First(d => d.Value == (string)cmbxUploadInterval.SelectedItem).Key;
+                pbmSqliteHelper.insertDeleteUpdateQuery("update pbmIndividualSetting SET uploadDuration = @value WHERE pbmLoginId = @loginId",
+                    new SqliteParameter("@value", duration), new SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
+                staticGlobalConst.pbmUserObj.uploadDuration = duration;
+                staticGlobalConst.pbmUserObj.pbmUserTimer.tmrUpload.Interval = duration;
+            }
+            catch (Exception ex)
+            {
+                utilityFn.pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString() + " > " + ex.StackTrace, ex);
+            }
+        }
+
+        private void cmbxMaxCount_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            try
+            {
+                int count = (int)maxUploadCounts.First(d => d.Value == (string)cmbxMaxCount.SelectedItem).Key;
+                pbmSqliteHelper.insertDeleteUpdateQuery("update pbmIndividualSetting SET maxUploadCount = @value WHERE pbmLoginId = @loginId",
+                    new SqliteParameter("@value", count), new SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
+                staticGlobalConst.pbmUserObj.maxUploadCount = count;
+            }
+            catch (Exception ex)
+            {
+                utilityFn.pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString() + " > " + ex.StackTrace, ex);
+            }
+        }
+
+        // The three PLATINUM options (actual structure, super fast upload, reupload) have no Mac
+        // twin; their state is only set by performRequiredFunctionsAfterLoginSuccess.
         private void chkbxEnableActualStructure_CheckedChanged(object sender, EventArgs e) { }
 
         private void chkbxEnableSuperFastUpload_CheckedChanged(object sender, EventArgs e) { }
@@ -468,21 +538,44 @@ namespace ObreNex
             }
         }
 
-        // The handlers below have empty bodies in their Mac twins (About Us, Backup Info, debug
-        // info, failed-upload history, the limit and network panels, the photo/video stat and
-        // debug buttons) or no twin at all (schedule, error log, MigrateMan, ad browsers, the
+        // The handlers below have empty bodies in their Mac twins (About Us, Backup Info,
+        // failed-upload history, the limit and network panels, the photo/video stat and
+        // debug buttons) or no twin at all (schedule, MigrateMan, ad browsers, the
         // empty-folder labels' Paint).
         private void ctmAboutUs_Click(object sender, EventArgs e) { }
 
         private void ctmBackupInfo_Click(object sender, EventArgs e) { }
 
-        private void ctmSendDebugInfo_Click(object sender, EventArgs e) { }
+        // The item stays disabled until the mail is sent (bgwFeedback_DoWork).
+        private void ctmSendDebugInfo_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ctmSendDebugInfo.Enabled = false;
+                bgwFeedback.RunWorkerAsync();
+            }
+            catch (Exception ex)
+            {
+                utilityFn.pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString() + " > " + ex.StackTrace, ex);
+            }
+        }
+
+        // "Upload log : View" opens the log that the upload loggers write.
+        private void lnklblShowErrorLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            try
+            {
+                Process.Start(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "dravotia.log"));
+            }
+            catch (Exception ex)
+            {
+                utilityFn.pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString() + " > " + ex.StackTrace, ex);
+            }
+        }
 
         private void lnklblHistoryFailedUpload_Click(object sender, EventArgs e) { }
 
         private void lnklblScheduleBackup_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-
-        private void lnklblShowErrorLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
 
         private void pictureBox70_Click(object sender, EventArgs e) { }
 

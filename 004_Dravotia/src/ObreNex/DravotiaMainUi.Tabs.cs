@@ -160,13 +160,21 @@ namespace ObreNex
                     chkbxAllowDupulicate.CheckedChanged -= chkbxAllowDupulicate_CheckedChanged;
                     chkbxLoadOnStartup.CheckedChanged -= chkbxLoadOnStartup_CheckedChanged;
                     chkbxRetryFailedUpload.CheckedChanged -= chkbxRetryFailedUpload_CheckedChanged;
+                    chkbxUploadWhenIdle.CheckedChanged -= chkbxUploadWhenIdle_CheckedChanged;
+                    chkbxUploadLimit.CheckedChanged -= chkbxUploadLimit_CheckedChanged;
                     chkbxAllowDupulicate.Checked = staticGlobalConst.pbmUserObj.allowDuplicate;
                     lblMyComputerPath.Text = staticGlobalConst.pbmUserObj.myComputerSavePath;
                     chkbxLoadOnStartup.Checked = staticGlobalConst.pbmUserObj.loadOnStartup;
                     chkbxRetryFailedUpload.Checked = staticGlobalConst.pbmUserObj.retryFailedUpload;
+                    chkbxUploadWhenIdle.Checked = staticGlobalConst.pbmUserObj.uploadOnIdle;
+                    chkbxUploadLimit.Checked = staticGlobalConst.pbmUserObj.throttleSpeed;
                     chkbxAllowDupulicate.CheckedChanged += chkbxAllowDupulicate_CheckedChanged;
                     chkbxLoadOnStartup.CheckedChanged += chkbxLoadOnStartup_CheckedChanged;
                     chkbxRetryFailedUpload.CheckedChanged += chkbxRetryFailedUpload_CheckedChanged;
+                    chkbxUploadWhenIdle.CheckedChanged += chkbxUploadWhenIdle_CheckedChanged;
+                    txtbxUploadSpeed.Text = staticGlobalConst.pbmUserObj.uploadSpeed.ToString();
+                    cmbxUploadInterval.SelectedItem = uploadIntervals[staticGlobalConst.pbmUserObj.uploadDuration];
+                    cmbxMaxCount.SelectedItem = maxUploadCounts[staticGlobalConst.pbmUserObj.maxUploadCount];
                     if (staticGlobalConst.pbmUserObj.throttleSpeed)
                         cmbxKbpsOrMbps.Text = staticGlobalConst.pbmUserObj.uploadSpeedKbMb;
                     loadDedupeTab(true);

@@ -44,8 +44,15 @@ namespace ObreNex
                 staticGlobalConst.openNetErrorForm = openNetErrorForm;
                 staticGlobalConst.closeNetErrorForm = closeNetErrorForm;
                 fillFormatLists();
+                // The settings tab's interval and count lists; the Designer gives them no items and no handler.
+                cmbxUploadInterval.Items.AddRange(uploadIntervals.Values.ToArray());
+                cmbxMaxCount.Items.AddRange(maxUploadCounts.Values.ToArray());
+                cmbxUploadInterval.SelectionChangeCommitted += cmbxUploadInterval_SelectionChangeCommitted;
+                cmbxMaxCount.SelectionChangeCommitted += cmbxMaxCount_SelectionChangeCommitted;
 
                 bgwPbmStart.RunWorkerAsync();
+                // The update check at start says nothing when this is the latest version (its argument is set).
+                bgwCheckUpdate.RunWorkerAsync("start");
             }
             catch (Exception ex)
             {
@@ -870,8 +877,28 @@ namespace ObreNex
         {
         }
 
+        /// <summary>
+        /// Send Debug Info: the program's log (dravotia.log in the home folder) is mailed to the
+        /// reports address through sendMail; the menu item is enabled again afterwards.
+        /// </summary>
         private void bgwFeedback_DoWork(object sender, DoWorkEventArgs e)
         {
+            try
+            {
+                string user = staticGlobalConst.pbmUserObj == null ? "not signed in" : staticGlobalConst.pbmUserObj.pbmLoginEmail;
+                string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "dravotia.log");
+                string logText = File.Exists(log) ? File.ReadAllText(log) : "(no log)";
+                sendMail("DravoTia", "team@service.example", "Backup Reports", "reports@backup-reports.example", "Debug Info : " + user,
+                    System.Web.HttpUtility.HtmlEncode(logText).Replace("\n", "</br>"), true);
+            }
+            catch (Exception ex)
+            {
+                utilityFn.pushExeptionDataToLogentires(ex.Message + " > " + ex.ToString() + " > " + ex.StackTrace, ex);
+            }
+            finally
+            {
+                this.Invoke((MethodInvoker)(() => { ctmSendDebugInfo.Enabled = true; }));
+            }
         }
     }
 }
