@@ -1,9 +1,9 @@
 // Runs a job in a program of its own, as a user would: a small driver compiled beside DravoTia.exe and ObreNex.exe
 // starts the program's own Main (the Mac program on the MonoMac stand-in, or the Windows form under the test's X
 // display) with a home folder of the test's, DRAVOTIA_CLOUD and http_proxy at the stand-in server, waits for its
-// start-up worker, then runs the test's script (C# statements) on a thread of its own. The script plays the user
-// and Cocoa's part with the members below and tells what it reads with Say("key", value); Run answers those pairs, and the whole
-// console output under "output".
+// start-up worker (and the sign-in at start), then runs the test's script (C# statements) on a thread of its own.
+// The script plays the user and Cocoa's part with the members below and tells what it reads with Say("key", value); Run answers those pairs, and the whole
+// console output under "output" (its error output too, each line marked ERR).
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -20,7 +20,8 @@ namespace DravoTia.Tests
     {
         // The script's members: main (the MainWindowController or the DravotiaMainUi form), Get/Set/Call on any
         // field, property or method whatever its visibility (Call runs on the program's main thread), OnMain,
-        // WaitFor, Say, and SignIn(email, password) through the program's own sign-in button or action.
+        // WaitFor, Idle, Say, and SignIn(email, password) through the program's own sign-in button or action (true once
+        // signed in as email and the photo, video and migrate tabs have loaded).
         const string prelude = @"
 using System; using System.Linq; using System.Threading; using System.Reflection; using System.ComponentModel;
 using System.Collections.Generic; using System.IO;
@@ -58,6 +59,8 @@ partial class Driver {
         for (int i = 0; i < seconds * 10; i++) { if (done()) return true; Thread.Sleep(100); }
         return done();
     }
+    // True once none of the named workers of main is busy.
+    public static bool Idle(params string[] workers) { return workers.All(w => !Get<BackgroundWorker>(main, w).IsBusy); }
     public static void Say(string key, object value) { Console.WriteLine(""@say "" + key + ""="" + Convert.ToString(value).Replace(""\n"", "" "")); }
     static void Main(string[] args) {
         new Thread(() => {
@@ -78,11 +81,14 @@ partial class Driver {
         if (!WaitFor(() => staticGlobalConst.pauseG != null, 120)) throw new TimeoutException(""FinishedLaunching"");
         main = Get(NSApplication.SharedApplication.Delegate, ""mainWindowController"");
         if (!WaitFor(() => !Get<BackgroundWorker>(main, ""bgwPbmStart"").IsBusy, 120)) throw new TimeoutException(""bgwPbmStart"");
+        // With a saved login the start-up worker signs in: that sign-in and its tabs end first.
+        if (!WaitFor(() => Idle(""bgwLogin"", ""bgwLoadPhotoTab"", ""bgwLoadVideoTab"", ""bgwLoadMigrateTab""), 120)) throw new TimeoutException(""sign-in at start"");
     }
     public static bool SignIn(string email, string pwd) {
         OnMain(() => { Get<NSTextField>(main, ""nstxtbxEmail"").StringValue = email; Get<NSTextField>(main, ""nstxtbxPwd"").StringValue = pwd; });
         Call(main, ""nsUi_pbLoginAction"", (NSObject)null);
-        return WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null && staticGlobalConst.pbmUserObj.pbmLoginEmail == email);
+        return WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null && staticGlobalConst.pbmUserObj.pbmLoginEmail == email)
+            && WaitFor(() => Idle(""bgwLoadPhotoTab"", ""bgwLoadVideoTab"", ""bgwLoadMigrateTab""), 30);
     }
 }
 ";
@@ -95,12 +101,16 @@ partial class Driver {
     static void Start() {
         if (!WaitFor(() => Application.OpenForms.Count > 0 && Application.OpenForms[0].IsHandleCreated && Application.OpenForms[0].Visible, 120)) throw new TimeoutException(""the main form"");
         main = Application.OpenForms[0];
+        OnMain(() => { }); // after Load, which starts the start-up worker (the form shows as Load runs)
         if (!WaitFor(() => !Get<BackgroundWorker>(main, ""bgwPbmStart"").IsBusy, 120)) throw new TimeoutException(""bgwPbmStart"");
+        // With a saved login the start-up worker signs in: that sign-in and its tabs end first.
+        if (!WaitFor(() => Idle(""bgwLogin"", ""bgwLoadPhotoTab"", ""bgwLoadVideoTab"", ""bgwLoadMigrateTab""), 120)) throw new TimeoutException(""sign-in at start"");
     }
     public static bool SignIn(string email, string pwd) {
         OnMain(() => { Get<TextBox>(main, ""txtbxEmail"").Text = email; Get<TextBox>(main, ""txtbxPwd"").Text = pwd; });
         Call(main, ""Ui_pbLogin_Click"", null, EventArgs.Empty);
-        return WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null && staticGlobalConst.pbmUserObj.pbmLoginEmail == email);
+        return WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null && staticGlobalConst.pbmUserObj.pbmLoginEmail == email)
+            && WaitFor(() => Idle(""bgwLoadPhotoTab"", ""bgwLoadVideoTab"", ""bgwLoadMigrateTab""), 30);
     }
 }
 ";
@@ -144,7 +154,15 @@ partial class Driver {
             config = Regex.Replace(config, "(key=\"smtpHost\" value=\")[^\"]*", "${1}127.0.0.1");
             File.WriteAllText(exe + ".config", Regex.Replace(config, "(key=\"smtpPort\" value=\")[^\"]*", "${1}" + standins.smtpPort));
 
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            // Mono's trust store (where with-standins put the stand-in's CA) is read from HOME: the run's home gets a copy.
+            string store = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
+            foreach (string file in Directory.Exists(store) ? Directory.GetFiles(store, "*", SearchOption.AllDirectories) : new string[0])
+            {
+                string copy = Path.Combine(home, ".config", ".mono") + file.Substring(store.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy, true);
+            }
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["HOME"] = home;
             start.EnvironmentVariables["DRAVOTIA_CLOUD"] = standins.cloudDir;
             start.EnvironmentVariables["http_proxy"] = standins.proxyUrl;
@@ -154,6 +172,8 @@ partial class Driver {
                 var output = new System.Text.StringBuilder();
                 p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
                 p.BeginOutputReadLine();
+                p.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine("ERR " + e.Data); };
+                p.BeginErrorReadLine();
                 bool exited = p.WaitForExit(seconds * 1000);
                 if (!exited)
                     p.Kill();

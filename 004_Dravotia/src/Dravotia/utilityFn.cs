@@ -681,6 +681,7 @@ namespace DravoTia
     {
       try
       {
+        Console.WriteLine("errorLogging: " + ex);
       }
       catch (Exception ex1)
       {
@@ -2276,6 +2277,10 @@ namespace DravoTia
             processAndAddFiles(pp, liF, true);
           }
         }
+      }
+      foreach (pbmFiles f in liF)
+      {
+        f.isMigrate = true;
       }
       return liF;
     }
