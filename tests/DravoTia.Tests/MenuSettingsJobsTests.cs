@@ -1,0 +1,208 @@
+// The status-bar and tray menus, the settings tab, the update check, Send Debug Info and the timers of both programs,
+// played as a user would against the stand-in server: the update host's version text, the package it serves, the
+// stand-in's SMTP (mail/), the product server's tables and the services' token endpoints.
+using System;
+using System.CodeDom.Compiler;
+using System.IO;
+using System.Linq;
+using Microsoft.CSharp;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace DravoTia.Tests
+{
+    [Collection("standins")]
+    public class MenuSettingsJobsTests
+    {
+        readonly StandinServerFixture standins;
+
+        public MenuSettingsJobsTests(StandinServerFixture standins)
+        {
+            this.standins = standins;
+        }
+
+        // A file the update host serves; the caller deletes it, so that no other run is offered an update at its start.
+        string serve(string hostAndPath, string text)
+        {
+            string path = Path.Combine(standins.dataDir, "files", hostAndPath);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        // The mails the stand-in's SMTP received that contain text.
+        string[] mails(string text)
+        {
+            string dir = Path.Combine(standins.dataDir, "mail");
+            return Directory.Exists(dir) ? Directory.GetFiles(dir).Select(File.ReadAllText).Where(m => m.Contains(text)).ToArray() : new string[0];
+        }
+
+        // The script line that waits until the program ends itself (it quits after starting the update).
+        const string untilQuit = @"try { WaitFor(() => false, 60); } catch (ThreadAbortException) { Say(""quit"", true); Thread.ResetAbort(); }";
+
+        [Fact]
+        public void MacCheckUpdateSaysLatestThenDownloadsOpensTheNewerPackageAndQuits()
+        {
+            string version = serve("www.vendor.example/setupfiles/macautoupdate/newPbm/Pbm_new_version.txt", "1.0.0.4.04");
+            string package = serve("www.vendor.example/setupfiles/macautoupdate/newPbm/DravoTia.pkg", "the new package " + Guid.NewGuid());
+            try
+            {
+                var said = ProgramRun.Mac(standins, ProgramRun.NewHome(), @"
+                    var app = NSApplication.SharedApplication.Delegate;
+                    Call(app, ""HandleActivated2"", null, EventArgs.Empty);
+                    WaitFor(() => !Get<BackgroundWorker>(app, ""bgwCheckUpdate"").IsBusy, 30);
+                    File.WriteAllText(@""" + version + @""", ""1.0.0.4.05"");
+                    Call(app, ""HandleActivated2"", null, EventArgs.Empty);
+                    " + untilQuit);
+                string output = said["output"];
+                Assert.Contains("NSAlert: You are running latest version of DravoTia [OK]", output);
+                Assert.Contains("NSAlert: A new version of DravoTia (1.0.0.4.05) is available.", output);
+                string opened = Path.GetTempPath() + "DravoTia.pkg";
+                Assert.True(output.Contains("NSWorkspace open: " + opened) && said.ContainsKey("quit"), output);
+                Assert.Equal(File.ReadAllText(package), File.ReadAllText(opened));
+            }
+            finally
+            {
+                File.Delete(version);
+            }
+        }
+
+        [Fact]
+        public void WindowsCheckUpdateSaysLatestThenDownloadsStartsTheNewerVersionAndQuits()
+        {
+            string version = serve("updates.vendor.example/setupfiles/autoupdate/newPbm/Pbm_new_version.txt", "3.9.0.0.01");
+            string started = Path.Combine(standins.dataDir, "downloadDll-started");
+            // The newer version on the update host: a managed exe that leaves a mark when it runs.
+            CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateExecutable = true,
+                OutputAssembly = Path.Combine(Path.GetDirectoryName(version), "downloadDll.exe") },
+                "class NewVersion { static void Main() { System.IO.File.WriteAllText(@\"" + started + "\", \"started\"); } }");
+            Assert.Empty(built.Errors);
+            try
+            {
+                var said = ProgramRun.Windows(standins, ProgramRun.NewHome(), @"
+                    // Answers the message box with the button named, and tells its text.
+                    Func<string, string> answer = button => {
+                        Form box = null;
+                        WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == ""MessageBoxForm"")) != null, 30);
+                        string text = Get<string>(box, ""msgbox_text"");
+                        OnMain(() => box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick());
+                        return text;
+                    };
+                    WaitFor(() => Idle(""bgwCheckUpdate""), 30);
+                    Call(main, ""ctmCheckUpdate_Click"", null, EventArgs.Empty);
+                    Say(""same"", answer(""OK""));
+                    WaitFor(() => Idle(""bgwCheckUpdate""), 30);
+                    File.WriteAllText(@""" + version + @""", ""3.9.0.0.02"");
+                    Call(main, ""ctmCheckUpdate_Click"", null, EventArgs.Empty);
+                    Say(""newer"", answer(""Yes""));
+                    " + untilQuit);
+                Assert.Equal("You are running latest version of DravoTia", said["same"]);
+                Assert.StartsWith("A new version of DravoTia (3.9.0.0.02) is available.", said["newer"]);
+                Assert.True(said.ContainsKey("quit"), said["output"]);
+                for (int i = 0; i < 100 && !File.Exists(started); i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.True(File.Exists(started), "the downloaded downloadDll.exe did not run");
+            }
+            finally
+            {
+                File.Delete(version);
+            }
+        }
+
+        [Fact]
+        public void SendDebugInfoMailsTheLogInBothPrograms()
+        {
+            string email = ProgramRun.NewEmail();
+            string comment = "uploads stop at night " + Guid.NewGuid();
+            ProgramRun.Mac(standins, ProgramRun.NewHome(), @"
+                pbmWebServiceNew.register(""" + email + @""", ""secret1"", ""Mac"");
+                SignIn(""" + email + @""", ""secret1"");
+                DebugInfoController debug = null;
+                OnMain(() => { debug = new DebugInfoController(); debug.ShowWindow(null); Get<NSTextField>(debug, ""nstxtbxComment"").StringValue = """ + comment + @"""; });
+                Call(debug, ""nsbtnSend_Click"", (NSObject)null);
+                WaitFor(() => !Get<BackgroundWorker>(debug, ""bgwSendDebugInfo"").IsBusy, 30);");
+            string mac = mails("Debug Info : " + email).Single();
+            Assert.Contains(comment, mac);
+
+            string home = ProgramRun.NewHome();
+            File.WriteAllText(Path.Combine(home, "dravotia.log"), "an error the user saw\n");
+            var said = ProgramRun.Windows(standins, home, @"
+                Call(main, ""ctmSendDebugInfo_Click"", null, EventArgs.Empty);
+                Say(""disabled"", !Get<ToolStripMenuItem>(main, ""ctmSendDebugInfo"").Enabled);
+                WaitFor(() => Idle(""bgwFeedback""), 30);
+                System.Threading.Thread.Sleep(300);
+                Say(""enabled"", Get<ToolStripMenuItem>(main, ""ctmSendDebugInfo"").Enabled);");
+            Assert.Equal("True", said["disabled"]);
+            Assert.Equal("True", said["enabled"]);
+            Assert.Contains("an error the user saw", mails("Debug Info : not signed in").Single());
+        }
+
+        [Fact]
+        public void MacSettingsAreStoredAndReadBackAfterARestart()
+        {
+            string email = ProgramRun.NewEmail(), home = ProgramRun.NewHome(), save = Path.Combine(home, "Backups");
+            Directory.CreateDirectory(save);
+            string signIn = @"pbmWebServiceNew.register(""" + email + @""", ""secret1"", ""Mac"");
+                SignIn(""" + email + @""", ""secret1"");
+                var user = staticGlobalConst.pbmUserObj;";
+            var first = ProgramRun.Mac(standins, home, signIn + @"
+                OnMain(() => {
+                    foreach (string box in new[] { ""nschkbxAllowDupulicate"", ""nschkbxBackupAgain"", ""nschkbxRetryFailedUpload"" })
+                        Get<NSButton>(main, box).State = NSCellStateValue.On;
+                    Get<NSComboBox>(main, ""nscmbxUploadInterval"").SelectedIndex = 1;
+                    Get<NSComboBox>(main, ""nscmbxMaxCount"").SelectedIndex = 2;
+                });
+                Call(main, ""chkbxAllowDuplicate"", (NSObject)null);
+                Call(main, ""chkbxBackupAgain"", (NSObject)null);
+                Call(main, ""chkbxRetryFailed"", (NSObject)null);
+                NSOpenPanel.Answer = new[] { @""" + save + @""" };
+                Call(main, ""lblChangePath"", (NSObject)null);
+                Call(main, ""drpdnInterval"", (NSObject)null);
+                Call(main, ""drpdnMaxUploadCount"", (NSObject)null);
+                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);");
+            Assert.Equal("120000", first["timer"]);
+
+            var second = ProgramRun.Mac(standins, home, signIn + @"
+                Func<string, string> state = name => Get<NSButton>(main, name).State.ToString();
+                OnMain(() => Say(""shown"", string.Join("" "", state(""nschkbxAllowDupulicate""), state(""nschkbxBackupAgain""), state(""nschkbxRetryFailedUpload""),
+                    Get<NSTextField>(main, ""lblMycomputerSavePath"").StringValue, Get<NSComboBox>(main, ""nscmbxUploadInterval"").StringValue, Get<NSComboBox>(main, ""nscmbxMaxCount"").StringValue)));
+                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);");
+            Assert.Equal("On On On " + save + " 2min 1000", second["shown"]);
+            Assert.Equal("120000", second["timer"]);
+        }
+
+        [Fact]
+        public void WindowsSettingsAreStoredAndReadBackAfterARestart()
+        {
+            string email = ProgramRun.NewEmail(), home = ProgramRun.NewHome();
+            string signIn = @"pbmWebServiceNew.register(""" + email + @""", ""secret1"", ""Win"");
+                SignIn(""" + email + @""", ""secret1"");
+                var user = staticGlobalConst.pbmUserObj;";
+            var first = ProgramRun.Windows(standins, home, signIn + @"
+                OnMain(() => {
+                    Get<CheckBox>(main, ""chkbxAllowDupulicate"").Checked = true;
+                    Get<CheckBox>(main, ""chkbxRetryFailedUpload"").Checked = true;
+                    Get<CheckBox>(main, ""chkbxUploadWhenIdle"").Checked = true;
+                    Get<CheckBox>(main, ""chkbxLoadOnStartup"").Checked = false;
+                    Get<TextBox>(main, ""txtbxUploadSpeed"").Text = ""2"";
+                    Get<ComboBox>(main, ""cmbxKbpsOrMbps"").SelectedItem = ""Mbps"";
+                    Get<CheckBox>(main, ""chkbxUploadLimit"").Checked = true;
+                    Get<ComboBox>(main, ""cmbxUploadInterval"").SelectedItem = ""5min"";
+                    Get<ComboBox>(main, ""cmbxMaxCount"").SelectedItem = ""All"";
+                });
+                Call(main, ""cmbxUploadInterval_SelectionChangeCommitted"", null, EventArgs.Empty);
+                Call(main, ""cmbxMaxCount_SelectionChangeCommitted"", null, EventArgs.Empty);
+                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);");
+            Assert.Equal("300000", first["timer"]);
+
+            var second = ProgramRun.Windows(standins, home, signIn + @"
+                Func<string, bool> box = name => Get<CheckBox>(main, name).Checked;
+                OnMain(() => Say(""shown"", string.Join("" "", box(""chkbxAllowDupulicate""), box(""chkbxRetryFailedUpload""), box(""chkbxUploadWhenIdle""), box(""chkbxLoadOnStartup""),
+                    box(""chkbxUploadLimit""), Get<TextBox>(main, ""txtbxUploadSpeed"").Text + Get<ComboBox>(main, ""cmbxKbpsOrMbps"").Text,
+                    Get<ComboBox>(main, ""cmbxUploadInterval"").Text, Get<ComboBox>(main, ""cmbxMaxCount"").Text)));
+                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);");
+            Assert.Equal("True True True False True 2Mbps 5min All", second["shown"]);
+            Assert.Equal("300000", second["timer"]);
+        }
+    }
+}
