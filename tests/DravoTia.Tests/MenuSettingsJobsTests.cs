@@ -40,6 +40,81 @@ namespace DravoTia.Tests
         // The script line that waits until the program ends itself (it quits after starting the update).
         const string untilQuit = @"try { WaitFor(() => false, 60); } catch (ThreadAbortException) { Say(""quit"", true); Thread.ResetAbort(); }";
 
+        // Script lines: sign up and in; u is the signed-in user.
+        static string signIn(string platform)
+        {
+            string email = ProgramRun.NewEmail();
+            return "pbmWebServiceNew.register(\"" + email + "\", \"secret1\", \"" + platform + "\"); if (!SignIn(\"" + email + "\", \"secret1\")) throw new Exception(\"sign-in\");\n"
+                + "var u = staticGlobalConst.pbmUserObj;\n";
+        }
+
+        [Fact]
+        public void MacTimerStartsTheUploadAndTheMenusPauseStopsItUntilResumed()
+        {
+            string home = ProgramRun.NewHome(), photos = Path.Combine(home, "Pictures", "Timed");
+            Directory.CreateDirectory(photos);
+            for (int i = 0; i < 20; i++)
+                using (var b = new System.Drawing.Bitmap(8, 8))
+                {
+                    b.SetPixel(i % 8, i / 8, System.Drawing.Color.Red);
+                    b.Save(Path.Combine(photos, "t" + i + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
+            Directory.CreateDirectory(standins.cloudDir);
+            var said = ProgramRun.Mac(standins, home, signIn("Mac") + @"
+                var app = NSApplication.SharedApplication.Delegate;
+                u.addUser(new TokenCl(""FLICKR"", true, ""flickrTimed"", ""flickrTimed"", """", """", """", """", """"));
+                Func<int> stored = () => Directory.GetFiles(@""" + standins.cloudDir + @""", ""*"", SearchOption.AllDirectories).Count(f => f.Contains(""/Timed/""));
+                NSOpenPanel.Answer = new[] { @""" + photos + @""" };
+                Call(main, ""nsML_pbAddFolder_photo"", (NSObject)null);
+                WaitFor(() => u.lipathPhoto.Count == 1, 20);
+                // The automatic upload's timer, at half a second instead of the user's 30 minutes.
+                u.pbmUserTimer.tmrUpload.Interval = 500;
+                Say(""started"", WaitFor(() => stored() > 0, 30));
+                Call(app, ""HandleActivated"", null, EventArgs.Empty);
+                WaitFor(() => Idle(""bgwUploadPhoto""), 60);
+                int atPause = stored();
+                Thread.Sleep(2000);
+                Say(""paused"", (atPause < 20) + "" "" + (stored() == atPause) + "" "" + staticGlobalConst.pauseG.Title);
+                Call(app, ""HandleActivated"", null, EventArgs.Empty);
+                Say(""resumed"", WaitFor(() => stored() == 20, 60) + "" "" + staticGlobalConst.pauseG.Title);");
+            Func<string, string> at = key => { Assert.True(said.ContainsKey(key), said["output"]); return said[key]; };
+            Assert.Equal("True", at("started"));
+            Assert.Equal("True True Resume", at("paused"));
+            Assert.Equal("True Pause", at("resumed"));
+        }
+
+        [Fact]
+        public void MacTimerRefreshesSkyDriveAndGoogleTokensAndARefusedBoxRefreshLeavesTheAccountMarked()
+        {
+            // Refresh tokens the stand-in's SkyDrive and Google issued; the Box one it never issued, so it refuses it.
+            string tokens = Path.Combine(standins.dataDir, "signin", "tokens.json");
+            Directory.CreateDirectory(Path.GetDirectoryName(tokens));
+            JObject issued = File.Exists(tokens) ? JObject.Parse(File.ReadAllText(tokens)) : new JObject();
+            issued["sky~refresh1"] = new JObject { { "service", "skydrive" }, { "kind", "refresh" }, { "user", "sky" } };
+            issued["gd~refresh1"] = new JObject { { "service", "google" }, { "kind", "refresh" }, { "user", "gd" } };
+            File.WriteAllText(tokens, issued.ToString());
+            var said = ProgramRun.Mac(standins, ProgramRun.NewHome(), signIn("Mac") + @"
+                u.addUser(new TokenCl(""SKYDRIVE"", true, ""sky"", ""sky~old"", ""sky~refresh1"", """", ""sky"", """", """"));
+                u.addUser(new TokenCl(""GOOGLEDRIVE"", true, ""gd"", ""gd~old"", ""gd~refresh1"", """", ""gd"", """", """"));
+                u.addUser(new TokenCl(""BOX"", true, ""boxy"", ""boxy~old"", ""boxy~refused"", """", ""boxy"", """", """"));
+                Func<string, TokenCl> token = type => u.liTokens.Single(t => t.accountType == type);
+                string sky = token(""SKYDRIVE"").auth_Token, gd = token(""GOOGLEDRIVE"").auth_Token;
+                // The token refresh's timer, at once instead of every 45 minutes.
+                u.pbmUserTimer.tmrRefreshToken.Interval = 300;
+                WaitFor(() => token(""SKYDRIVE"").auth_Token != sky && token(""GOOGLEDRIVE"").auth_Token != gd, 20);
+                u.pbmUserTimer.tmrRefreshToken.Interval = 2700000;
+                Say(""refreshed"", (token(""SKYDRIVE"").auth_Token != sky) + "" "" + (token(""GOOGLEDRIVE"").auth_Token != gd));
+                Say(""box"", token(""BOX"").auth_Token + "" "" + token(""BOX"").tokenExpired);
+                Say(""server"", pbmWebServiceNew.httpResponseFun(""select"", ""0"", ""pbmMultiAccount"", ""{\""loginEmail\"":\"""" + u.pbmLoginEmail + ""\""}"", ""{}""));
+                Say(""listed"", string.Join("" "", u.liTokens.Select(t => t.auth_Token)));");
+            Func<string, string> at = key => { Assert.True(said.ContainsKey(key), said["output"]); return said[key]; };
+            Assert.Equal("True True", at("refreshed"));
+            Assert.Equal("boxy~old True", at("box"));
+            // The server keeps the pairs the program holds.
+            foreach (string held in at("listed").Split(' '))
+                Assert.Contains("\"auth_Token\":\"" + held + "\"", at("server"));
+        }
+
         [Fact]
         public void MacCheckUpdateSaysLatestThenDownloadsOpensTheNewerPackageAndQuits()
         {
