@@ -44,6 +44,10 @@ namespace ObreNex
                 staticGlobalConst.openNetErrorForm = openNetErrorForm;
                 staticGlobalConst.closeNetErrorForm = closeNetErrorForm;
                 fillFormatLists();
+                // The "My Computer" save folder defaults to a DravoTia folder on the Desktop, as the Mac createUi makes it.
+                if (staticGlobalConst.myComputerSavePath == string.Empty)
+                    staticGlobalConst.myComputerSavePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "DravoTia");
+                Directory.CreateDirectory(staticGlobalConst.myComputerSavePath);
                 // The settings tab's interval and count lists; the Designer gives them no items and no handler.
                 cmbxUploadInterval.Items.AddRange(uploadIntervals.Values.ToArray());
                 cmbxMaxCount.Items.AddRange(maxUploadCounts.Values.ToArray());
