@@ -116,6 +116,33 @@ namespace DravoTia.Tests
         }
 
         [Fact]
+        public void NetworkErrorAndLimitBannersOpenFromTheErrorsAndTheirCrossesCloseThem()
+        {
+            // A web error while the stand-in's google and product API answer: the "trouble" banner, and the jobs paused.
+            const string errors = @"
+                DravoTia.belsaRen.pbmExceptionHandler.handleGeneralException(new System.Net.WebException(""gone""));
+                DravoTia.belsaRen.pbmExceptionHandler.handleGeneralException(new DravoTia.belsaRen.pbmQuotaExpiredException(""photoLimit""));
+                Thread.Sleep(500);";
+            var mac = ProgramRun.Mac(standins, ProgramRun.NewHome(), signIn("Mac") + errors + @"
+                Func<string> shown = () => string.Join("" "", !Get<NSView>(main, ""errorbox"").Hidden, !Get<NSView>(main, ""pnlPhotLimitReached"").Hidden, !Get<NSView>(main, ""choosephoto"").Hidden);
+                Say(""open"", shown() + "" "" + u.pausePhoto + "" "" + Get<NSTextField>(main, ""interneterror"").StringValue);
+                Call(main, ""crossHeader"", (NSObject)null);
+                Call(main, ""crossphoto"", (NSObject)null);
+                Say(""closed"", shown());");
+            Assert.Equal("True True False True Trouble communicating with the server. Please wait.", mac["open"]);
+            Assert.Equal("False False True", mac["closed"]);
+
+            var win = ProgramRun.Windows(standins, ProgramRun.NewHome(), signIn("Win") + errors + @"
+                Func<string> shown = () => Get<Panel>(main, ""pnlNetworkError"").Visible + "" "" + Get<Panel>(main, ""pnlPhotLimitReached"").Visible;
+                Say(""open"", shown() + "" "" + u.pauseMigrate + "" "" + Get<Label>(main, ""lblNetworkMsg"").Text);
+                Call(main, ""pictureBox25_Click"", null, EventArgs.Empty);
+                Call(main, ""pictureBox46_Click"", Get<PictureBox>(main, ""pictureBox46""), EventArgs.Empty);
+                Say(""closed"", shown());");
+            Assert.Equal("True True True Trouble communicating with the server. Please wait.", win["open"]);
+            Assert.Equal("False False", win["closed"]);
+        }
+
+        [Fact]
         public void MacCheckUpdateSaysLatestThenDownloadsOpensTheNewerPackageAndQuits()
         {
             string version = serve("www.vendor.example/setupfiles/macautoupdate/newPbm/Pbm_new_version.txt", "1.0.0.4.04");
