@@ -294,6 +294,7 @@ namespace DravoTia.Tests
                 });
                 Call(main, ""cmbxUploadInterval_SelectionChangeCommitted"", null, EventArgs.Empty);
                 Call(main, ""cmbxMaxCount_SelectionChangeCommitted"", null, EventArgs.Empty);
+                Call(main, ""ctmPauseUpload_Click"", null, EventArgs.Empty);
                 Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);");
             Assert.Equal("300000", first["timer"]);
 
@@ -302,8 +303,10 @@ namespace DravoTia.Tests
                 OnMain(() => Say(""shown"", string.Join("" "", box(""chkbxAllowDupulicate""), box(""chkbxRetryFailedUpload""), box(""chkbxUploadWhenIdle""), box(""chkbxLoadOnStartup""),
                     box(""chkbxUploadLimit""), Get<TextBox>(main, ""txtbxUploadSpeed"").Text + Get<ComboBox>(main, ""cmbxKbpsOrMbps"").Text,
                     Get<ComboBox>(main, ""cmbxUploadInterval"").Text, Get<ComboBox>(main, ""cmbxMaxCount"").Text)));
-                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);");
+                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);
+                Say(""tray"", user.pauseUpload + "" "" + Get<ToolStripMenuItem>(main, ""ctmPauseUpload"").Text);");
             Assert.Equal("True True True False True 2Mbps 5min All", second["shown"]);
+            Assert.Equal("True Resume", second["tray"]);
             Assert.Equal("300000", second["timer"]);
         }
     }

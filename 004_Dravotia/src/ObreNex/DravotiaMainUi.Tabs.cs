@@ -189,6 +189,8 @@ namespace ObreNex
                     txtbxUploadSpeed.Text = staticGlobalConst.pbmUserObj.uploadSpeed.ToString();
                     cmbxUploadInterval.SelectedItem = uploadIntervals[staticGlobalConst.pbmUserObj.uploadDuration];
                     cmbxMaxCount.SelectedItem = maxUploadCounts[staticGlobalConst.pbmUserObj.maxUploadCount];
+                    // The tray's Pause/Resume, as ctmPauseUpload_Click stored it.
+                    ctmPauseUpload.Text = staticGlobalConst.pbmUserObj.pauseUpload ? "Resume" : "Pause";
                     if (staticGlobalConst.pbmUserObj.throttleSpeed)
                         cmbxKbpsOrMbps.Text = staticGlobalConst.pbmUserObj.uploadSpeedKbMb;
                     loadDedupeTab(true);
