@@ -88,7 +88,6 @@ upload(""NSpbUpload_click"");
 Say(""duplicates"", stored());
 upload(""nspbUploadVideo_Click"");
 Say(""videos"", string.Join("","", Directory.GetFiles(Environment.GetEnvironmentVariable(""DRAVOTIA_CLOUD""), ""*"", SearchOption.AllDirectories).Where(f => f.Contains(""/Clips/"") && (f.Contains(""/flickrM/"") || f.Contains(""/fbM/""))).Select(Path.GetFileName)));
-Say(""videoStatus"", Get<NSTextField>(main, ""nslblVideoStatusLine1"").StringValue);
 ");
             Func<string, string> at = key => { Assert.True(said.ContainsKey(key), said["output"]); return said[key]; };
             Assert.Equal("Holiday,Clips,iPhotos Folder", at("folders"));
