@@ -88,7 +88,7 @@ namespace Facebook
             {
                 foreach (string file in Directory.Exists(UserDir) ? Directory.GetFiles(UserDir, "*", SearchOption.AllDirectories).Where(IsVideo).OrderBy(f => f).ToArray() : new string[0])
                 {
-                    data.Add(new JsonObject { { "id", Id(file.Substring(UserDir.Length + 1)) }, { "source", Url(file) }, { "created_time", Time(file) } });
+                    data.Add(new JsonObject { { "id", Id(file.Substring(UserDir.Length + 1)) }, { "source", StandinStore.StoreFiles.Url(file) }, { "created_time", Time(file) } });
                 }
             }
             else if (parts.Length == 2 && !me && parts[1] == "photos")
@@ -96,7 +96,7 @@ namespace Facebook
                 string album = FullPath(parts[0]);
                 foreach (string file in Directory.GetFiles(album).Where(f => !IsVideo(f)).OrderBy(f => f))
                 {
-                    var image = new JsonObject { { "source", Url(file) } };
+                    var image = new JsonObject { { "source", StandinStore.StoreFiles.Url(file) } };
                     data.Add(new JsonObject { { "id", Id(Path.GetFileName(album) + "/" + Path.GetFileName(file)) }, { "name", Path.GetFileName(file) }, { "images", new List<object> { image } }, { "created_time", Time(file) } });
                 }
             }
@@ -136,11 +136,7 @@ namespace Facebook
 
             FacebookMediaObject media = parameters.Values.OfType<FacebookMediaObject>().First();
             byte[] bytes = media.GetValue();
-            string fileName = Path.GetFileName(media.FileName);
-            for (int i = 1; File.Exists(Path.Combine(albumDir, fileName)); i++)
-            {
-                fileName = Path.GetFileNameWithoutExtension(media.FileName) + " (" + i + ")" + Path.GetExtension(media.FileName);
-            }
+            string fileName = StandinStore.StoreFiles.FreeName(Path.GetFileName(media.FileName), name => File.Exists(Path.Combine(albumDir, name)));
 
             DateTime start = DateTime.Now;
             using (FileStream output = File.Create(Path.Combine(albumDir, fileName)))
@@ -199,15 +195,6 @@ namespace Facebook
         private static bool IsVideo(string file)
         {
             return VideoExtensions.Contains(Path.GetExtension(file).ToLower());
-        }
-
-        // The address at which the stand-in server serves a stored file.
-        private static string Url(string file)
-        {
-            string root = Path.GetFullPath(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD")).TrimEnd('/');
-            string[] parts = Path.GetFullPath(file).Substring(root.Length + 1).Split('/');
-            parts = parts.Take(parts.Length - 1).Concat(new[] { "original", parts.Last() }).ToArray();
-            return "http://cloud.standin.example/" + string.Join("/", parts.Select(Uri.EscapeDataString));
         }
 
         private static string Time(string path)

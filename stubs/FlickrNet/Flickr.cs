@@ -192,7 +192,7 @@ namespace FlickrNet
                     Title = Path.GetFileNameWithoutExtension(file),
                     DateTaken = File.GetLastWriteTime(file),
                     Media = IsVideo(file) ? "video" : "photo",
-                    OriginalUrl = Url(file)
+                    OriginalUrl = StandinStore.StoreFiles.Url(file)
                 });
             }
 
@@ -203,7 +203,7 @@ namespace FlickrNet
         {
             string file = PhotoPath(photoId);
             bool video = IsVideo(file);
-            return new SizeCollection { new Size { Label = video ? "Video Original" : "Original", Source = Url(file), MediaType = video ? MediaType.Videos : MediaType.Photos } };
+            return new SizeCollection { new Size { Label = video ? "Video Original" : "Original", Source = StandinStore.StoreFiles.Url(file), MediaType = video ? MediaType.Videos : MediaType.Photos } };
         }
 
         public void PhotosDelete(string photoId)
@@ -219,12 +219,8 @@ namespace FlickrNet
         public string UploadPicture(string filename, string title, string description, string tags, bool isPublic, bool isFamily, bool isFriend, Action<long, long, DateTime, bool> progress)
         {
             Directory.CreateDirectory(UserDir);
-            string name = Path.GetFileName(filename);
             var taken = new HashSet<string>(Directory.GetFiles(UserDir, "*", SearchOption.AllDirectories).Select(Path.GetFileName));
-            for (int i = 1; taken.Contains(name); i++)
-            {
-                name = Path.GetFileNameWithoutExtension(filename) + " (" + i + ")" + Path.GetExtension(filename);
-            }
+            string name = StandinStore.StoreFiles.FreeName(Path.GetFileName(filename), taken.Contains);
 
             DateTime start = DateTime.Now;
             using (FileStream input = File.OpenRead(filename))
@@ -261,15 +257,6 @@ namespace FlickrNet
             }
 
             return file;
-        }
-
-        // The address at which the stand-in server serves a stored file.
-        private static string Url(string file)
-        {
-            string root = Path.GetFullPath(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD")).TrimEnd('/');
-            string[] parts = Path.GetFullPath(file).Substring(root.Length + 1).Split('/');
-            parts = parts.Take(parts.Length - 1).Concat(new[] { "original", parts.Last() }).ToArray();
-            return "http://cloud.standin.example/" + string.Join("/", parts.Select(Uri.EscapeDataString));
         }
 
         private static string Id(string relativePath)

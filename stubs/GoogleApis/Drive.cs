@@ -77,13 +77,8 @@ namespace Google.Apis.Drive.v2
         internal string TargetPath(File body)
         {
             string parentId = body.Parents != null && body.Parents.Count > 0 ? body.Parents[0].Id : "root";
-            string path = Path.Combine(FullPath(parentId), body.Title);
-            for (int i = 1; body.MimeType != FolderMimeType && (System.IO.File.Exists(path) || Directory.Exists(path)); i++)
-            {
-                path = Path.Combine(FullPath(parentId), Path.GetFileNameWithoutExtension(body.Title) + " (" + i + ")" + Path.GetExtension(body.Title));
-            }
-
-            return path;
+            string dir = FullPath(parentId);
+            return Path.Combine(dir, StandinStore.StoreFiles.FreeName(body.Title, name => body.MimeType != FolderMimeType && (System.IO.File.Exists(Path.Combine(dir, name)) || Directory.Exists(Path.Combine(dir, name)))));
         }
     }
 

@@ -159,7 +159,7 @@ namespace PhotobucketNet
             {
                 foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f))
                 {
-                    string url = Url(file);
+                    string url = StandinStore.StoreFiles.Url(file);
                     items.Add(new MediaItem { Title = System.IO.Path.GetFileName(file), Url = url, BrowserUrl = url, UploadDate = File.GetLastWriteTime(file) });
                 }
             }
@@ -191,11 +191,7 @@ namespace PhotobucketNet
         public MediaItem UploadMediaItemToAlbum(MediaItem mediaItem, Album album, bool photoOrVideo, DateTime dtStart, Action<long, long, DateTime, bool> progress)
         {
             string name = System.IO.Path.GetFileName(((FileStream)mediaItem.MediaStream).Name);
-            string target = System.IO.Path.Combine(Root, album.Path, name);
-            for (int i = 1; File.Exists(target); i++)
-            {
-                target = System.IO.Path.Combine(Root, album.Path, System.IO.Path.GetFileNameWithoutExtension(name) + " (" + i + ")" + System.IO.Path.GetExtension(name));
-            }
+            string target = System.IO.Path.Combine(Root, album.Path, StandinStore.StoreFiles.FreeName(name, n => File.Exists(System.IO.Path.Combine(Root, album.Path, n))));
 
             Stream input = mediaItem.MediaStream;
             using (FileStream output = File.Create(target))
@@ -212,17 +208,8 @@ namespace PhotobucketNet
                 }
             }
 
-            string url = Url(target);
+            string url = StandinStore.StoreFiles.Url(target);
             return new MediaItem { Title = mediaItem.Title, Description = mediaItem.Description, Url = url, BrowserUrl = url, UploadDate = File.GetLastWriteTime(target) };
-        }
-
-        // The address at which the stand-in server serves a stored file.
-        private static string Url(string file)
-        {
-            string root = System.IO.Path.GetFullPath(Environment.GetEnvironmentVariable("DRAVOTIA_CLOUD")).TrimEnd('/');
-            string[] parts = System.IO.Path.GetFullPath(file).Substring(root.Length + 1).Split('/');
-            parts = parts.Take(parts.Length - 1).Concat(new[] { "original", parts.Last() }).ToArray();
-            return "http://cloud.standin.example/" + string.Join("/", parts.Select(Uri.EscapeDataString));
         }
     }
 }
