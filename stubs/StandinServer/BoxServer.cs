@@ -57,28 +57,20 @@ namespace StandinServer
             string root = CloudStore.userDir("box", (string)entry["user"]);
             string parentId = null, name = null;
             byte[] content = null;
-            string type;
-            req.headers.TryGetValue("Content-Type", out type);
-            string boundary = type == null ? null : type.Split(';').Select(p => p.Trim()).Where(p => p.StartsWith("boundary=")).Select(p => p.Substring(9).Trim('"')).FirstOrDefault();
-            if (boundary == null)
+            var parts = CloudStore.multipartParts(req);
+            if (parts == null)
                 return error(400, "bad_request", "multipart/form-data expected");
-            byte[] body = req.bodyBytes, mark = Encoding.ASCII.GetBytes("--" + boundary), gap = Encoding.ASCII.GetBytes("\r\n\r\n");
-            for (int start = indexOf(body, mark, 0); start >= 0;)
+            foreach (var part in parts)
             {
-                int headEnd = indexOf(body, gap, start), next = indexOf(body, mark, start + mark.Length);
-                if (headEnd < 0 || next < 0)
-                    break;
-                string head = Encoding.UTF8.GetString(body, start, headEnd - start);
-                byte[] value = body.Skip(headEnd + 4).Take(next - 2 - headEnd - 4).ToArray();
+                string head = part.Key;
                 if (head.Contains("name=\"parent_id\""))
-                    parentId = Encoding.UTF8.GetString(value);
+                    parentId = Encoding.UTF8.GetString(part.Value);
                 else if (head.Contains("filename=\""))
                 {
                     int at = head.IndexOf("filename=\"") + 10;
                     name = head.Substring(at, head.IndexOf('"', at) - at);
-                    content = value;
+                    content = part.Value;
                 }
-                start = next;
             }
             string folder = parentId == "0" ? root : Path.Combine(root, parentId ?? "-");
             if (content == null || parentId == null || parentId.Split('/').Any(p => p == ".." || p == ".") || !Directory.Exists(folder))
@@ -100,19 +92,6 @@ namespace StandinServer
         static pbmReply error(int status, string code, string message)
         {
             return pbmReply.json(status, new JObject { { "type", "error" }, { "status", status }, { "code", code }, { "message", message } });
-        }
-
-        static int indexOf(byte[] data, byte[] pattern, int from)
-        {
-            for (int i = from; i <= data.Length - pattern.Length; i++)
-            {
-                int j = 0;
-                while (j < pattern.Length && data[i + j] == pattern[j])
-                    j++;
-                if (j == pattern.Length)
-                    return i;
-            }
-            return -1;
         }
     }
 }

@@ -220,6 +220,45 @@ namespace StandinServer
             return values;
         }
 
+        // The parts of a multipart post, each as its head (the boundary line and the part's headers) and its content;
+        // null when the Content-Type names no boundary. Lines end in CRLF, or in LF as GData writes them under mono.
+        public static List<KeyValuePair<string, byte[]>> multipartParts(pbmRequest req)
+        {
+            string type;
+            req.headers.TryGetValue("Content-Type", out type);
+            string boundary = type == null ? null : type.Split(';').Select(p => p.Trim()).Where(p => p.StartsWith("boundary=")).Select(p => p.Substring(9).Trim('"')).FirstOrDefault();
+            if (boundary == null)
+                return null;
+            var parts = new List<KeyValuePair<string, byte[]>>();
+            byte[] body = req.bodyBytes, mark = Encoding.ASCII.GetBytes("--" + boundary);
+            for (int start = indexOf(body, mark, 0); start >= 0;)
+            {
+                int crlf = indexOf(body, Encoding.ASCII.GetBytes("\r\n\r\n"), start), lf = indexOf(body, Encoding.ASCII.GetBytes("\n\n"), start);
+                int headEnd = lf >= 0 && (crlf < 0 || lf < crlf) ? lf : crlf;
+                int next = indexOf(body, mark, start + mark.Length);
+                if (headEnd < 0 || next < 0)
+                    break;
+                int contentStart = headEnd + (headEnd == lf ? 2 : 4);
+                int contentEnd = next - (body[next - 2] == '\r' ? 2 : 1);
+                parts.Add(new KeyValuePair<string, byte[]>(Encoding.UTF8.GetString(body, start, headEnd - start), body.Skip(contentStart).Take(contentEnd - contentStart).ToArray()));
+                start = next;
+            }
+            return parts;
+        }
+
+        static int indexOf(byte[] data, byte[] pattern, int from)
+        {
+            for (int i = from; i <= data.Length - pattern.Length; i++)
+            {
+                int j = 0;
+                while (j < pattern.Length && data[i + j] == pattern[j])
+                    j++;
+                if (j == pattern.Length)
+                    return i;
+            }
+            return -1;
+        }
+
         public static string bearer(pbmRequest req)
         {
             string header;

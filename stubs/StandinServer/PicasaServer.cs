@@ -153,45 +153,20 @@ namespace StandinServer
             name = req.headers.TryGetValue("Slug", out slug) ? Uri.UnescapeDataString(slug) : "photo.jpg";
             if (type == null || !type.StartsWith("multipart/related"))
                 return req.bodyBytes.Length > 0 ? req.bodyBytes : null;
-            string boundary = type.Split(';').Select(p => p.Trim()).First(p => p.StartsWith("boundary=")).Substring(9).Trim('"');
-            byte[] body = req.bodyBytes, mark = Encoding.ASCII.GetBytes("--" + boundary);
             byte[] media = null;
-            int start = indexOf(body, mark, 0);
-            while (start >= 0)
+            foreach (var part in CloudStore.multipartParts(req))
             {
-                // Lines end in CRLF, or in LF as GData writes them under mono.
-                int crlf = indexOf(body, Encoding.ASCII.GetBytes("\r\n\r\n"), start), lf = indexOf(body, Encoding.ASCII.GetBytes("\n\n"), start);
-                int headEnd = lf >= 0 && (crlf < 0 || lf < crlf) ? lf : crlf;
-                int next = indexOf(body, mark, start + mark.Length);
-                if (headEnd < 0 || next < 0)
-                    break;
-                string head = Encoding.ASCII.GetString(body, start, headEnd - start).ToLower();
-                int contentStart = headEnd + (headEnd == lf ? 2 : 4);
-                int contentEnd = next - (body[next - 2] == '\r' ? 2 : 1);
+                string head = part.Key.ToLower();
                 if (head.Contains("application/atom+xml"))
                 {
-                    XElement title = XElement.Parse(Encoding.UTF8.GetString(body, contentStart, contentEnd - contentStart)).Elements().FirstOrDefault(e => e.Name.LocalName == "title");
+                    XElement title = XElement.Parse(Encoding.UTF8.GetString(part.Value)).Elements().FirstOrDefault(e => e.Name.LocalName == "title");
                     if (title != null && title.Value.Trim().Length > 0)
                         name = title.Value.Trim();
                 }
                 else if (head.Contains("content-type"))
-                    media = body.Skip(contentStart).Take(contentEnd - contentStart).ToArray();
-                start = next;
+                    media = part.Value;
             }
             return media;
-        }
-
-        static int indexOf(byte[] data, byte[] pattern, int from)
-        {
-            for (int i = from; i <= data.Length - pattern.Length; i++)
-            {
-                int j = 0;
-                while (j < pattern.Length && data[i + j] == pattern[j])
-                    j++;
-                if (j == pattern.Length)
-                    return i;
-            }
-            return -1;
         }
 
         static string time(DateTime utc)
