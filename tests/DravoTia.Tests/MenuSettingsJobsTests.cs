@@ -182,14 +182,8 @@ namespace DravoTia.Tests
             try
             {
                 var said = ProgramRun.Windows(standins, ProgramRun.NewHome(), @"
-                    // Answers the message box with the button named, and tells its text.
-                    Func<string, string> answer = button => {
-                        Form box = null;
-                        WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == ""MessageBoxForm"")) != null, 30);
-                        string text = Get<string>(box, ""msgbox_text"");
-                        OnMain(() => box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick());
-                        return text;
-                    };
+                    // The text of the message box answered with the button named.
+                    Func<string, string> answer = button => Get<string>(Answer(button), ""msgbox_text"");
                     WaitFor(() => Idle(""bgwCheckUpdate""), 30);
                     Call(main, ""ctmCheckUpdate_Click"", null, EventArgs.Empty);
                     Say(""same"", answer(""OK""));

@@ -97,12 +97,7 @@ namespace DravoTia.Tests
                 OnMain(() => { Get<CheckBox[]>(sources, ""chkbxAccounts"").First(b => b.Text == ""FLICKR"").Checked = true; sources.Controls[0].Controls.OfType<Button>().First().PerformClick(); });
                 WaitFor(() => Application.OpenForms.Count == 1 && !Get<BackgroundWorker>(main, ""bgwLoadMigrateTab"").IsBusy, 30);
                 Action click = () => Call(main, ""pbMigrate_Click"", null, EventArgs.Empty);
-                Action pause = () => {
-                    new Thread(() => Call(main, ""pbPauseMigrate_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start();
-                    Button yes = null;
-                    WaitFor(() => (yes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == ""MessageBoxForm"").SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace(""&"", """") == ""Yes"")) != null, 10);
-                    OnMain(() => yes.PerformClick());
-                };
+                Action pause = () => { new Thread(() => Call(main, ""pbPauseMigrate_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start(); Answer(""Yes""); };
                 Func<string> status = () => Get<Control>(main, ""lblMigrateStatus1"").Text;") + @"
                 Say(""lMigrate"", pbmSqliteHelper.scalarQuery(""select count(*) from lMigrate where upper(accountType) = 'FLICKR' and pbmActUserId = '" + flickrUser + @"'""));
                 Func<int> copied = () => Directory.Exists(target) ? Directory.GetFiles(target).Length : 0;
@@ -168,14 +163,7 @@ namespace DravoTia.Tests
                 OnMain(() => Get<CheckBox>(row, ""chkbxDedupeEnableDisable"").Checked = true);
                 Action<bool> deleteOrMove = delete => OnMain(() => Get<RadioButton>(main, delete ? ""rbDupeDelete"" : ""rbDupeMove"").Checked = true);
                 Action click = () => Call(main, ""pbDedupe_Click"", null, EventArgs.Empty);
-                Func<string, string> answer = text => {
-                    Button button = null;
-                    WaitFor(() => (button = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == ""MessageBoxForm"").SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace(""&"", """") == text)) != null, 10);
-                    string asked = button.FindForm().Text;
-                    OnMain(() => button.PerformClick());
-                    return asked;
-                };
-                Action pause = () => { new Thread(() => Call(main, ""pbPauseDedupe_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start(); answer(""Yes""); };
+                Action pause = () => { new Thread(() => Call(main, ""pbPauseDedupe_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start(); Answer(""Yes""); };
                 Func<string> status = () => Get<Control>(row, ""lblUsername"").Text + "" "" + Get<Control>(main, ""lblDedupeStatus1"").Text;") + @"
                 WaitFor(() => staticGlobalConst.pbmUserObj.flickrDedupe, 10);
                 Func<string, int> count = dir => Directory.Exists(dir) ? Directory.GetFiles(dir).Length : 0;
@@ -207,7 +195,7 @@ namespace DravoTia.Tests
                 Call(main, ""addDedupeFolderThroughRightClick"", folder, false);
                 deleteOrMove(false);
                 new Thread(() => click()) { IsBackground = true }.Start();
-                Say(""basic"", answer(""No""));
+                Say(""basic"", Answer(""No"").Text);
                 WaitFor(idle);
                 Say(""basicLeft"", count(folder));
                 // The user pays for PLATINUM (a payment row on the product server); the program reads its quota again.

@@ -21,7 +21,7 @@ namespace DravoTia.Tests
         // The script's members: main (the MainWindowController or the DravotiaMainUi form), Get/Set/Call on any
         // field, property or method whatever its visibility (Call runs on the program's main thread), OnMain,
         // WaitFor, Idle, Say, and SignIn(email, password) through the program's own sign-in button or action (true once
-        // signed in as email and the photo, video and migrate tabs have loaded).
+        // signed in as email and the photo, video and migrate tabs have loaded); on Windows also Answer(button).
         const string prelude = @"
 using System; using System.Linq; using System.Threading; using System.Reflection; using System.ComponentModel;
 using System.Collections.Generic; using System.IO;
@@ -111,6 +111,15 @@ partial class Driver {
         Call(main, ""Ui_pbLogin_Click"", null, EventArgs.Empty);
         return WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null && staticGlobalConst.pbmUserObj.pbmLoginEmail == email)
             && WaitFor(() => Idle(""bgwLoadPhotoTab"", ""bgwLoadVideoTab"", ""bgwLoadMigrateTab""), 30);
+    }
+    // Clicks the named button of the message box that shows (within 30 s) and hands back that box.
+    public static Form Answer(string button) {
+        Button b = null;
+        if (!WaitFor(() => (b = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == ""MessageBoxForm"").SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(x => x.Text.Replace(""&"", """") == button)) != null, 30))
+            throw new TimeoutException(""message box "" + button);
+        Form box = b.FindForm();
+        OnMain(() => b.PerformClick());
+        return box;
     }
 }
 ";
