@@ -40,14 +40,6 @@ namespace DravoTia.Tests
         // The script line that waits until the program ends itself (it quits after starting the update).
         const string untilQuit = @"try { WaitFor(() => false, 60); } catch (ThreadAbortException) { Say(""quit"", true); Thread.ResetAbort(); }";
 
-        // Script lines: sign up and in; u is the signed-in user.
-        static string signIn(string platform)
-        {
-            string email = ProgramRun.NewEmail();
-            return "pbmWebServiceNew.register(\"" + email + "\", \"secret1\", \"" + platform + "\"); if (!SignIn(\"" + email + "\", \"secret1\")) throw new Exception(\"sign-in\");\n"
-                + "var u = staticGlobalConst.pbmUserObj;\n";
-        }
-
         [Fact]
         public void MacTimerStartsTheUploadAndTheMenusPauseStopsItUntilResumed()
         {
@@ -60,7 +52,7 @@ namespace DravoTia.Tests
                     b.Save(Path.Combine(photos, "t" + i + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
                 }
             Directory.CreateDirectory(standins.cloudDir);
-            var said = ProgramRun.Mac(standins, home, signIn("Mac") + @"
+            var said = ProgramRun.Mac(standins, home, ProgramRun.SignUp("Mac") + @"
                 var app = NSApplication.SharedApplication.Delegate;
                 u.addUser(new TokenCl(""FLICKR"", true, ""flickrTimed"", ""flickrTimed"", """", """", """", """", """"));
                 Func<int> stored = () => Directory.GetFiles(@""" + standins.cloudDir + @""", ""*"", SearchOption.AllDirectories).Count(f => f.Contains(""/Timed/""));
@@ -93,7 +85,7 @@ namespace DravoTia.Tests
             issued["sky~refresh1"] = new JObject { { "service", "skydrive" }, { "kind", "refresh" }, { "user", "sky" } };
             issued["gd~refresh1"] = new JObject { { "service", "google" }, { "kind", "refresh" }, { "user", "gd" } };
             File.WriteAllText(tokens, issued.ToString());
-            var said = ProgramRun.Mac(standins, ProgramRun.NewHome(), signIn("Mac") + @"
+            var said = ProgramRun.Mac(standins, ProgramRun.NewHome(), ProgramRun.SignUp("Mac") + @"
                 u.addUser(new TokenCl(""SKYDRIVE"", true, ""sky"", ""sky~old"", ""sky~refresh1"", """", ""sky"", """", """"));
                 u.addUser(new TokenCl(""GOOGLEDRIVE"", true, ""gd"", ""gd~old"", ""gd~refresh1"", """", ""gd"", """", """"));
                 u.addUser(new TokenCl(""BOX"", true, ""boxy"", ""boxy~old"", ""boxy~refused"", """", ""boxy"", """", """"));
@@ -123,7 +115,7 @@ namespace DravoTia.Tests
                 DravoTia.belsaRen.pbmExceptionHandler.handleGeneralException(new System.Net.WebException(""gone""));
                 DravoTia.belsaRen.pbmExceptionHandler.handleGeneralException(new DravoTia.belsaRen.pbmQuotaExpiredException(""photoLimit""));
                 Thread.Sleep(500);";
-            var mac = ProgramRun.Mac(standins, ProgramRun.NewHome(), signIn("Mac") + errors + @"
+            var mac = ProgramRun.Mac(standins, ProgramRun.NewHome(), ProgramRun.SignUp("Mac") + errors + @"
                 Func<string> shown = () => string.Join("" "", !Get<NSView>(main, ""errorbox"").Hidden, !Get<NSView>(main, ""pnlPhotLimitReached"").Hidden, !Get<NSView>(main, ""choosephoto"").Hidden);
                 Say(""open"", shown() + "" "" + u.pausePhoto + "" "" + Get<NSTextField>(main, ""interneterror"").StringValue);
                 Call(main, ""crossHeader"", (NSObject)null);
@@ -132,7 +124,7 @@ namespace DravoTia.Tests
             Assert.Equal("True True False True Trouble communicating with the server. Please wait.", mac["open"]);
             Assert.Equal("False False True", mac["closed"]);
 
-            var win = ProgramRun.Windows(standins, ProgramRun.NewHome(), signIn("Win") + errors + @"
+            var win = ProgramRun.Windows(standins, ProgramRun.NewHome(), ProgramRun.SignUp("Win") + errors + @"
                 Func<string> shown = () => Get<Panel>(main, ""pnlNetworkError"").Visible + "" "" + Get<Panel>(main, ""pnlPhotLimitReached"").Visible;
                 Say(""open"", shown() + "" "" + u.pauseMigrate + "" "" + Get<Label>(main, ""lblNetworkMsg"").Text);
                 Call(main, ""pictureBox25_Click"", null, EventArgs.Empty);
@@ -210,9 +202,7 @@ namespace DravoTia.Tests
         {
             string email = ProgramRun.NewEmail();
             string comment = "uploads stop at night " + Guid.NewGuid();
-            ProgramRun.Mac(standins, ProgramRun.NewHome(), @"
-                pbmWebServiceNew.register(""" + email + @""", ""secret1"", ""Mac"");
-                SignIn(""" + email + @""", ""secret1"");
+            ProgramRun.Mac(standins, ProgramRun.NewHome(), ProgramRun.SignUp("Mac", email) + @"
                 DebugInfoController debug = null;
                 OnMain(() => { debug = new DebugInfoController(); debug.ShowWindow(null); Get<NSTextField>(debug, ""nstxtbxComment"").StringValue = """ + comment + @"""; });
                 Call(debug, ""nsbtnSend_Click"", (NSObject)null);
@@ -238,9 +228,7 @@ namespace DravoTia.Tests
         {
             string email = ProgramRun.NewEmail(), home = ProgramRun.NewHome(), save = Path.Combine(home, "Backups");
             Directory.CreateDirectory(save);
-            string signIn = @"pbmWebServiceNew.register(""" + email + @""", ""secret1"", ""Mac"");
-                SignIn(""" + email + @""", ""secret1"");
-                var user = staticGlobalConst.pbmUserObj;";
+            string signIn = ProgramRun.SignUp("Mac", email);
             var first = ProgramRun.Mac(standins, home, signIn + @"
                 OnMain(() => {
                     foreach (string box in new[] { ""nschkbxAllowDupulicate"", ""nschkbxBackupAgain"", ""nschkbxRetryFailedUpload"" })
@@ -255,14 +243,14 @@ namespace DravoTia.Tests
                 Call(main, ""lblChangePath"", (NSObject)null);
                 Call(main, ""drpdnInterval"", (NSObject)null);
                 Call(main, ""drpdnMaxUploadCount"", (NSObject)null);
-                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);");
+                Say(""timer"", u.pbmUserTimer.tmrUpload.Interval);");
             Assert.Equal("120000", first["timer"]);
 
             var second = ProgramRun.Mac(standins, home, signIn + @"
                 Func<string, string> state = name => Get<NSButton>(main, name).State.ToString();
                 OnMain(() => Say(""shown"", string.Join("" "", state(""nschkbxAllowDupulicate""), state(""nschkbxBackupAgain""), state(""nschkbxRetryFailedUpload""),
                     Get<NSTextField>(main, ""lblMycomputerSavePath"").StringValue, Get<NSComboBox>(main, ""nscmbxUploadInterval"").StringValue, Get<NSComboBox>(main, ""nscmbxMaxCount"").StringValue)));
-                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);");
+                Say(""timer"", u.pbmUserTimer.tmrUpload.Interval);");
             Assert.Equal("On On On " + save + " 2min 1000", second["shown"]);
             Assert.Equal("120000", second["timer"]);
         }
@@ -271,9 +259,7 @@ namespace DravoTia.Tests
         public void WindowsSettingsAreStoredAndReadBackAfterARestart()
         {
             string email = ProgramRun.NewEmail(), home = ProgramRun.NewHome();
-            string signIn = @"pbmWebServiceNew.register(""" + email + @""", ""secret1"", ""Win"");
-                SignIn(""" + email + @""", ""secret1"");
-                var user = staticGlobalConst.pbmUserObj;";
+            string signIn = ProgramRun.SignUp("Win", email);
             var first = ProgramRun.Windows(standins, home, signIn + @"
                 OnMain(() => {
                     Get<CheckBox>(main, ""chkbxAllowDupulicate"").Checked = true;
@@ -289,7 +275,7 @@ namespace DravoTia.Tests
                 Call(main, ""cmbxUploadInterval_SelectionChangeCommitted"", null, EventArgs.Empty);
                 Call(main, ""cmbxMaxCount_SelectionChangeCommitted"", null, EventArgs.Empty);
                 Call(main, ""ctmPauseUpload_Click"", null, EventArgs.Empty);
-                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);");
+                Say(""timer"", u.pbmUserTimer.tmrUpload.Interval);");
             Assert.Equal("300000", first["timer"]);
 
             var second = ProgramRun.Windows(standins, home, signIn + @"
@@ -297,8 +283,8 @@ namespace DravoTia.Tests
                 OnMain(() => Say(""shown"", string.Join("" "", box(""chkbxAllowDupulicate""), box(""chkbxRetryFailedUpload""), box(""chkbxUploadWhenIdle""), box(""chkbxLoadOnStartup""),
                     box(""chkbxUploadLimit""), Get<TextBox>(main, ""txtbxUploadSpeed"").Text + Get<ComboBox>(main, ""cmbxKbpsOrMbps"").Text,
                     Get<ComboBox>(main, ""cmbxUploadInterval"").Text, Get<ComboBox>(main, ""cmbxMaxCount"").Text)));
-                Say(""timer"", user.pbmUserTimer.tmrUpload.Interval);
-                Say(""tray"", user.pauseUpload + "" "" + Get<ToolStripMenuItem>(main, ""ctmPauseUpload"").Text);");
+                Say(""timer"", u.pbmUserTimer.tmrUpload.Interval);
+                Say(""tray"", u.pauseUpload + "" "" + Get<ToolStripMenuItem>(main, ""ctmPauseUpload"").Text);");
             Assert.Equal("True True True False True 2Mbps 5min All", second["shown"]);
             Assert.Equal("True Resume", second["tray"]);
             Assert.Equal("300000", second["timer"]);

@@ -138,6 +138,15 @@ partial class Driver {
             return "u" + Guid.NewGuid().ToString("N").Substring(0, 10) + "@mail.test";
         }
 
+        // Script lines: a user registered on the product server (platform "Mac" or "Win") and signed in through the
+        // program; u is the signed-in user.
+        public static string SignUp(string platform, string email = null)
+        {
+            email = email ?? NewEmail();
+            return "pbmWebServiceNew.register(\"" + email + "\", \"secret1\", \"" + platform + "\"); if (!SignIn(\"" + email + "\", \"secret1\")) throw new Exception(\"sign-in\");\n"
+                + "var u = staticGlobalConst.pbmUserObj;\n";
+        }
+
         public static Dictionary<string, string> Mac(StandinServerFixture standins, string home, string script, int seconds = 180)
         {
             return run(standins, home, "DravoTia.exe", mac, script, seconds);
@@ -157,7 +166,7 @@ partial class Driver {
             string[] references = Directory.GetFiles(bin, "*.dll").Where(f => !Path.GetFileName(f).StartsWith("xunit") && !Path.GetFileName(f).StartsWith("Microsoft.") && !Path.GetFileName(f).StartsWith("System.") && !Path.GetFileName(f).StartsWith("DravoTia.Tests"))
                 .Concat(new[] { Path.Combine(bin, "DravoTia.exe"), Path.Combine(bin, "ObreNex.exe"), "System.dll", "System.Core.dll", "System.Data.dll", "System.Xml.dll", "System.Windows.Forms.dll", "System.Drawing.dll", "Microsoft.CSharp.dll" }).ToArray();
             CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(references) { GenerateExecutable = true, OutputAssembly = exe }, source);
-            Assert.True(built.Errors.Count == 0, string.Join("\n", built.Errors.Cast<CompilerError>().Select(e => e.Line + ": " + e.ErrorText)));
+            Assert.False(built.Errors.HasErrors, string.Join("\n", built.Errors.Cast<CompilerError>().Select(e => e.Line + ": " + e.ErrorText)));
             // The program's settings, with the stand-in's loopback SMTP as stubs/with-standins gives a run.
             string config = File.ReadAllText(Path.Combine(bin, program + ".config"));
             config = Regex.Replace(config, "(key=\"smtpHost\" value=\")[^\"]*", "${1}127.0.0.1");

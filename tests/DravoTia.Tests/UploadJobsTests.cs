@@ -38,9 +38,7 @@ namespace DravoTia.Tests
         // Script lines: sign up and in, then link the accounts the way the program keeps them (pbmUser.addUser).
         static string signInAndLink(string platform, params string[] accounts)
         {
-            string email = ProgramRun.NewEmail();
-            string s = "pbmWebServiceNew.register(\"" + email + "\", \"secret1\", \"" + platform + "\"); if (!SignIn(\"" + email + "\", \"secret1\")) throw new Exception(\"sign-in\");\n"
-                + "var u = staticGlobalConst.pbmUserObj; Func<string, object> count = q => pbmSqliteHelper.scalarQuery(q);\n";
+            string s = ProgramRun.SignUp(platform) + "Func<string, object> count = q => pbmSqliteHelper.scalarQuery(q);\n";
             for (int i = 0; i < accounts.Length; i += 2)
                 s += "u.addUser(new TokenCl(\"" + accounts[i] + "\", true, \"" + accounts[i + 1] + "\", \"" + accounts[i + 1] + "\", \"\", \"\", \"\", \"\", \"\"));\n";
             return s;
