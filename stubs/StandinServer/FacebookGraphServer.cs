@@ -2,8 +2,8 @@
 // Facebook SDK stand-in (stubs/Facebook), which answers the same Graph reads from the same store for the calls made
 // through FacebookClient. Played here: GET /me, /me/albums, /<album id>/photos and /me/videos/uploaded with limit and
 // offset (a page that leaves more behind gives paging.next, which pbmServiceTokenRelated.readFacebookNextPage reads),
-// the dialog www.facebook.com/dialog/oauth (approves at once for the user of <data>/signin/facebook and redirects to
-// redirect_uri#access_token=.., or ?code=.. for response_type=code) and GET /oauth/access_token (code -> token).
+// and the dialog www.facebook.com/dialog/oauth (approves at once for the user of <data>/signin/facebook and redirects to
+// redirect_uri#access_token=..).
 // The store is $DRAVOTIA_CLOUD/facebook/<user>/<album>/<file>; ids as in stubs/Facebook (hex of the path below the user).
 using System;
 using System.IO;
@@ -22,24 +22,13 @@ namespace StandinServer
                 return new pbmReply(404, "not found");
             if (string.IsNullOrEmpty(query["client_id"]) || string.IsNullOrEmpty(redirect))
                 return new pbmReply(400, "text/html", System.Text.Encoding.UTF8.GetBytes("<html><body>Invalid App ID or redirect_uri.</body></html>"));
-            string user = CloudStore.signInUser("facebook");
-            if (query["response_type"] == "code")
-                return pbmReply.redirect(redirect + (redirect.Contains("?") ? "&" : "?") + "code=" + Uri.EscapeDataString(CloudStore.issue("facebook", "code", user)));
-            return pbmReply.redirect(redirect + "#access_token=" + Uri.EscapeDataString(CloudStore.issue("facebook", "access", user)) + "&expires_in=5183999");
+            return pbmReply.redirect(redirect + "#access_token=" + Uri.EscapeDataString(CloudStore.issue("facebook", "access", CloudStore.signInUser("facebook"))) + "&expires_in=5183999");
         }
 
         public static pbmReply handle(pbmRequest req)
         {
             var query = req.query;
             string[] parts = req.url.AbsolutePath.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Select(Uri.UnescapeDataString).ToArray();
-            if (parts.Length == 2 && parts[0] == "oauth" && parts[1] == "access_token")
-            {
-                JObject code = CloudStore.find("facebook", "code", query["code"]);
-                if (code == null)
-                    return error("Invalid verification code format.", 100, "OAuthException");
-                CloudStore.revoke(query["code"]);
-                return new pbmReply(200, "access_token=" + Uri.EscapeDataString(CloudStore.issue("facebook", "access", (string)code["user"])) + "&expires=5183999");
-            }
             JObject entry = CloudStore.find("facebook", "access", query["access_token"]);
             if (entry == null)
                 return error("Invalid OAuth access token.", 190, "OAuthException");

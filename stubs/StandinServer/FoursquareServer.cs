@@ -1,7 +1,6 @@
 // Stand-in for Foursquare as pbmServiceTokenRelated and NSWfoursquareLoginController use it: the sign-in page
 // foursquare.com/oauth2/authenticate (approves at once for the user of <data>/signin/foursquare and redirects to
-// redirect_uri#access_token=.., or ?code=.. for response_type=code, exchanged at foursquare.com/oauth2/access_token),
-// and the API api.foursquare.com/v2 users/self and users/self/checkins. The store is
+// redirect_uri#access_token=..), and the API api.foursquare.com/v2 users/self and users/self/checkins. The store is
 // $DRAVOTIA_CLOUD/foursquare/<user>/<check-in (venue)>/<photo>; a photo's address is prefix + size + suffix.
 using System;
 using System.IO;
@@ -16,23 +15,12 @@ namespace StandinServer
         {
             var query = req.query;
             string path = req.url.AbsolutePath.TrimEnd('/');
-            if (path == "/oauth2/authenticate" || path == "/oauth2/authorize")
+            if (path == "/oauth2/authenticate")
             {
                 string redirect = query["redirect_uri"];
                 if (string.IsNullOrEmpty(query["client_id"]) || string.IsNullOrEmpty(redirect))
                     return new pbmReply(400, "invalid request: client_id and redirect_uri are needed");
-                string user = CloudStore.signInUser("foursquare");
-                if (query["response_type"] == "code")
-                    return pbmReply.redirect(redirect + (redirect.Contains("?") ? "&" : "?") + "code=" + Uri.EscapeDataString(CloudStore.issue("foursquare", "code", user)));
-                return pbmReply.redirect(redirect + "#access_token=" + Uri.EscapeDataString(CloudStore.issue("foursquare", "access", user)));
-            }
-            if (path == "/oauth2/access_token")
-            {
-                JObject code = CloudStore.find("foursquare", "code", query["code"]);
-                if (code == null)
-                    return pbmReply.json(400, new JObject { { "error", "invalid_grant" } });
-                CloudStore.revoke(query["code"]);
-                return pbmReply.json(200, new JObject { { "access_token", CloudStore.issue("foursquare", "access", (string)code["user"]) } });
+                return pbmReply.redirect(redirect + "#access_token=" + Uri.EscapeDataString(CloudStore.issue("foursquare", "access", CloudStore.signInUser("foursquare"))));
             }
             return new pbmReply(404, "not found");
         }

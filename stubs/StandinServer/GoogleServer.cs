@@ -1,7 +1,6 @@
 // Stand-in for Google's sign-in and account hosts as the Picasa and Google Drive code calls them:
 // - accounts.google.com/o/oauth2: the sign-in page /auth (approves at once for the user of <data>/signin/google and
-//   redirects to redirect_uri?code=..; for the out-of-band redirect it shows the code in the approval page's title)
-//   and /token (authorization_code and refresh_token grants; a refresh gives a new access token);
+//   redirects to redirect_uri?code=..) and /token (authorization_code and refresh_token grants; a refresh gives a new access token);
 // - www.google.com/accounts/OAuthGetRequestToken, OAuthAuthorizeToken, OAuthGetAccessToken: the OAuth 1.0 sign-in
 //   that Google GData's OAuthUtil runs for Picasa (the authorize page redirects to the callback with oauth_verifier);
 //   every other www.google.com address is the connectivity probe (200);
@@ -30,12 +29,8 @@ namespace StandinServer
                 if (string.IsNullOrEmpty(query["client_id"]) || string.IsNullOrEmpty(redirect))
                     return new pbmReply(400, "Error: invalid_request (Missing required parameter: client_id or redirect_uri)");
                 string code = CloudStore.issue("google", "code", CloudStore.signInUser("google"));
-                if (redirect.StartsWith("urn:ietf:wg:oauth:2.0:oob"))
-                    return pbmReply.redirect("https://accounts.google.com/o/oauth2/approval?response=" + Uri.EscapeDataString("code=" + code));
                 return pbmReply.redirect(redirect + (redirect.Contains("?") ? "&" : "?") + "code=" + Uri.EscapeDataString(code) + (query["state"] != null ? "&state=" + Uri.EscapeDataString(query["state"]) : string.Empty));
             }
-            if (path == "/o/oauth2/approval")
-                return new pbmReply(200, "text/html", Encoding.UTF8.GetBytes("<html><head><title>Success " + HttpUtility.HtmlEncode(query["response"]) + "</title></head><body>Please copy this code.</body></html>"));
             if (path == "/o/oauth2/token" && req.method == "POST")
             {
                 var form = HttpUtility.ParseQueryString(req.body);

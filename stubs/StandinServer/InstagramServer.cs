@@ -1,12 +1,11 @@
 // Stand-in for Instagram as pbmServiceTokenRelated and NSWinstagramLoginController use it, all on api.instagram.com:
 // the sign-in page /oauth/authorize (approves at once for the user of <data>/signin/instagram and redirects to
-// redirect_uri#access_token=.., or ?code=.. for response_type=code, exchanged at /oauth/access_token), and the API
+// redirect_uri#access_token=..), and the API
 // /v1/users/self and /v1/users/self/media/recent (newest first, 20 a page, next_url while more remain). The store is
 // $DRAVOTIA_CLOUD/instagram/<user>/<album>/<file>; a media id is the hex of its path below the user folder.
 using System;
 using System.IO;
 using System.Linq;
-using System.Web;
 using Newtonsoft.Json.Linq;
 
 namespace StandinServer
@@ -24,20 +23,7 @@ namespace StandinServer
                 string redirect = query["redirect_uri"];
                 if (string.IsNullOrEmpty(query["client_id"]) || string.IsNullOrEmpty(redirect))
                     return pbmReply.json(400, new JObject { { "code", 400 }, { "error_type", "OAuthException" }, { "error_message", "You must include a valid client_id and redirect_uri" } });
-                string user = CloudStore.signInUser("instagram");
-                if (query["response_type"] == "code")
-                    return pbmReply.redirect(redirect + (redirect.Contains("?") ? "&" : "?") + "code=" + Uri.EscapeDataString(CloudStore.issue("instagram", "code", user)));
-                return pbmReply.redirect(redirect + "#access_token=" + Uri.EscapeDataString(CloudStore.issue("instagram", "access", user)));
-            }
-            if (path == "/oauth/access_token")
-            {
-                string value = HttpUtility.ParseQueryString(req.body)["code"];
-                JObject code = CloudStore.find("instagram", "code", value);
-                if (code == null)
-                    return pbmReply.json(400, new JObject { { "code", 400 }, { "error_type", "OAuthException" }, { "error_message", "No matching code found." } });
-                CloudStore.revoke(value);
-                string owner = (string)code["user"];
-                return pbmReply.json(200, new JObject { { "access_token", CloudStore.issue("instagram", "access", owner) }, { "user", userJson(owner, null) } });
+                return pbmReply.redirect(redirect + "#access_token=" + Uri.EscapeDataString(CloudStore.issue("instagram", "access", CloudStore.signInUser("instagram"))));
             }
             JObject entry = CloudStore.find("instagram", "access", query["access_token"]);
             if (entry == null)
@@ -65,12 +51,9 @@ namespace StandinServer
             return pbmReply.json(404, new JObject { { "meta", new JObject { { "error_type", "APINotFoundError" }, { "code", 404 }, { "error_message", "this request path does not exist" } } } });
         }
 
-        static JObject userJson(string name, int? media)
+        static JObject userJson(string name, int media)
         {
-            JObject user = new JObject { { "id", CloudStore.number(name).ToString() }, { "username", name }, { "full_name", name }, { "profile_picture", string.Empty } };
-            if (media != null)
-                user["counts"] = new JObject { { "media", media.Value } };
-            return user;
+            return new JObject { { "id", CloudStore.number(name).ToString() }, { "username", name }, { "full_name", name }, { "profile_picture", string.Empty }, { "counts", new JObject { { "media", media } } } };
         }
 
         static JObject mediaJson(string home, string file)
