@@ -43,14 +43,7 @@ namespace DravoTia.Tests
         [Fact]
         public void MacTimerStartsTheUploadAndTheMenusPauseStopsItUntilResumed()
         {
-            string home = ProgramRun.NewHome(), photos = Path.Combine(home, "Pictures", "Timed");
-            Directory.CreateDirectory(photos);
-            for (int i = 0; i < 20; i++)
-                using (var b = new System.Drawing.Bitmap(8, 8))
-                {
-                    b.SetPixel(i % 8, i / 8, System.Drawing.Color.Red);
-                    b.Save(Path.Combine(photos, "t" + i + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
-                }
+            string home = ProgramRun.NewHome(), photos = UploadJobsTests.folder(home, "Timed", 20);
             Directory.CreateDirectory(standins.cloudDir);
             var said = ProgramRun.Mac(standins, home, ProgramRun.SignUp("Mac") + @"
                 var app = NSApplication.SharedApplication.Delegate;

@@ -20,7 +20,7 @@ namespace DravoTia.Tests
         }
 
         // A folder of n small real JPEGs (each different), and the given other files.
-        static string folder(string home, string name, int photos, params string[] others)
+        internal static string folder(string home, string name, int photos, params string[] others)
         {
             string dir = Path.Combine(home, "Pictures", name);
             Directory.CreateDirectory(dir);
