@@ -99,7 +99,7 @@ namespace DravoTia.Tests
                 Action click = () => Call(main, ""pbMigrate_Click"", null, EventArgs.Empty);
                 Action pause = () => { new Thread(() => Call(main, ""pbPauseMigrate_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start(); Answer(""Yes""); };
                 Func<string> status = () => Get<Control>(main, ""lblMigrateStatus1"").Text;") + @"
-                Say(""lMigrate"", pbmSqliteHelper.scalarQuery(""select count(*) from lMigrate where upper(accountType) = 'FLICKR' and pbmActUserId = '" + flickrUser + @"'""));
+                Say(""lMigrate"", pbmSqliteHelper.scalarQuery(""select count(*) from lMigrate where upper(accountType) = 'FLICKR' and pbmActUserId = @id"", new Mono.Data.Sqlite.SqliteParameter(""@id"", """ + flickrUser + @""")));
                 Func<int> copied = () => Directory.Exists(target) ? Directory.GetFiles(target).Length : 0;
                 Func<bool> idle = () => !Get<BackgroundWorker>(main, ""bgwMigrate"").IsBusy;
                 click();
