@@ -715,11 +715,7 @@ namespace DravoTia
             {
                 Console.WriteLine(nscmbxUploadInterval.SelectedIndex);
                 // The label picked is stored as its milliseconds, and the automatic upload runs at that interval.
-                long duration = diUploadInterval.First(d => d.Value == v[nscmbxUploadInterval.SelectedIndex]).Key;
-                pbmSqliteHelper.insertDeleteUpdateQuery("update pbmIndividualSetting SET uploadDuration = @value WHERE pbmLoginId = @loginId",
-                    new Mono.Data.Sqlite.SqliteParameter("@value", duration), new Mono.Data.Sqlite.SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
-                staticGlobalConst.pbmUserObj.uploadDuration = duration;
-                staticGlobalConst.pbmUserObj.pbmUserTimer.tmrUpload.Interval = duration;
+                staticGlobalConst.pbmUserObj.setUploadDuration(diUploadInterval.First(d => d.Value == v[nscmbxUploadInterval.SelectedIndex]).Key);
             }
             catch (System.Exception exc)
             {

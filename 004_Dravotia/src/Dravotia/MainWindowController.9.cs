@@ -67,11 +67,7 @@ namespace DravoTia
 		void drpdnMaxUploadCount(NSObject sender)
 		{
 			try {
-				// At most this many files go into one upload run (-1, "All": no limit).
-				int count = (int)diMaxUploadCount.First(d => d.Value == v1[nscmbxMaxCount.SelectedIndex]).Key;
-				pbmSqliteHelper.insertDeleteUpdateQuery("update pbmIndividualSetting SET maxUploadCount = @value WHERE pbmLoginId = @loginId",
-					new Mono.Data.Sqlite.SqliteParameter("@value", count), new Mono.Data.Sqlite.SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
-				staticGlobalConst.pbmUserObj.maxUploadCount = count;
+				staticGlobalConst.pbmUserObj.setMaxUploadCount((int)diMaxUploadCount.First(d => d.Value == v1[nscmbxMaxCount.SelectedIndex]).Key);
 			}
 			catch (Exception ex)
 			{

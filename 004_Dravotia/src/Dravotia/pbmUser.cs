@@ -158,6 +158,28 @@ namespace DravoTia
             }
         }
 
+        /// <summary>
+        /// The settings tab's upload interval, in milliseconds (the automatic upload's timer runs at it), stored in
+        /// pbmIndividualSetting.
+        /// </summary>
+        public void setUploadDuration(long duration)
+        {
+            pbmSqliteHelper.insertDeleteUpdateQuery("update pbmIndividualSetting SET uploadDuration = @value WHERE pbmLoginId = @loginId",
+                new Mono.Data.Sqlite.SqliteParameter("@value", duration), new Mono.Data.Sqlite.SqliteParameter("@loginId", pbmLoginId.ToString()));
+            uploadDuration = duration;
+            pbmUserTimer.tmrUpload.Interval = duration;
+        }
+
+        /// <summary>
+        /// The settings tab's maximum count: at most this many files go into one upload run (-1, "All": no limit).
+        /// </summary>
+        public void setMaxUploadCount(int count)
+        {
+            pbmSqliteHelper.insertDeleteUpdateQuery("update pbmIndividualSetting SET maxUploadCount = @value WHERE pbmLoginId = @loginId",
+                new Mono.Data.Sqlite.SqliteParameter("@value", count), new Mono.Data.Sqlite.SqliteParameter("@loginId", pbmLoginId.ToString()));
+            maxUploadCount = count;
+        }
+
         private ulong getIdleTime() 
         {
             return utilityFn.GetIdleTime();

@@ -272,11 +272,7 @@ namespace ObreNex
         {
             try
             {
-                long duration = uploadIntervals.First(d => d.Value == (string)cmbxUploadInterval.SelectedItem).Key;
-                pbmSqliteHelper.insertDeleteUpdateQuery("update pbmIndividualSetting SET uploadDuration = @value WHERE pbmLoginId = @loginId",
-                    new SqliteParameter("@value", duration), new SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
-                staticGlobalConst.pbmUserObj.uploadDuration = duration;
-                staticGlobalConst.pbmUserObj.pbmUserTimer.tmrUpload.Interval = duration;
+                staticGlobalConst.pbmUserObj.setUploadDuration(uploadIntervals.First(d => d.Value == (string)cmbxUploadInterval.SelectedItem).Key);
             }
             catch (Exception ex)
             {
@@ -288,10 +284,7 @@ namespace ObreNex
         {
             try
             {
-                int count = (int)maxUploadCounts.First(d => d.Value == (string)cmbxMaxCount.SelectedItem).Key;
-                pbmSqliteHelper.insertDeleteUpdateQuery("update pbmIndividualSetting SET maxUploadCount = @value WHERE pbmLoginId = @loginId",
-                    new SqliteParameter("@value", count), new SqliteParameter("@loginId", staticGlobalConst.pbmUserObj.pbmLoginId.ToString()));
-                staticGlobalConst.pbmUserObj.maxUploadCount = count;
+                staticGlobalConst.pbmUserObj.setMaxUploadCount((int)maxUploadCounts.First(d => d.Value == (string)cmbxMaxCount.SelectedItem).Key);
             }
             catch (Exception ex)
             {
