@@ -69,10 +69,6 @@ namespace DravoTia.Tests
             return script;
         }
 
-        // The Windows script's end: the tray icon is put away on the form's thread, as closing the program does (its
-        // pause balloon, left to the finalizer at exit, makes Mono's X11 driver throw).
-        const string quit = "\nOnMain(() => Get<NotifyIcon>(main, \"niPbm\").Dispose());";
-
         // Migrating the Flickr account into Dropbox: paused while it runs, then run to its end, then run again.
         void migrate(bool mac)
         {
@@ -116,7 +112,7 @@ namespace DravoTia.Tests
                 Say(""again"", copied());
                 WaitFor(() => Convert.ToInt32(pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'"")) == 24, 10);
                 Say(""migrated"", pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'""));
-                Say(""status"", status());" + (mac ? "" : quit);
+                Say(""status"", status());";
             var said = mac ? ProgramRun.Mac(standins, ProgramRun.NewHome(), script) : ProgramRun.Windows(standins, ProgramRun.NewHome(), script);
             string output = said["output"];
             Assert.True(said["lMigrate"] == "1", output);
@@ -204,7 +200,7 @@ namespace DravoTia.Tests
                 click();
                 Thread.Sleep(200);
                 WaitFor(idle);
-                Say(""platinum"", count(folder) + "" "" + count(Path.Combine(folder, ""DravoTia DUPLICATES"")));" + quit);
+                Say(""platinum"", count(folder) + "" "" + count(Path.Combine(folder, ""DravoTia DUPLICATES"")));");
             var said = mac ? ProgramRun.Mac(standins, ProgramRun.NewHome(), script) : ProgramRun.Windows(standins, ProgramRun.NewHome(), script);
             string output = said["output"];
             int paused = int.Parse(said["paused"]);

@@ -64,7 +64,7 @@ partial class Driver {
     public static void Say(string key, object value) { Console.WriteLine(""@say "" + key + ""="" + Convert.ToString(value).Replace(""\n"", "" "")); }
     static void Main(string[] args) {
         new Thread(() => {
-            try { Start(); Script(); Console.Out.Flush(); Environment.Exit(0); }
+            try { Start(); Script(); Finish(); Console.Out.Flush(); Environment.Exit(0); }
             catch (Exception ex) { Console.WriteLine(""@error "" + ex); Console.Out.Flush(); Environment.Exit(1); }
         }) { IsBackground = true }.Start();
         Launch();
@@ -76,6 +76,7 @@ partial class Driver {
 #
 partial class Driver {
     static void Launch() { typeof(DravoTia.AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }); }
+    static void Finish() { }
     public static void OnMain(Action a) { Exception error = null; new NSObject().InvokeOnMainThread(() => { try { a(); } catch (Exception ex) { error = ex; } }); if (error != null) throw error; }
     static void Start() {
         if (!WaitFor(() => staticGlobalConst.pauseG != null, 120)) throw new TimeoutException(""FinishedLaunching"");
@@ -98,6 +99,9 @@ partial class Driver {
 partial class Driver {
     static void Launch() { typeof(ObreNex.DravotiaMainUi).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }); }
     public static void OnMain(Action a) { ((Control)main).Invoke(a); }
+    // Mono's NotifyIcon finalizer fails at exit once the tray icon has shown a balloon (a pause does): the icon goes
+    // first, unless the program has closed its form itself.
+    static void Finish() { if (((Control)main).IsHandleCreated) OnMain(() => Get<NotifyIcon>(main, ""niPbm"").Dispose()); }
     static void Start() {
         if (!WaitFor(() => Application.OpenForms.Count > 0 && Application.OpenForms[0].IsHandleCreated && Application.OpenForms[0].Visible, 120)) throw new TimeoutException(""the main form"");
         main = Application.OpenForms[0];

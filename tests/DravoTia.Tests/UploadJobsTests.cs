@@ -201,8 +201,6 @@ WaitFor(() => inStore(""WinMany"") > 0, 30);
 answer(""pbPausePhoto_Click"", ""Yes"", d => true);
 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwUploadPhoto"").IsBusy, 60);
 Say(""paused"", inStore(""WinMany""));
-// The pause showed a tray balloon; Mono's NotifyIcon finalizer fails on it at exit, so the icon goes first.
-OnMain(() => Get<NotifyIcon>(main, ""niPbm"").Dispose());
 ");
             Func<string, string> at = key => { Assert.True(said.ContainsKey(key), said["output"]); return said[key]; };
             Assert.Equal("2", at("folders"));
