@@ -50,7 +50,6 @@ namespace DravoTia.Tests
                     Get<NSTextField>(main, ""nstxtbxRegisterEmail"").StringValue = email;
                     Get<NSTextField>(main, ""nstxtbxRegisterPwd"").StringValue = ""secret1"";
                     Get<NSTextField>(main, ""nstxtbxRegisterConfPwd"").StringValue = ""secret1"";
-                    Get<NSButton>(main, ""nsUi_chkbxRemember"").State = NSCellStateValue.On;
                 });
                 Call(main, ""nsUi_pbRegisterAction"", (NSObject)null);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null, 30);
@@ -93,11 +92,13 @@ namespace DravoTia.Tests
                     Say(""quota"", Get<NSTextField>(main, ""nslblPhotoStatus1"").StringValue);
                     Get<NSTextField>(main, ""nstxtbxResetPwdEmail"").StringValue = """ + email + @""";
                 });
+                Say(""saved"", pbmSqliteHelper.scalarQuery(""select loginId from pbmSetting""));
                 Call(main, ""nsUi_pbResetAction"", (NSObject)null);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwResetPwd"").IsBusy, 30);");
             Assert.True(said["user"] == email, said["output"]);
             Assert.Equal("DravoTia Premium", said["title"]);
             Assert.Equal("0 photos backed up this month.", said["quota"]);
+            Assert.Equal(email, said["saved"]);
             Assert.Contains("NSAlert: Password Reset mail sent", said["output"]);
             Assert.True(mailTo(email));
         }

@@ -108,12 +108,14 @@ namespace DravoTia.Tests
                 DravoTia.belsaRen.pbmExceptionHandler.handleGeneralException(new System.Net.WebException(""gone""));
                 DravoTia.belsaRen.pbmExceptionHandler.handleGeneralException(new DravoTia.belsaRen.pbmQuotaExpiredException(""photoLimit""));
                 Thread.Sleep(500);";
-            var mac = ProgramRun.Mac(standins, ProgramRun.NewHome(), ProgramRun.SignUp("Mac") + errors + @"
+            var mac = ProgramRun.Mac(standins, ProgramRun.NewHome(), ProgramRun.SignUp("Mac") + @"
                 Func<string> shown = () => string.Join("" "", !Get<NSView>(main, ""errorbox"").Hidden, !Get<NSView>(main, ""pnlPhotLimitReached"").Hidden, !Get<NSView>(main, ""choosephoto"").Hidden);
+                Say(""signedIn"", shown());" + errors + @"
                 Say(""open"", shown() + "" "" + u.pausePhoto + "" "" + Get<NSTextField>(main, ""interneterror"").StringValue);
                 Call(main, ""crossHeader"", (NSObject)null);
                 Call(main, ""crossphoto"", (NSObject)null);
                 Say(""closed"", shown());");
+            Assert.Equal("False False True", mac["signedIn"]);
             Assert.Equal("True True False True Trouble communicating with the server. Please wait.", mac["open"]);
             Assert.Equal("False False True", mac["closed"]);
 

@@ -81,9 +81,11 @@ namespace DravoTia.Tests
                 new Thread(() => Call(main, ""nspbAddAccount_photo_Click"", (NSObject)null)) { IsBackground = true }.Start();
                 WaitFor(() => NSApplication.SharedApplication.ModalWindow != null, 20);
                 object sources = NSApplication.SharedApplication.ModalWindow.WindowController;
-                OnMain(() => { NSButton flickr = Get<NSButton>(sources, ""nschkbxFlickr""); flickr.Title = ""Flickr""; flickr.State = NSCellStateValue.On; });
+                OnMain(() => { NSButton flickr = Get<NSButton>(sources, ""nschkbxFlickr""); flickr.State = NSCellStateValue.On; });
                 Call(sources, ""nsbtnSave_Click"", (NSObject)null);
                 WaitFor(() => NSApplication.SharedApplication.ModalWindow == null, 30);
+                WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLoadMigrateTab"").IsBusy, 30);
+                Say(""myComputerBox"", Get<NSButton>(Get<System.Collections.ArrayList>(main, ""arlistMigrate"")[0], ""nschkbxMycomputer"").State);
                 Action click = () => Call(main, ""nspbMigrate_Click"", (NSObject)null);
                 Action pause = () => Call(main, ""nspbPauseMigrate_Click"", (NSObject)null);
                 Func<string> status = () => Get<NSTextField>(main, ""nslblMigrateStatus1"").StringValue;" : @"
@@ -116,6 +118,8 @@ namespace DravoTia.Tests
             var said = mac ? ProgramRun.Mac(standins, ProgramRun.NewHome(), script) : ProgramRun.Windows(standins, ProgramRun.NewHome(), script);
             string output = said["output"];
             Assert.True(said["lMigrate"] == "1", output);
+            if (mac)
+                Assert.Equal("On", said["myComputerBox"]);
             int paused = int.Parse(said["paused"]);
             Assert.True(paused > 0 && paused < 24, "the pause left " + paused + " of 24\n" + output);
             Assert.Equal("24", said["run"]);
@@ -182,6 +186,11 @@ namespace DravoTia.Tests
                 WaitFor(idle);
                 Say(""left"", count(beach) + "" "" + count(duplicates));
                 Say(""deduped"", pbmSqliteHelper.scalarQuery(""select count(*) from pbmHttpUrlDeduped where deDuped = '1'""));
+                // The month's count, once each photo's checksum is saved in the background.
+                WaitFor(() => { staticGlobalConst.pbmUserObj.loadQuotaInfo(); return staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.dedupeUsed >= 13; }, 10);
+                Thread.Sleep(1000);
+                staticGlobalConst.pbmUserObj.loadQuotaInfo();
+                Say(""dedupeUsed"", staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.dedupeUsed);
                 Say(""status"", status());" + (mac ? "" : @"
                 // J14: a local dedupe folder (what the folder dialog adds) is a PLATINUM feature.
                 string folder = @""" + folder + @""";
@@ -210,6 +219,7 @@ namespace DravoTia.Tests
             Assert.Equal(13, files(trip));
             Assert.Equal("1 12", said["left"]);
             Assert.Equal("13", said["deduped"]);
+            Assert.Equal("13", said["dedupeUsed"]);
             Assert.Contains("13 photos deduped.", said["status"]);
             if (!mac)
             {

@@ -54,6 +54,9 @@ namespace DravoTia.Tests
             string photos = folder(home, "Holiday", 3), videos = folder(home, "Clips", 1, "clip.mp4");
             var said = ProgramRun.Mac(standins, home, signInAndLink("Mac", "FLICKR", "flickrM", "FACEBOOK", "fbM") + macUpload + @"
 Func<int> stored = () => Directory.GetFiles(Environment.GetEnvironmentVariable(""DRAVOTIA_CLOUD""), ""*"", SearchOption.AllDirectories).Count(f => f.Contains(""/Holiday/"") && u.liTokens.Any(t => f.Contains(""/"" + t.userId + ""/"")));
+// The root folder is refused, as a photo folder and as the My Computer folder.
+NSOpenPanel.Answer = new[] { ""/"" }; Call(main, ""nsML_pbAddFolder_photo"", (NSObject)null); Call(main, ""lblChangePath"", (NSObject)null);
+Say(""savePath"", u.myComputerSavePath);
 NSOpenPanel.Answer = new[] { @""" + photos + @""" }; Call(main, ""nsML_pbAddFolder_photo"", (NSObject)null);
 NSOpenPanel.Answer = new[] { @""" + videos + @""" }; Call(main, ""nspbAddFolder_video_Click"", (NSObject)null);
 // The iPhoto button finds no library at first; then one with a photo.
@@ -67,7 +70,7 @@ WaitFor(() => loaded() && u.lipathPhoto.Count == 2 && u.lipathVideo.Count == 1, 
 Say(""folders"", string.Join("","", pbmSqliteHelper.readerQuery(""select uploadInFolder from lPathPhoto"").Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
 // The video folder's row: Facebook unticked.
 var row = (TempOneNSfolderUcController)Get<System.Collections.ArrayList>(main, ""arlistFoldersVideo"")[0];
-var fb = Get<NSButton>(row, ""nschkbxFacebook""); OnMain(() => { fb.Title = ""Facebook""; fb.State = NSCellStateValue.Off; }); Call(row, ""nschkbxFacebookAction"", fb);
+var fb = Get<NSButton>(row, ""nschkbxFacebook""); OnMain(() => { fb.State = NSCellStateValue.Off; }); Call(row, ""nschkbxFacebookAction"", fb);
 upload(""NSpbUpload_click"");
 WaitFor(() => count(""select count(*) from lUpload where uploadStatusPassOrFail = '1'"").ToString() == ""8"", 10);
 Say(""first"", stored() + "" "" + count(""select count(*) from lUpload where uploadStatusPassOrFail = '1'""));
@@ -84,11 +87,14 @@ tick(""nschkbxBackupAgain"", true); Call(main, ""chkbxBackupAgain"", (NSObject)n
 tick(""nschkbxAllowDupulicate"", true); Call(main, ""chkbxAllowDuplicate"", (NSObject)null);
 upload(""NSpbUpload_click"");
 Say(""duplicates"", stored());
+Say(""backupAgainKept"", u.backupAgain + "" "" + count(""select backupAgain from pbmIndividualSetting""));
 upload(""nspbUploadVideo_Click"");
-Say(""videos"", string.Join("","", Directory.GetFiles(Environment.GetEnvironmentVariable(""DRAVOTIA_CLOUD""), ""*"", SearchOption.AllDirectories).Where(f => f.Contains(""/Clips/"") && (f.Contains(""/flickrM/"") || f.Contains(""/fbM/""))).Select(Path.GetFileName)));
+Say(""videos"", string.Join("","", Directory.GetFiles(Environment.GetEnvironmentVariable(""DRAVOTIA_CLOUD""), ""*"", SearchOption.AllDirectories).Where(f => f.Contains(""/Clips/"") || f.Contains(""/fbM/Videos/"")).Select(f => f.Substring(f.IndexOf(""cloud/"") + 6)).OrderBy(f => f)));
 ");
             Func<string, string> at = key => { Assert.True(said.ContainsKey(key), said["output"]); return said[key]; };
             Assert.Equal("Holiday,Clips,iPhotos Folder", at("folders"));
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(said["output"], "NSAlert: Sorry you cannot select a ROOT directory").Count);
+            Assert.NotEqual("/", at("savePath"));
             Assert.Equal("6 8", at("first"));
             Assert.Equal("facebook/fbM/Trip2013/ip.jpg,flickr/flickrM/Trip2013/ip.jpg", at("iPhoto"));
             Assert.Equal("100", at("progress"));
@@ -96,7 +102,10 @@ Say(""videos"", string.Join("","", Directory.GetFiles(Environment.GetEnvironment
             Assert.Equal("6", at("again"));
             Assert.Equal("6", at("backupAgain"));
             Assert.Equal("12", at("duplicates"));
-            Assert.Equal("clip.mp4", at("videos"));
+            // Back up again is a one-time setting: unticked after the run, and stored so.
+            Assert.Equal("False False", at("backupAgainKept"));
+            // The video folder's video, to Flickr only (its row unticks Facebook).
+            Assert.Equal("flickr/flickrM/Clips/clip.mp4", at("videos"));
             // The lines are written when the upload ends, while the last checksum records may still be on their way.
             Assert.Matches(@"^\d photos \[.*\] queued for next upload\. / [78] photos \[.*\] uploaded so far\.$", at("status"));
         }
@@ -116,7 +125,7 @@ NSOpenPanel.Answer = new[] { @""" + photos + @""" }; Call(main, ""nsML_pbAddFold
 NSOpenPanel.Answer = new[] { @""" + videos + @""" }; Call(main, ""nspbAddFolder_video_Click"", (NSObject)null);
 WaitFor(() => u.lipathPhoto.Count == 1 && u.lipathVideo.Count == 1, 20);
 var photoRow = (TempOneNSfolderUcController)Get<System.Collections.ArrayList>(main, ""arlistFoldersPhoto"")[0];
-var fb = Get<NSButton>(photoRow, ""nschkbxFacebook""); OnMain(() => { fb.Title = ""Facebook""; fb.State = NSCellStateValue.Off; }); Call(photoRow, ""nschkbxFacebookAction"", fb);
+var fb = Get<NSButton>(photoRow, ""nschkbxFacebook""); OnMain(() => { fb.State = NSCellStateValue.Off; }); Call(photoRow, ""nschkbxFacebookAction"", fb);
 // Pause (the alert's OK) as soon as the first photo is in the store.
 Call(main, ""NSpbUpload_click"", (NSObject)null);
 WaitFor(() => inStore(""Many"") > 0, 30);

@@ -452,7 +452,7 @@ namespace DravoTia
 							return;
 						}
 
-						if (path.Substring(path.LastIndexOf("\\") + 1  ) == string.Empty) {
+						if (path.Substring(path.LastIndexOf("/") + 1  ) == string.Empty) {
 
 							var alert1 = NSAlert.WithMessage("Sorry you cannot select a ROOT directory to associate with DravoTia.", "OK", string.Empty, null, string.Empty);
 							alert1.RunModal();
@@ -528,6 +528,15 @@ namespace DravoTia
 
 		#region chkbxBackupAgain_Click
 
+		// Stores the box's state as the backupAgain setting: the box's action, and the reset after an upload.
+		void saveBackupAgain()
+		{
+			string q = "update pbmIndividualSetting SET backupAgain = '" + utilityFn.convertCheckboxStateToInt(this.nschkbxBackupAgain) + "' WHERE pbmLoginId ='" + sqlLiteral(staticGlobalConst.pbmUserObj.pbmLoginId) + "'";
+			pbmSqliteHelper.insertDeleteUpdateQuery(q);
+
+			staticGlobalConst.pbmUserObj.backupAgain = utilityFn.convertCheckboxStateToBool(this.nschkbxBackupAgain);
+		}
+
 		[Action ("chkbxBackupAgain:")]
 		void chkbxBackupAgain(NSObject sender)
 		{
@@ -550,10 +559,7 @@ namespace DravoTia
 
 				}
 
-				string q = "update pbmIndividualSetting SET backupAgain = '" + utilityFn.convertCheckboxStateToInt(this.nschkbxBackupAgain) + "' WHERE pbmLoginId ='" + sqlLiteral(staticGlobalConst.pbmUserObj.pbmLoginId) + "'";
-				pbmSqliteHelper.insertDeleteUpdateQuery(q);
-
-				staticGlobalConst.pbmUserObj.backupAgain = utilityFn.convertCheckboxStateToBool(this.nschkbxBackupAgain);
+				saveBackupAgain();
 
 				// After the setting changes, every status area is refreshed. Each one gets true
 				// only while its worker is idle.

@@ -307,7 +307,7 @@ namespace DravoTia
 					return;
 				}
 
-				if (path.Substring(path.LastIndexOf("\\") + 1) == string.Empty)
+				if (path.Substring(path.LastIndexOf("/") + 1) == string.Empty)
 				{
 					//sorry you cannot select a ROOT directory to associate with DravoTia.
 					NSAlert.WithMessage("Sorry you cannot select a ROOT directory to associate with DravoTia.", "OK", string.Empty, null, string.Empty).RunModal();
@@ -626,6 +626,7 @@ namespace DravoTia
 				{
 					nschkbxBackupAgain.Enabled = false;
 					nschkbxBackupAgain.State = NSCellStateValue.Off;
+					saveBackupAgain();
 					nschkbxBackupAgain.Enabled = true;
 				}));
 

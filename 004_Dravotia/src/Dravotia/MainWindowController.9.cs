@@ -567,6 +567,7 @@ namespace DravoTia
 		{
 			nschkbxBackupAgain.Enabled = false;
 			nschkbxBackupAgain.State = NSCellStateValue.Off;
+			saveBackupAgain();
 			nschkbxBackupAgain.Enabled = true;
 		}
 		private void hidePhotoProgressPanel()
@@ -596,6 +597,7 @@ namespace DravoTia
 		{
 			nschkbxBackupAgain.Enabled = false;
 			nschkbxBackupAgain.State = NSCellStateValue.Off;
+			saveBackupAgain();
 			nschkbxBackupAgain.Enabled = true;
 		}
 		private void unblockVideoFolderControls()

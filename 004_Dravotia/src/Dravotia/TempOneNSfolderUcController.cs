@@ -242,8 +242,8 @@ namespace DravoTia
 
 				}
 
-				// Each checkbox state is copied from the matching uploadIn flag of path. Box and
-				// My Computer are the only checkboxes without a matching flag here.
+				// Each checkbox state is copied from the matching uploadIn flag of path; My Computer
+				// only on account rows (folder rows keep it Off and disabled, above).
 				NSAction uploadLocal = new NSAction (() =>
 				    {
 
@@ -326,6 +326,15 @@ namespace DravoTia
 						else
 						{
 							nschkbxSmugmug.State = NSCellStateValue.Off;
+						}
+
+						if (path.uploadInMyComputer && path.FileFolderAccount.ToUpper() == "ACCOUNT")
+						{
+							nschkbxMycomputer.State = NSCellStateValue.On;
+						}
+						else
+						{
+							nschkbxMycomputer.State = NSCellStateValue.Off;
 						}
 
 				});

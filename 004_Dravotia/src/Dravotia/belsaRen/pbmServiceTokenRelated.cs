@@ -1539,7 +1539,6 @@ namespace DravoTia.belsaRen
                         pbmSqliteHelper.insertDeleteUpdateQuery(query);
                         query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
                         pbmSqliteHelper.insertDeleteUpdateQuery(query);
-                        updateDedupeCounter(pbmFileTemp);
                     }
                 }
             }
@@ -1602,7 +1601,6 @@ namespace DravoTia.belsaRen
                     pbmSqliteHelper.insertDeleteUpdateQuery(query);
                     query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
                     pbmSqliteHelper.insertDeleteUpdateQuery(query);
-                    updateDedupeCounter(pbmFileTemp);
                 }
             }
             catch (Exception ex)
@@ -2046,7 +2044,6 @@ namespace DravoTia.belsaRen
                         pbmSqliteHelper.insertDeleteUpdateQuery(query);
                         query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
                         pbmSqliteHelper.insertDeleteUpdateQuery(query);
-                        updateDedupeCounter(pbmFileTemp);
                     }
                 }
             }
@@ -2988,7 +2985,6 @@ namespace DravoTia.belsaRen
                         pbmSqliteHelper.insertDeleteUpdateQuery(query);
                         query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
                         pbmSqliteHelper.insertDeleteUpdateQuery(query);
-                        updateDedupeCounter(pbmFileTemp);
                     }
                 }
             }
@@ -3900,7 +3896,6 @@ namespace DravoTia.belsaRen
                         pbmSqliteHelper.insertDeleteUpdateQuery(query);
                         query = "INSERT INTO pbmHttpUrlDeduped Select * FROM pbmHttpUrl WHERE pbmHttpUrlId = " + urlId;
                         pbmSqliteHelper.insertDeleteUpdateQuery(query);
-                        updateDedupeCounter(pbmFileTemp);
                     }
                 }
             }
