@@ -69,7 +69,8 @@ namespace DravoTia.Tests
             return script;
         }
 
-        // Migrating the Flickr account into Dropbox: paused while it runs, then run to its end, then run again.
+        // Migrating the Flickr account into Dropbox: paused while it runs, then run to its end, then run again (Windows: a
+        // Facebook target unticked on the row first).
         void migrate(bool mac)
         {
             string flickrUser = "f" + Guid.NewGuid().ToString("N").Substring(0, 8), dropboxUser = "d" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -87,11 +88,15 @@ namespace DravoTia.Tests
                 Action click = () => Call(main, ""nspbMigrate_Click"", (NSObject)null);
                 Action pause = () => Call(main, ""nspbPauseMigrate_Click"", (NSObject)null);
                 Func<string> status = () => Get<NSTextField>(main, ""nslblMigrateStatus1"").StringValue;" : @"
+                // A second target, Facebook, unticked on the FLICKR row (clicked) before the migration.
+                if (!staticGlobalConst.pbmUserObj.addUser(new TokenCl(""FACEBOOK"", true, """ + flickrUser + @""", """ + flickrUser + @""", """", """", """", """", """"))) throw new Exception(""link FACEBOOK"");
                 new Thread(() => Call(main, ""pbAddAccount_photo_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start();
                 Form sources = null;
                 WaitFor(() => (sources = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is dedupeSourceAccounts)) != null, 20);
                 OnMain(() => { Get<CheckBox[]>(sources, ""chkbxAccounts"").First(b => b.Text == ""FLICKR"").Checked = true; sources.Controls[0].Controls.OfType<Button>().First().PerformClick(); });
                 WaitFor(() => Application.OpenForms.Count == 1 && !Get<BackgroundWorker>(main, ""bgwLoadMigrateTab"").IsBusy, 30);
+                Call(Get<CheckBox>(Get<FlowLayoutPanel>(main, ""flpContainer_migrate"").Controls[0], ""chkbxFacebook""), ""OnClick"", EventArgs.Empty);
+                WaitFor(() => Idle(""bgwLoadMigrateTab"") && !staticGlobalConst.pbmUserObj.lipathMigrate[0].uploadInFacebook, 10);
                 Action click = () => Call(main, ""pbMigrate_Click"", null, EventArgs.Empty);
                 Action pause = () => { new Thread(() => Call(main, ""pbPauseMigrate_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start(); Answer(""Yes""); };
                 Func<string> status = () => Get<Control>(main, ""lblMigrateStatus1"").Text;") + @"
@@ -116,6 +121,10 @@ namespace DravoTia.Tests
             var said = mac ? ProgramRun.Mac(standins, ProgramRun.NewHome(), script) : ProgramRun.Windows(standins, ProgramRun.NewHome(), script);
             string output = said["output"];
             Assert.True(said["lMigrate"] == "1", output);
+            if (!mac)
+            {
+                Assert.Equal(0, Directory.GetFiles(standins.cloudDir, "*", SearchOption.AllDirectories).Count(f => f.Contains("/facebook/" + flickrUser + "/")));
+            }
             int paused = int.Parse(said["paused"]);
             Assert.True(paused > 0 && paused < 24, "the pause left " + paused + " of 24\n" + output);
             Assert.Equal("24", said["run"]);

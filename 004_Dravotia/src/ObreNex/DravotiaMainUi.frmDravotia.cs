@@ -43,10 +43,10 @@ namespace ObreNex
             return p.fullPath + ";" + (p.uploadInFolder == "DravoTia" ? "DravoTia" : p.fullPath.Substring(p.fullPath.LastIndexOf("\\") + 1)) + ";" + p.uploadInFlickr + ";" + p.uploadInPicasa + ";" + p.uploadInSmugmug + ";" + p.uploadInSkydrive + ";" + p.uploadInDropbox + ";" + p.uploadInBox + ";" + p.uploadInFacebook + ";" + staticGlobalConst.pbmUserObj.pbmLoginId;
         }
 
-        // The photo and video folders as lPathPhoto holds them.
+        // The photo and video folders and the migrate tab's accounts as lPathPhoto holds them.
         static List<pbmPath> folderPaths()
         {
-            return new[] { true, false }.SelectMany(photo => utilityFn.getLpathPhotoDataset(photo).Tables[0].Rows.Cast<System.Data.DataRow>().Select(pathFromRow)).ToList();
+            return new[] { utilityFn.getLpathPhotoDataset(true), utilityFn.getLpathPhotoDataset(false), utilityFn.getLpathPhotoDatasetMigrate() }.SelectMany(ds => ds.Tables[0].Rows.Cast<System.Data.DataRow>().Select(pathFromRow)).ToList();
         }
 
         // The records of the folders the rows show, for the rows to find theirs.
@@ -77,6 +77,7 @@ namespace ObreNex
             }
             loadPhotoTab(false);
             loadVideoTab(false);
+            loadMigrateTab(false);
         }
     }
 }
