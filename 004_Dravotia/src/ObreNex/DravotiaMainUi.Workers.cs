@@ -733,10 +733,11 @@ namespace ObreNex
                     pnlPbarDedupe.Visible = true;
                 });
                 staticGlobalConst.pbmUserObj.pbmUserTimer.tmrChangeUploadIcon.Start();
+                // The signal an earlier load left (a migration's) is cleared first: the wait is for
+                // this load, or the one already running, so dedupe works on a finished URL table.
+                staticGlobalConst.stopWaitHandleLoadHttpUrl.Reset();
                 if (!bgwLoadHttpUrls.IsBusy)
                     bgwLoadHttpUrls.RunWorkerAsync("DEDUPE");
-                // Waits for the URL loader even when it was already running, so dedupe works on a
-                // finished URL table.
                 staticGlobalConst.stopWaitHandleLoadHttpUrl.WaitOne();
                 if (staticGlobalConst.pbmUserObj == null || staticGlobalConst.pbmUserObj.pauseUpload || staticGlobalConst.pbmUserObj.pauseDedupe)
                     return;
