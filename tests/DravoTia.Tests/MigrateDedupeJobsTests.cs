@@ -70,7 +70,7 @@ namespace DravoTia.Tests
         }
 
         // Migrating the Flickr account into Dropbox: paused while it runs, then run to its end, then run again (Windows: a
-        // Facebook target unticked on the row first, and a dedupe after it in the same run).
+        // Facebook target unticked on the row first), and a dedupe after it in the same run.
         void migrate(bool mac)
         {
             string flickrUser = "f" + Guid.NewGuid().ToString("N").Substring(0, 8), dropboxUser = "d" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -119,30 +119,33 @@ namespace DravoTia.Tests
                 Say(""again"", copied());
                 WaitFor(() => Convert.ToInt32(pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'"")) == 24, 10);
                 Say(""migrated"", pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'""));
-                Say(""status"", status());" + (mac ? "" : @"
+                Say(""status"", status());" + (mac ? @"
+                object dedupeRow = Get<List<NSUcPbmDedupeController>>(main, ""accusrcnt1"").First(c => c.accountType == ""FLICKR"");
+                OnMain(() => Get<NSButton>(dedupeRow, ""nschkbxDedupeEnableDisable"").State = NSCellStateValue.On);
+                Call(dedupeRow, ""nschkbxDedupeEnableDisable_CheckedChanged"", (NSObject)null);
+                Action dedupe = () => Call(main, ""nspbDedupe_Click"", (NSObject)null);" : @"
+                WaitFor(() => Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().Any(), 20);
+                OnMain(() => Get<CheckBox>(Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().First(c => c.accountType == ""FLICKR""), ""chkbxDedupeEnableDisable"").Checked = true);
+                Action dedupe = () => Call(main, ""pbDedupe_Click"", null, EventArgs.Empty);") + @"
                 // Dedupe right after the migration: a second copy of a photo in the Flickr album is moved. The photo list
                 // loads as slowly as a real service's (the database held 2 s after the click): dedupe must wait for it.
                 File.Copy(Path.Combine(@""" + source + @""", ""Trip0.jpg""), Path.Combine(@""" + source + @""", ""Trip0 copy.jpg""));
-                WaitFor(() => Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().Any(), 20);
-                OnMain(() => Get<CheckBox>(Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().First(c => c.accountType == ""FLICKR""), ""chkbxDedupeEnableDisable"").Checked = true);
                 WaitFor(() => staticGlobalConst.pbmUserObj.flickrDedupe, 10);
                 using (var db = new Mono.Data.Sqlite.SqliteConnection(""URI=file:"" + Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ""dravotiaDb.sqlite"")))
                 {
                     db.Open();
-                    Call(main, ""pbDedupe_Click"", null, EventArgs.Empty);
+                    dedupe();
                     using (db.BeginTransaction()) Thread.Sleep(2000);
                 }
-                WaitFor(() => !Get<BackgroundWorker>(main, ""bgwDedupe"").IsBusy);");
+                WaitFor(() => !Get<BackgroundWorker>(main, ""bgwDedupe"").IsBusy);";
             var said = mac ? ProgramRun.Mac(standins, ProgramRun.NewHome(), script) : ProgramRun.Windows(standins, ProgramRun.NewHome(), script);
             string output = said["output"];
             Assert.True(said["lMigrate"] == "1", output);
             if (mac)
                 Assert.Equal("On", said["myComputerBox"]);
             else
-            {
                 Assert.Equal(0, Directory.GetFiles(standins.cloudDir, "*", SearchOption.AllDirectories).Count(f => f.Contains("/facebook/" + flickrUser + "/")));
-                Assert.Equal(1, files(Path.Combine(standins.cloudDir, "flickr", flickrUser, "DravoTia DUPLICATES")));
-            }
+            Assert.Equal(1, files(Path.Combine(standins.cloudDir, "flickr", flickrUser, "DravoTia DUPLICATES")));
             int paused = int.Parse(said["paused"]);
             Assert.True(paused > 0 && paused < 24, "the pause left " + paused + " of 24\n" + output);
             Assert.Equal("24", said["run"]);

@@ -367,6 +367,11 @@ namespace DravoTia
 
                     });
 
+                    // The signal an earlier load left (a migration's) is cleared first, so this
+                    // blocks until the URL loader signals. It waits even when the loader was
+                    // already busy and was not started here, so dedupe always works on a finished
+                    // URL table.
+                    staticGlobalConst.stopWaitHandleLoadHttpUrl.Reset();
                     if (!bgwLoadHttpUrls.IsBusy)
                     {
 
@@ -374,9 +379,6 @@ namespace DravoTia
 
                     }
 
-                    // This blocks until the URL loader signals. It waits even when the loader was
-                    // already busy and was not started here, so dedupe always works on a finished
-                    // URL table.
                     staticGlobalConst.stopWaitHandleLoadHttpUrl.WaitOne();
 
                     Console.WriteLine("joined thread after waiting");
