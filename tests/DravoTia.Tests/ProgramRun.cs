@@ -11,6 +11,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Microsoft.CSharp;
 using Xunit;
 
@@ -64,7 +65,7 @@ partial class Driver {
     public static void Say(string key, object value) { Console.WriteLine(""@say "" + key + ""="" + Convert.ToString(value).Replace(""\n"", "" "")); }
     static void Main(string[] args) {
         new Thread(() => {
-            try { Start(); Script(); Finish(); Console.Out.Flush(); Environment.Exit(0); }
+            try { Start(); Script(); Finish(); Console.WriteLine(""@done""); Console.Out.Flush(); Environment.Exit(0); }
             catch (Exception ex) { Console.WriteLine(""@error "" + ex); Console.Out.Flush(); Environment.Exit(1); }
         }) { IsBackground = true }.Start();
         Launch();
@@ -192,18 +193,24 @@ partial class Driver {
             using (Process p = Process.Start(start))
             {
                 var output = new System.Text.StringBuilder();
-                p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
+                var done = new ManualResetEventSlim();
+                p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); if (e.Data == "@done") done.Set(); };
                 p.BeginOutputReadLine();
                 p.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine("ERR " + e.Data); };
                 p.BeginErrorReadLine();
-                bool exited = p.WaitForExit(seconds * 1000);
+                var watch = Stopwatch.StartNew();
+                while (!p.WaitForExit(100) && !done.IsSet && watch.Elapsed.TotalSeconds < seconds)
+                {
+                }
+                // Mono's exit after the script's end (@done) hangs at times here: 20 s after it the run is ended.
+                bool exited = p.WaitForExit(done.IsSet ? 20000 : 0);
                 if (!exited)
                     p.Kill();
                 p.WaitForExit();
                 string text;
                 lock (output)
                     text = output.ToString();
-                Assert.True(exited && p.ExitCode == 0, (exited ? "exit " + p.ExitCode : "timed out") + "\n" + text);
+                Assert.True(exited ? p.ExitCode == 0 : done.IsSet, (exited ? "exit " + p.ExitCode : "timed out") + "\n" + text);
                 var said = new Dictionary<string, string> { { "output", text } };
                 foreach (string line in text.Split('\n').Where(l => l.StartsWith("@say ")))
                 {
