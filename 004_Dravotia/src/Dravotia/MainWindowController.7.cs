@@ -622,13 +622,7 @@ namespace DravoTia
 					nslblTimeRemVideo.StringValue = string.Empty;
 				}));
 				staticGlobalConst.pbmUserObj.pauseVideo = false;
-				InvokeOnMainThread(new NSAction(() =>
-				{
-					nschkbxBackupAgain.Enabled = false;
-					nschkbxBackupAgain.State = NSCellStateValue.Off;
-					saveBackupAgain();
-					nschkbxBackupAgain.Enabled = true;
-				}));
+				InvokeOnMainThread(new NSAction(resetBackupAgainVideo));
 
 				//Unlock all folders 
 				InvokeOnMainThread(new NSAction(() =>
