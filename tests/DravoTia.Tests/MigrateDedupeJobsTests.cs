@@ -69,6 +69,22 @@ namespace DravoTia.Tests
             return script;
         }
 
+        // Script lines: dedupe turned on in the dedupe tab's Flickr row (dedupeRow); dedupe() clicks Dedupe.
+        static string flickrDedupeOn(bool mac)
+        {
+            return (mac ? @"
+                object dedupeRow = Get<List<NSUcPbmDedupeController>>(main, ""accusrcnt1"").First(c => c.accountType == ""FLICKR"");
+                OnMain(() => Get<NSButton>(dedupeRow, ""nschkbxDedupeEnableDisable"").State = NSCellStateValue.On);
+                Call(dedupeRow, ""nschkbxDedupeEnableDisable_CheckedChanged"", (NSObject)null);
+                Action dedupe = () => Call(main, ""nspbDedupe_Click"", (NSObject)null);" : @"
+                WaitFor(() => Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().Any(), 20);
+                ucPbmDedupe dedupeRow = Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().First(c => c.accountType == ""FLICKR"");
+                OnMain(() => Get<CheckBox>(dedupeRow, ""chkbxDedupeEnableDisable"").Checked = true);
+                Action dedupe = () => Call(main, ""pbDedupe_Click"", null, EventArgs.Empty);") + @"
+                WaitFor(() => staticGlobalConst.pbmUserObj.flickrDedupe, 10);
+";
+        }
+
         // Migrating the Flickr account into Dropbox: paused while it runs, then run to its end, then run again (Windows: a
         // Facebook target unticked on the row first), and a dedupe after it in the same run.
         void migrate(bool mac)
@@ -119,18 +135,10 @@ namespace DravoTia.Tests
                 Say(""again"", copied());
                 WaitFor(() => Convert.ToInt32(pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'"")) == 24, 10);
                 Say(""migrated"", pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'""));
-                Say(""status"", status());" + (mac ? @"
-                object dedupeRow = Get<List<NSUcPbmDedupeController>>(main, ""accusrcnt1"").First(c => c.accountType == ""FLICKR"");
-                OnMain(() => Get<NSButton>(dedupeRow, ""nschkbxDedupeEnableDisable"").State = NSCellStateValue.On);
-                Call(dedupeRow, ""nschkbxDedupeEnableDisable_CheckedChanged"", (NSObject)null);
-                Action dedupe = () => Call(main, ""nspbDedupe_Click"", (NSObject)null);" : @"
-                WaitFor(() => Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().Any(), 20);
-                OnMain(() => Get<CheckBox>(Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().First(c => c.accountType == ""FLICKR""), ""chkbxDedupeEnableDisable"").Checked = true);
-                Action dedupe = () => Call(main, ""pbDedupe_Click"", null, EventArgs.Empty);") + @"
+                Say(""status"", status());" + flickrDedupeOn(mac) + @"
                 // Dedupe right after the migration: a second copy of a photo in the Flickr album is moved. The photo list
                 // loads as slowly as a real service's (the database held 2 s after the click): dedupe must wait for it.
                 File.Copy(Path.Combine(@""" + source + @""", ""Trip0.jpg""), Path.Combine(@""" + source + @""", ""Trip0 copy.jpg""));
-                WaitFor(() => staticGlobalConst.pbmUserObj.flickrDedupe, 10);
                 using (var db = new Mono.Data.Sqlite.SqliteConnection(""URI=file:"" + Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ""dravotiaDb.sqlite"")))
                 {
                     db.Open();
@@ -175,31 +183,22 @@ namespace DravoTia.Tests
             string trip = album(flickrUser, "Trip", 25, true), beach = Path.Combine(standins.cloudDir, "flickr", flickrUser, "Beach");
             string duplicates = Path.Combine(standins.cloudDir, "flickr", flickrUser, "DravoTia DUPLICATES");
             string folder = Path.Combine(standins.dataDir, "pictures-" + flickrUser);
-            string script = signedIn(mac ? "Mac" : "Win", "FLICKR", flickrUser, "") + "string duplicates = @\"" + duplicates + "\", beach = @\"" + beach + "\";\n" + (mac ? @"
-                // G1: dedupe on in the Flickr row; G2: move or delete.
-                object row = Get<List<NSUcPbmDedupeController>>(main, ""accusrcnt1"").First(c => c.accountType == ""FLICKR"");
-                OnMain(() => Get<NSButton>(row, ""nschkbxDedupeEnableDisable"").State = NSCellStateValue.On);
-                Call(row, ""nschkbxDedupeEnableDisable_CheckedChanged"", (NSObject)null);
+            string script = signedIn(mac ? "Mac" : "Win", "FLICKR", flickrUser, "") + "string duplicates = @\"" + duplicates + "\", beach = @\"" + beach + "\";\n" + flickrDedupeOn(mac) + (mac ? @"
+                // G1: dedupe on in the Flickr row (above); G2: move or delete.
                 Action<bool> deleteOrMove = delete => Call(main, delete ? ""rbDeleteClicked"" : ""rbMoveClicked"", (NSObject)null);
-                Action click = () => Call(main, ""nspbDedupe_Click"", (NSObject)null);
                 Action pause = () => Call(main, ""nspbPauseDedupe_Click"", (NSObject)null);
-                Func<string> status = () => Get<NSTextField>(row, ""nslblUsername"").StringValue + "" "" + Get<NSTextField>(main, ""nslblDedupeStatus1"").StringValue;" : @"
-                WaitFor(() => Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().Any(), 20);
-                ucPbmDedupe row = Get<FlowLayoutPanel>(main, ""flpDedupe"").Controls.OfType<ucPbmDedupe>().First(c => c.accountType == ""FLICKR"");
-                OnMain(() => Get<CheckBox>(row, ""chkbxDedupeEnableDisable"").Checked = true);
+                Func<string> status = () => Get<NSTextField>(dedupeRow, ""nslblUsername"").StringValue + "" "" + Get<NSTextField>(main, ""nslblDedupeStatus1"").StringValue;" : @"
                 Action<bool> deleteOrMove = delete => OnMain(() => Get<RadioButton>(main, delete ? ""rbDupeDelete"" : ""rbDupeMove"").Checked = true);
-                Action click = () => Call(main, ""pbDedupe_Click"", null, EventArgs.Empty);
                 Action pause = () => { new Thread(() => Call(main, ""pbPauseDedupe_Click"", null, EventArgs.Empty)) { IsBackground = true }.Start(); Answer(""Yes""); };
-                Func<string> status = () => Get<Control>(row, ""lblUsername"").Text + "" "" + Get<Control>(main, ""lblDedupeStatus1"").Text;") + @"
-                WaitFor(() => staticGlobalConst.pbmUserObj.flickrDedupe, 10);
+                Func<string> status = () => Get<Control>(dedupeRow, ""lblUsername"").Text + "" "" + Get<Control>(main, ""lblDedupeStatus1"").Text;") + @"
                 Func<string, int> count = dir => Directory.Exists(dir) ? Directory.GetFiles(dir).Length : 0;
                 Func<bool> idle = () => !Get<BackgroundWorker>(main, ""bgwDedupe"").IsBusy;
                 deleteOrMove(false);
-                click();
+                dedupe();
                 pauseWhen(() => count(duplicates) > 0, pause);
                 WaitFor(idle);
                 Say(""paused"", count(duplicates));
-                click();
+                dedupe();
                 Thread.Sleep(200);
                 WaitFor(idle);
                 Say(""moved"", count(duplicates));
@@ -207,7 +206,7 @@ namespace DravoTia.Tests
                 File.WriteAllBytes(Path.Combine(beach, ""b0.jpg""), new byte[] { 0xFF, 0xD8, 9, 9, 0xFF, 0xD9 });
                 File.WriteAllBytes(Path.Combine(beach, ""b1.jpg""), new byte[] { 0xFF, 0xD8, 9, 9, 0xFF, 0xD9 });
                 deleteOrMove(true);
-                click();
+                dedupe();
                 Thread.Sleep(200);
                 WaitFor(idle);
                 Say(""left"", count(beach) + "" "" + count(duplicates));
@@ -225,14 +224,14 @@ namespace DravoTia.Tests
                 File.WriteAllBytes(Path.Combine(folder, ""b.jpg""), new byte[] { 0xFF, 0xD8, 5, 5, 0xFF, 0xD9 });
                 Call(main, ""addDedupeFolderThroughRightClick"", folder, false);
                 deleteOrMove(false);
-                new Thread(() => click()) { IsBackground = true }.Start();
+                new Thread(() => dedupe()) { IsBackground = true }.Start();
                 Say(""basic"", Answer(""No"").Text);
                 WaitFor(idle);
                 Say(""basicLeft"", count(folder));
                 // The user pays for PLATINUM (a payment row on the product server); the program reads its quota again.
                 pbmWebServiceNew.httpResponseFun(""insert"", ""0"", ""pic_payments"", ""{}"", ""{loginEmail:'"" + staticGlobalConst.pbmUserObj.pbmLoginEmail + ""',amount:'99',subscriberType:'PLATINUM'}"");
                 utilityFn.updatePhotoQuotaInfoOnce();
-                click();
+                dedupe();
                 Thread.Sleep(200);
                 WaitFor(idle);
                 Say(""platinum"", count(folder) + "" "" + count(Path.Combine(folder, ""DravoTia DUPLICATES"")));");
