@@ -181,11 +181,11 @@ namespace DravoTia
                             System.Net.WebClient webClient = new System.Net.WebClient();
                             webClient.DownloadFile(new System.Uri("http://www.vendor.example/setupfiles/macautoupdate/newPbm/DravoTia.pkg"), System.IO.Path.GetTempPath() + "DravoTia.pkg");
                             NSWorkspace.SharedWorkspace.OpenFile(System.IO.Path.GetTempPath() + "DravoTia.pkg");
-                            NSApplication.SharedApplication.Terminate(this);
+                            InvokeOnMainThread(delegate { NSApplication.SharedApplication.Terminate(this); });
                         }
                         catch (Exception ex)
                         {
-                            NSAlert.WithMessage("Sorry, DravoTia could not be updated. Please contact us at support@vendor.example for help.", "OK", "", "", "").RunModal();
+                            InvokeOnMainThread(delegate { NSAlert.WithMessage("Sorry, DravoTia could not be updated. Please contact us at support@vendor.example for help.", "OK", "", "", "").RunModal(); });
                             if (staticGlobalConst.exceptionFlag)
                             {
                                 System.Windows.Forms.MessageBox.Show(ex.ToString());
@@ -252,11 +252,11 @@ namespace DravoTia
                             System.Net.WebClient webClient = new System.Net.WebClient();
                             webClient.DownloadFile(new System.Uri("http://www.vendor.example/setupfiles/macautoupdate/newPbm/DravoTia.pkg"), System.IO.Path.GetTempPath() + "DravoTia.pkg");
                             NSWorkspace.SharedWorkspace.OpenFile(System.IO.Path.GetTempPath() + "DravoTia.pkg");
-                            NSApplication.SharedApplication.Terminate(this);
+                            InvokeOnMainThread(delegate { NSApplication.SharedApplication.Terminate(this); });
                         }
                         catch (Exception ex)
                         {
-                            NSAlert.WithMessage("Sorry, DravoTia could not be updated. Please contact us at support@vendor.example for help.", "OK", "", "", "").RunModal();
+                            InvokeOnMainThread(delegate { NSAlert.WithMessage("Sorry, DravoTia could not be updated. Please contact us at support@vendor.example for help.", "OK", "", "", "").RunModal(); });
                             if (staticGlobalConst.exceptionFlag)
                             {
                                 System.Windows.Forms.MessageBox.Show(ex.ToString());
