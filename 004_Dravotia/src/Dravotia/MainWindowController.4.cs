@@ -436,10 +436,9 @@ namespace DravoTia
                     }
                     else
                     {
-                        // Sends the untrimmed field values, while the existence check above used
-                        // the trimmed email. Input with surrounding spaces is therefore looked up
-                        // and registered in different forms.
-                        joResponse = JObject.Parse(pbmWebServiceNew.register(nstxtbxRegisterEmail.StringValue, nstxtbxRegisterPwd.StringValue, staticGlobalConst.deviceTypeSource));
+                        // Sends the trimmed field values, matching the existence check above and
+                        // the login action.
+                        joResponse = JObject.Parse(pbmWebServiceNew.register(nstxtbxRegisterEmail.StringValue.Trim(), nstxtbxRegisterPwd.StringValue.Trim(), staticGlobalConst.deviceTypeSource));
                         if (((JValue)joResponse["status"]).ToString().ToUpper() == "SUCCESS")
                         {
                             NSAlert.WithMessage("Thank you && welcome to DravoTia. Logging in please wait...", "OK", string.Empty, null, string.Empty).RunSheetModal(this.Window);
@@ -631,8 +630,8 @@ namespace DravoTia
 
 
         /// <summary>
-        /// RunWorkerAsync is called without an argument. bgwLoadFlickr_DoWork calls ToString on
-        /// e.Argument, so the null argument throws there, and that handler logs it.
+        /// RunWorkerAsync is called without an argument, so bgwLoadFlickr_DoWork validates every
+        /// account control.
         /// </summary>
         private void bgwLoadActTab_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -876,8 +875,8 @@ namespace DravoTia
         }
 
         /// <summary>
-        /// Validates only the account controls whose type matches the worker's argument string. The
-        /// argument must not be null.
+        /// Validates only the account controls whose type matches the worker's argument string. A
+        /// null argument validates every account control.
         /// </summary>
         private void bgwLoadFlickr_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -888,7 +887,7 @@ namespace DravoTia
                     if (uc.GetType() == typeof(NSucAccountController))
                     {
                         NSucAccountController ucAccount = uc;
-                        if (ucAccount.accountType == e.Argument.ToString())
+                        if (e.Argument == null || ucAccount.accountType == e.Argument.ToString())
                         {
                             ucAccount.validateAct();
                         }
