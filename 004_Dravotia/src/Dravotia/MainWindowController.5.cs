@@ -216,7 +216,7 @@ namespace DravoTia
                     if (staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.isPaidAccount)
                     {
                         this.nslblPhotoStatus1.StringValue = staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.photoUsed + " photos backed up this month.";
-                        this.nslblVideoStatus.StringValue = staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.videoUsed + " videos backed up this month. ";
+                        this.nslblVideoStatus1.StringValue = staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.videoUsed + " videos backed up this month. ";
                         this.nslblMigrateStatus1.StringValue = staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.migrateUsed + " photos or videos migrated this month.";
                         this.nslblDedupeStatus1.StringValue = staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.dedupeUsed + " photos deduped this month.";
                     }
@@ -249,7 +249,7 @@ namespace DravoTia
                         this.photoGoPremium.Selectable = true;
                         this.photoGoPremium.AllowsEditingTextAttributes = true;
 
-                        this.nslblVideoStatus.StringValue = staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.videoUsed + "/" + staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.videoMax + " videos backed up this month.";
+                        this.nslblVideoStatus1.StringValue = staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.videoUsed + "/" + staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.videoMax + " videos backed up this month.";
                         this.videoGoPremium.Hidden = false;
                         this.videoinvitetxt.Hidden = false;
                         var attributedUpgradev = new NSMutableAttributedString("Go Premium");
