@@ -632,11 +632,11 @@ namespace DravoTia
 
                             if (Convert.ToInt32(pbmSqliteHelper.scalarQuery(strSql)) > 1)
                             {
-                                // This takes the text between the first and second dot of the
-                                // title as the extension. A title with no dot makes Split return
-                                // one element, so index [1] throws. That exception is logged by
-                                // the per-row catch and the row is skipped.
-                                string ext = "." + (drrr["photoVideoTitle"].ToString().Split('.')[1]).ToUpper();
+                                // This takes the text after the last dot of the title as the
+                                // extension. A title with no dot makes Split return one element,
+                                // so Skip(1) leaves nothing and Last throws. That exception is
+                                // logged by the per-row catch and the row is skipped.
+                                string ext = "." + (drrr["photoVideoTitle"].ToString().Split('.').Skip(1).Last()).ToUpper();
 
                                 bool isPhotoFd = utilityFn.isExtensionPhoto(ext);
                                 
