@@ -96,7 +96,7 @@ namespace DravoTia
 					{
 						if (staticGlobalConst.pbmUserObj.pauseUpload)
 						{
-                            return;
+                            break;
 						}
 						if (_objTokenCl.defaultAccount)
 						{
