@@ -80,6 +80,9 @@ namespace DravoTia
                 Close();
                 return true;
             });
+            nswebBrowser.FinishedLoad += HandleFinishedLoad;
+            if (signInUrl != null)
+                nswebBrowser.MainFrame.LoadRequest(new NSUrlRequest(new NSUrl(signInUrl.AbsoluteUri)));
         }
 
         /// <summary>
