@@ -70,8 +70,8 @@ namespace DravoTia
                 Close();
                 return true;
             });
-            // Sets the address, but this class never subscribes HandleFinishedLoad, so redirects
-            // are not seen unless the nib connects it.
+            // Subscribes HandleFinishedLoad so redirects are seen, then sets the address.
+            this.nswebBrowser.FinishedLoad += HandleFinishedLoad;
             this.nswebBrowser.MainFrameUrl = signInUrl.ToString();
           
         }
