@@ -88,7 +88,7 @@ namespace Dravotia
         {
             try
             {
-                using (Graphics g = e.Graphics)
+                Graphics g = e.Graphics;
                 {
                     g.SmoothingMode = SmoothingMode.HighQuality;
                     g.SetClip(e.ClipRectangle);
@@ -159,7 +159,7 @@ namespace Dravotia
                 if (value < 0) { value = 0; }
 
                 _opacity = value;
-                this.Invalidate();
+                InvalidateEx();
             }
         }
           
