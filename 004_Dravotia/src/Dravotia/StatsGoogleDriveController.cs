@@ -137,18 +137,22 @@ namespace DravoTia
 
                 sr.Close();
 
-                // The JSON is parsed off the main thread, and only its values are read inside the
-                // UI block.
+                // The JSON is parsed and its values converted off the main thread; only the
+                // formatted strings are set inside the UI block.
                 Newtonsoft.Json.Linq.JObject joResponse = Newtonsoft.Json.Linq.JObject.Parse(retSTR);
 
+				// A missing key yields null, and the cast or conversion then throws inside the
+				// worker's try.
+				string usedStr = utilityFn.formatByteSize(Convert.ToDouble(((Newtonsoft.Json.Linq.JValue)joResponse["quotaBytesUsed"]).ToString()));
+				string quotaStr = utilityFn.formatByteSize(Convert.ToDouble(((Newtonsoft.Json.Linq.JValue)joResponse["quotaBytesTotal"]).ToString()));
+				// Free space is total minus used; for example, 15000000000 total and
+				// 4000000000 used gives 11000000000 before formatting.
+				string availStr = utilityFn.formatByteSize(Convert.ToDouble(((Newtonsoft.Json.Linq.JValue)joResponse["quotaBytesTotal"]).ToString())-Convert.ToDouble(((Newtonsoft.Json.Linq.JValue)joResponse["quotaBytesUsed"]).ToString()));
+
 				InvokeOnMainThread (delegate {
-					// A missing key yields null, and the cast or conversion then throws inside the
-					// main-thread block.
-					nslblNormalUse.StringValue = utilityFn.formatByteSize(Convert.ToDouble(((Newtonsoft.Json.Linq.JValue)joResponse["quotaBytesUsed"]).ToString()));
-					nslblQuota.StringValue = utilityFn.formatByteSize(Convert.ToDouble(((Newtonsoft.Json.Linq.JValue)joResponse["quotaBytesTotal"]).ToString()));
-					// Free space is total minus used; for example, 15000000000 total and
-					// 4000000000 used gives 11000000000 before formatting.
-					nslblAvailable.StringValue = utilityFn.formatByteSize(Convert.ToDouble(((Newtonsoft.Json.Linq.JValue)joResponse["quotaBytesTotal"]).ToString())-Convert.ToDouble(((Newtonsoft.Json.Linq.JValue)joResponse["quotaBytesUsed"]).ToString()));
+					nslblNormalUse.StringValue = usedStr;
+					nslblQuota.StringValue = quotaStr;
+					nslblAvailable.StringValue = availStr;
 					nspbBusy.Hidden = true;
 					nsflowLayoutPanel1.Hidden = false;
 				});
