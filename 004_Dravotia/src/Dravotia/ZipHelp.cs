@@ -42,7 +42,11 @@ namespace DravoTia
                 FileStream InFile = new FileStream(SrcFile, FileMode.Open, FileAccess.Read);
                 ZipInputStream ZipStream = new ZipInputStream(InFile);
                 ZipEntry Entry = ZipStream.GetNextEntry();
-                FileStream OutFile = new FileStream(Path.Combine(DstFile, Entry.Name), FileMode.Create, FileAccess.Write);
+                string OutPath = Path.GetFullPath(Path.Combine(DstFile, Entry.Name));
+                string Root = Path.GetFullPath(DstFile).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                if (!OutPath.StartsWith(Root, StringComparison.OrdinalIgnoreCase))
+                    throw new IOException("Entry path is outside the target directory.");
+                FileStream OutFile = new FileStream(OutPath, FileMode.Create, FileAccess.Write);
                 int Count;
                 byte[] data = new byte[BufferSize];
                 do
@@ -55,6 +59,7 @@ namespace DravoTia
             }
             catch (System.Exception ex)
             {
+                throw;
             }
         }
 
