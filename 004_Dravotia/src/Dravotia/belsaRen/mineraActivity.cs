@@ -451,10 +451,10 @@ namespace DravoTia.belsaRen
             try
             {
                 requestHtml = utf8.GetString(wc.DownloadData(whatIsMyIp));
-                // Takes 38 characters starting at offset 50 of the reply and strips the label; a
-                // shorter reply throws ArgumentOutOfRangeException, which the WebException handler
-                // does not catch.
-                requestHtml = requestHtml.Substring(50, 38).Replace("<body>Current IP Address: ", string.Empty);
+                // Takes the text after the label up to the next markup; a reply without the label
+                // gives an empty string.
+                int ipStart = requestHtml.IndexOf("Current IP Address: ");
+                requestHtml = ipStart < 0 ? string.Empty : requestHtml.Substring(ipStart + "Current IP Address: ".Length).Split('<')[0].Trim();
             }
             catch (WebException wex)
             {                
@@ -499,9 +499,9 @@ namespace DravoTia.belsaRen
                         + "&domain=" + strHostName + "&statusMessage=" + strStatusMessage + "&userTimezone=" + timeZone + "&totalUpload=" + completedCount.ToString() + "&code=9211&comment=" + commentP;
 
                 System.Net.WebRequest hwr = System.Net.WebRequest.Create(strURL);
-                // The request is sent only to deliver the report; the response is neither read nor
-                // disposed, and any error is ignored.
-                hwr.GetResponse();
+                // The request is sent only to deliver the report; the response is closed unread,
+                // and any error is ignored.
+                hwr.GetResponse().Close();
 
             }
             catch (Exception ex)
