@@ -103,9 +103,15 @@ namespace DravoTia.Tests
         [Fact]
         public void NetworkErrorAndLimitBannersOpenFromTheErrorsAndTheirCrossesCloseThem()
         {
-            // A web error while the stand-in's google and product API answer: the "trouble" banner, and the jobs paused.
+            // A web error while the stand-in's google and product API answer pauses nothing; with no network (the proxy
+            // unreachable): the "no Internet" banner, and the jobs paused.
             const string errors = @"
                 DravoTia.belsaRen.pbmExceptionHandler.handleGeneralException(new System.Net.WebException(""gone""));
+                Say(""up"", u.pausePhoto + "" "" + u.pauseMigrate);
+                var proxy = System.Net.WebRequest.DefaultWebProxy;
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(""http://127.0.0.1:1"");
+                DravoTia.belsaRen.pbmExceptionHandler.handleGeneralException(new System.Net.WebException(""gone""));
+                System.Net.WebRequest.DefaultWebProxy = proxy;
                 DravoTia.belsaRen.pbmExceptionHandler.handleGeneralException(new DravoTia.belsaRen.pbmQuotaExpiredException(""photoLimit""));
                 Thread.Sleep(500);";
             var mac = ProgramRun.Mac(standins, ProgramRun.NewHome(), ProgramRun.SignUp("Mac") + @"
@@ -116,7 +122,8 @@ namespace DravoTia.Tests
                 Call(main, ""crossphoto"", (NSObject)null);
                 Say(""closed"", shown());");
             Assert.Equal("False False True", mac["signedIn"]);
-            Assert.Equal("True True False True Trouble communicating with the server. Please wait.", mac["open"]);
+            Assert.Equal("False False", mac["up"]);
+            Assert.Equal("True True False True There is no Internet connectivity. Please check your Internet connection.", mac["open"]);
             Assert.Equal("False False True", mac["closed"]);
 
             var win = ProgramRun.Windows(standins, ProgramRun.NewHome(), ProgramRun.SignUp("Win") + errors + @"
@@ -125,7 +132,8 @@ namespace DravoTia.Tests
                 Call(main, ""pictureBox25_Click"", null, EventArgs.Empty);
                 Call(main, ""pictureBox46_Click"", Get<PictureBox>(main, ""pictureBox46""), EventArgs.Empty);
                 Say(""closed"", shown());");
-            Assert.Equal("True True True Trouble communicating with the server. Please wait.", win["open"]);
+            Assert.Equal("False False", win["up"]);
+            Assert.Equal("True True True There is no Internet connectivity. Please check your Internet connection.", win["open"]);
             Assert.Equal("False False", win["closed"]);
         }
 

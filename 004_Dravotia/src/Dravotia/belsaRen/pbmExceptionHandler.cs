@@ -21,7 +21,7 @@ namespace DravoTia.belsaRen
           if (IsWebsiteUp("http://www.google.com"))
           {
             string url = "http://www.photobackup.example/api/?fn=authenticateUser&key=YOUR_API_KEY&loginemail=user@example.com&psw=YOUR_PASSWORD";
-            if (IsWebsiteUp(url)) {
+            if (!IsWebsiteUp(url)) {
               staticGlobalConst.openNetErrorForm("Trouble communicating with the server. Please wait.", true);
               staticGlobalConst.pbmUserObj.pauseDedupe = true;
               staticGlobalConst.pbmUserObj.pauseMigrate = true;
