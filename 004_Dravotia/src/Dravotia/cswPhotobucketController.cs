@@ -120,13 +120,12 @@ namespace DravoTia
 				// Matching is case-insensitive, and any page under this address counts as the
 				// redirect.
 				if (strurl.ToUpper ().Contains (("http://www.dravotia.example/").ToString ().ToUpper ())) {
-					this.authenticated = true;
-
-					// The token is the text after the first '=' of the query, cut at the next '='.
-					// For "...?t=abc&x=1" this gives "abc&x", so the value must be the first
+					// The token is the text after the first '=' of the query, cut at the next '&'.
+					// For "...?t=abc&x=1" this gives "abc", so the value must be the first
 					// parameter. With no '?' or '=' the index throws and is swallowed, leaving
 					// accessToken empty.
-					accessToken = strurl.Split ('?') [1].Split ('=') [1];
+					accessToken = strurl.Split ('?') [1].Split ('=') [1].Split ('&') [0];
+					this.authenticated = true;
 					// Closing is marshalled to the main thread because AppKit windows must be
 					// closed there.
 					InvokeOnMainThread (() => { 
