@@ -571,8 +571,12 @@ namespace Dravotia
                 };
                 Invoke(m);
 
-                ((frmDravotia)FindForm()).lPath = lPathLocal;
-                ((frmDravotia)FindForm()).updateProgressBar();
+                m = () =>
+                {
+                    ((frmDravotia)FindForm()).lPath = lPathLocal;
+                    ((frmDravotia)FindForm()).updateProgressBar();
+                };
+                Invoke(m);
                 m = () =>
                 {
                     // Dispose removes the row from its parent. It runs last because FindForm above
