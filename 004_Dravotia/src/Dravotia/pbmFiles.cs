@@ -50,9 +50,10 @@ namespace DravoTia
                 // 0.
                 if(fullPath.Contains("http"))
                 { 
-                    // The extension is the part after the first dot of the last path segment, so
-                    // "a/b.c.jpg" gives "C". The dot is not kept, unlike FileInfo.Extension below.
-                    fileExtension = (fullPath.Split('/')[fullPath.Split('/').Length - 1]).Split('.')[1].ToUpper();
+                    // The extension is the part after the last dot of the last path segment, so
+                    // "a/b.c.jpg" gives "JPG". The dot is not kept, unlike FileInfo.Extension below.
+                    string lastSegment = fullPath.Split('/')[fullPath.Split('/').Length - 1];
+                    fileExtension = lastSegment.Contains(".") ? lastSegment.Substring(lastSegment.LastIndexOf('.') + 1).ToUpper() : string.Empty;
                     
                     us_forStatusMsg_loginId_fileName = staticGlobalConst.pbmUserObj.pbmLoginId + "_" + (fullPath.Split('/')[fullPath.Split('/').Length - 1]).ToUpper();
                 }
@@ -129,8 +130,8 @@ namespace DravoTia
                 if(fullPath.Contains("http"))
                 { 
                     // This extension keeps a leading dot, so ".JPG" can be passed to the photo
-                    // check. It uses the text after the first dot of imageNameL.
-                    fileExtension = "." + imageNameL.Split('.')[1].ToUpper();
+                    // check. It uses the text after the last dot of imageNameL.
+                    fileExtension = imageNameL.Contains(".") ? "." + imageNameL.Substring(imageNameL.LastIndexOf('.') + 1).ToUpper() : string.Empty;
                     
                     // For URLs, photoOrVideo is worked out again from the extension, overriding
                     // the argument.
