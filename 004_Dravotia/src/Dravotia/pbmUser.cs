@@ -1097,13 +1097,14 @@ namespace DravoTia
                         if (tcl.userId == string.Empty)
                         {
                             pbmServiceTokenRelated.validateAccount(tcl);
-                            // The update matches on email and account type only, so it writes this
-                            // userId and userName to every stored account of that type for the
-                            // login.
+                            // The update matches on email, account type and the token (as validation
+                            // left it, and stored it if it refreshed it), so it writes this userId and
+                            // userName only to this account's row.
                             Dictionary<string, string> whereclause = new Dictionary<string, string>()
                             {
                                 {"loginEmail",staticGlobalConst.pbmUserObj.pbmLoginEmail},
-                                {"accountType",tcl.accountType}
+                                {"accountType",tcl.accountType},
+                                {"auth_Token",tcl.auth_Token}
                             };
 
                             string whereDataMigrate = Newtonsoft.Json.JsonConvert.SerializeObject(whereclause, Newtonsoft.Json.Formatting.Indented);
@@ -1184,6 +1185,10 @@ namespace DravoTia
                 insertIntoPbmMigrate(fc, false, fc.defaultAccount);
                 
                 JObject json = JObject.Parse(strjson);
+                if (json["status"].ToString().ToUpper() != "SUCCESS")
+                {
+                    return false;
+                }
 
                 // The account is added to the global user object's lists, not necessarily this
                 // instance's. The same instance goes into all five lists.
