@@ -19,7 +19,7 @@ namespace MelreLio
 				MonoMac.AppKit.NSApplication.SharedApplication.Delegate = new DravoTia.AppDelegate ();
 				MonoMac.AppKit.NSApplication.Main (args);
 			} catch (Exception ex) {
-				MonoMac.AppKit.NSAlert.WithMessage (ex.ToString (), "OK", string.Empty, string.Empty, string.Empty);
+				MonoMac.AppKit.NSAlert.WithMessage (ex.ToString (), "OK", string.Empty, string.Empty, string.Empty).RunModal ();
 			}
 		}
 	}
