@@ -3179,7 +3179,7 @@ namespace DravoTia
       return 0;
     }//ok
 
-    public static double calculateSleepDuration(DateTime dtStart, int dataTransferred)
+    public static double calculateSleepDuration(DateTime dtStart, long dataTransferred)
     {
 
       try

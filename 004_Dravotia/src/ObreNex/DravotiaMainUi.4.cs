@@ -317,7 +317,7 @@ namespace ObreNex
                             }
                         }
                     }));
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
             catch (Exception exception)
