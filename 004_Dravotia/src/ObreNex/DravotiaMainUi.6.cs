@@ -79,7 +79,7 @@ namespace ObreNex
                 // An aggregate select without GROUP BY always returns exactly one row, even when
                 // nothing is uploaded.
                 string dsTableTotal = ds1.Tables[0].Rows[0][0].ToString();
-                string dsTableTotalSize = ds1.Tables[0].Rows[0][1].ToString();
+                string dsTableTotalSize = ds1.Tables[0].Rows[0][1] == DBNull.Value ? "0" : ds1.Tables[0].Rows[0][1].ToString();
 
                 this.Invoke((MethodInvoker)delegate
                 {
