@@ -891,8 +891,9 @@ namespace ObreNex.belsaRen
                                     // Despite its name, diTitleObjectId maps folder id to title.
                                     // diObjectIdTitle maps folder id to its first parent's id.
                                     diTitleObjectId.Add(file.Id, file.Title);
-                                    // A folder with no parents throws here. The empty catch drops
-                                    // the rest of that page, while paging still continues.
+                                    // A folder with no parents is skipped, since it has no parent
+                                    // id to record.
+                                    if (file.Parents == null || file.Parents.Count == 0) continue;
                                     arServer.Add(new mineraAlbums(file.Title.ToString(), file.Id.ToString(), file.Parents[0].Id, file.Parents[0].IsRoot.ToString()));
                                     diObjectIdTitle.Add(file.Id.ToString(), file.Parents[0].Id.ToString());
                                 }
