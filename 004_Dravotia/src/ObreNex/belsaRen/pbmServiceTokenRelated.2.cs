@@ -40,7 +40,7 @@ namespace ObreNex.belsaRen
                             string[] fileName = f.Contents.ElementAt(i).Path.Split('/');
                             // The last path segment is the file name.
                             var name = fileName[fileName.Count() - 1];
-                            insertHttpUrlInDb(f.Contents.ElementAt(i).Path, tc, f.Contents.ElementAt(i).Revision, sRootFldr, sRootFldr, name, f.Modified, "MIGRATE", "");
+                            insertHttpUrlInDb(f.Contents.ElementAt(i).Path, tc, f.Contents.ElementAt(i).Revision, sRootFldr, sRootFldr, name, f.Contents.ElementAt(i).Modified, "MIGRATE", "");
                         }
                         else
                         {
@@ -250,6 +250,8 @@ namespace ObreNex.belsaRen
                 staticGlobalConst1.Boxrequest.AddFile("filename", fileSrcBytes, fileName);
                 RestSharp.IRestResponse response = (RestSharp.IRestResponse)staticGlobalConst1.Boxclient.Execute(staticGlobalConst1.Boxrequest);
                 var content = response.Content;
+                if (((int)response.StatusCode < 200 || (int)response.StatusCode > 299) && (content == null || !content.Contains("Item with the same name already exists")))
+                    return "";
 
                 return content;
 
@@ -447,7 +449,7 @@ namespace ObreNex.belsaRen
             {
                 tc.objAlbums.Clear();
                 BoxApi.V2.Model.Folder mainFolder = staticGlobalConst1.boxManager.GetFolder("0");
-                int count = mainFolder.ItemCollection.TotalCount;
+                int count = mainFolder.ItemCollection.Entries.Count();
                 for (int i = 0; i < count; i++)
                 {
                     if (mainFolder.ItemCollection.Entries[i].Type == BoxApi.V2.Model.Enum.ResourceType.folder)
