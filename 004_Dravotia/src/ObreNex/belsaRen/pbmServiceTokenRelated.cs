@@ -317,6 +317,7 @@ namespace ObreNex.belsaRen
                  sbPayload.AppendLine("Host: accounts.google.com");
                  sbPayload.AppendLine("Content-Type: application/x-www-form-urlencoded");
                  sbPayload.AppendLine("Content-Length: " + contentAsBytes.Length);
+                 sbPayload.AppendLine("Connection: close");
                  sbPayload.AppendLine("");
 
                  Debug.WriteLine("Request");
@@ -571,7 +572,7 @@ namespace ObreNex.belsaRen
                              if (items["type"].ToString() == "folder" || items["type"].ToString() == "album")
                              {
 
-                                 if (tc.dictlAlbums.ContainsKey(items["name"].ToString().Trim(new Char[] { '"' }).ToUpper()))
+                                 if (tc.dictlAlbums.ContainsKey(parent.ToUpper() + "/" + items["name"].ToString().Trim(new Char[] { '"' }).ToUpper()))
                                  {
 
                                  }
