@@ -344,9 +344,8 @@ namespace ObreNex
                     else
                     {
 
-                        // Registration sends the text as typed, without the trimming used for the
-                        // lookup above.
-                        resultTemp = pbmWebServiceNew.register(txtbxRegisterEmail.Text, txtbxRegisterPwd.Text, staticGlobalConst1.pbmSource);
+                        // Registration sends the trimmed text, as the lookup above and the login use it.
+                        resultTemp = pbmWebServiceNew.register(txtbxRegisterEmail.Text.Trim(), txtbxRegisterPwd.Text.Trim(), staticGlobalConst1.pbmSource);
 
                         o = JObject.Parse(resultTemp);
                         if (o["status"].ToString().ToUpper() == "SUCCESS")
