@@ -810,7 +810,7 @@ namespace ObreNex
                         strSql = "select count(*) from pbmHttpUrl WHERE deDuped = '0' AND checksum = @checksum";
                         if (Convert.ToInt32(pbmSqliteHelper.scalarQuery(strSql, new SqliteParameter("@checksum", chksm))) > 1)
                         {
-                            string ext = "." + (drrr["photoVideoTitle"].ToString().Split('.')[1]).ToUpper();
+                            string ext = "." + (drrr["photoVideoTitle"].ToString().Split('.').Skip(1).Last()).ToUpper();
                             pbmFiles pbmUploadFd = new pbmFiles(drrr["accountType"].ToString(), drrr["url"].ToString(), utilityFn.isExtensionPhoto(ext), false, staticGlobalConst.dedeupeIgnoreThisAlbumName, utilityFn.getDefaultUserId(drrr["accountType"].ToString()), false, "", drrr["photoId"].ToString(), drrr["folderId"].ToString(), drrr["sourceActUserId"].ToString(), drrr["accountType"].ToString(), drrr["photoVideoTitle"].ToString());
                             pbmServiceTokenRelated.deDupe(drrr["photoId"].ToString(), drrr["accountType"].ToString(), drrr["sourceActUserId"].ToString(), drrr["pbmHttpUrlId"].ToString(), drrr["folderId"].ToString(), pbmUploadFd);
                         }
