@@ -169,7 +169,7 @@ namespace DravoTia
 					{
 						if (staticGlobalConst.pbmUserObj.pauseUpload)
 						{
-                            return;
+                            break;
 						}
 						if (_objTokenCl.defaultAccount)
 						{

@@ -331,7 +331,7 @@ namespace ObreNex
                     try
                     {
                         if (staticGlobalConst.pbmUserObj.pauseUpload)
-                            return;
+                            break;
                         if (!tc.defaultAccount)
                             continue;
                         string query;
