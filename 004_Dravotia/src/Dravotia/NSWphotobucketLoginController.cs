@@ -101,8 +101,8 @@ namespace DravoTia
                 // ignores case.
                 if(urlToCheck.ToUpper().Contains("http://www.photosaver.example/".ToUpper()))
                 {
+                    accessToken = urlToCheck.Split('?')[1].Split('=')[1].Split('&')[0];
                     authenticated = true;
-                    accessToken = urlToCheck.Split('?')[1].Split('=')[1];
                         // Closing is queued on the main thread so the window is not torn down
                         // while the web view is still in its callback.
                         base.InvokeOnMainThread(delegate
