@@ -94,15 +94,18 @@ namespace DravoTia
                 reader.Close();
                 JObject query1 = JObject.Parse(responseFromServer);
 
-                // Labels may only be changed on the main thread, hence the marshal back from the
-                // worker.
+                // The values are converted here, inside the worker's try; labels may only be
+                // changed on the main thread, hence the marshal back from the worker.
+                string usedStr = utilityFn.formatByteSize(Convert.ToDouble(query1["quotaBytesUsed"].ToString()));
+                string quotaStr = utilityFn.formatByteSize(Convert.ToDouble(query1["quotaBytesTotal"].ToString()));
+                // Free space is total minus used, e.g. 15000000000 - 4000000000 = 11000000000
+                // bytes before formatting.
+                string availStr = utilityFn.formatByteSize(Convert.ToDouble(query1["quotaBytesTotal"].ToString()) - Convert.ToDouble(query1["quotaBytesUsed"].ToString()));
                 InvokeOnMainThread(delegate ()
 				{
-					tmpnslblNormalUse.StringValue = utilityFn.formatByteSize(Convert.ToDouble(query1["quotaBytesUsed"].ToString()));
-					tmpnslblQuota.StringValue = utilityFn.formatByteSize(Convert.ToDouble(query1["quotaBytesTotal"].ToString()));
-					// Free space is total minus used, e.g. 15000000000 - 4000000000 = 11000000000
-					// bytes before formatting.
-					tmpnslblAvailable.StringValue = utilityFn.formatByteSize(Convert.ToDouble(query1["quotaBytesTotal"].ToString()) - Convert.ToDouble(query1["quotaBytesUsed"].ToString()));
+					tmpnslblNormalUse.StringValue = usedStr;
+					tmpnslblQuota.StringValue = quotaStr;
+					tmpnslblAvailable.StringValue = availStr;
 					tmpnspbBusy.Hidden = true;
 					tmpnsflowLayoutPanel1.Hidden = false;														
 				});

@@ -90,15 +90,17 @@ namespace DravoTia
 				PicasaFeed pf = (PicasaFeed)staticGlobalConst.service.Query(pq);
 	            GPhotoQuotaLimit gQuo = (GPhotoQuotaLimit)pf.FindExtension("quotalimit", "http://schemas.google.com/photos/2007");
 	            GPhotoQuotaCurrent gUsed = (GPhotoQuotaCurrent)pf.FindExtension("quotacurrent", "http://schemas.google.com/photos/2007");
+				// The values are read here, inside the worker's try: if an extension is missing the
+				// exception is swallowed and the busy indicator stays visible.
+				double used = Convert.ToDouble(gUsed.Value);
+				double quota = Convert.ToDouble(gQuo.Value);
 	            InvokeOnMainThread(delegate ()
 				{
-					tmpnslblUsed.StringValue = utilityFn.formatByteSize (Convert.ToDouble(gUsed.Value));
-					// The cast assumes the extension exists; if it is missing the exception is
-					// swallowed and the busy indicator stays visible.
-					tmpnslblQuota.StringValue = utilityFn.formatByteSize (Convert.ToDouble(gQuo.Value));
+					tmpnslblUsed.StringValue = utilityFn.formatByteSize (used);
+					tmpnslblQuota.StringValue = utilityFn.formatByteSize (quota);
 					// Available is limit minus used, e.g. 1073741824 - 268435456 = 805306368
 					// bytes.
-					tmpnslblAvailable.StringValue = utilityFn.formatByteSize (Convert.ToDouble(gQuo.Value) - Convert.ToDouble(gUsed.Value));
+					tmpnslblAvailable.StringValue = utilityFn.formatByteSize (quota - used);
 					
 					tmpnspbBusy.Hidden = true;
 					tmpnsflowLayoutPanel1.Hidden = false;					

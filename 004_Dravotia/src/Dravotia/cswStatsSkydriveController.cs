@@ -129,17 +129,19 @@ namespace DravoTia
 					
 
 
+					// Surrounding quotes are trimmed so long.Parse accepts the value; a
+					// non-numeric value throws and is logged below.
+					long quota = long.Parse(json["quota"].ToString().Trim(new char[] { '\"' }));
+					long available = long.Parse(json["available"].ToString().Trim(new char[] { '\"' }));
 					this.tmpnslblQuota.InvokeOnMainThread(() =>
 					{
-						// Surrounding quotes are trimmed so long.Parse accepts the value; a
-						// non-numeric value throws and is logged below.
-						tmpnslblQuota.StringValue = utilityFn.formatByteSize(long.Parse(json["quota"].ToString().Trim(new char[] { '\"' })));
+						tmpnslblQuota.StringValue = utilityFn.formatByteSize(quota);
 
-						tmpnslblAvailable.StringValue = utilityFn.formatByteSize(long.Parse(json["available"].ToString().Trim(new char[] { '\"' })));
+						tmpnslblAvailable.StringValue = utilityFn.formatByteSize(available);
 
 						// Used is quota minus available, e.g. 25 GB quota with 20 GB available
 						// shows 5 GB.
-						this.tmpnslblUsed.StringValue = utilityFn.formatByteSize(long.Parse(json["quota"].ToString().Trim(new char[] { '\"' })) - long.Parse(json["available"].ToString().Trim(new char[] { '\"' })));
+						this.tmpnslblUsed.StringValue = utilityFn.formatByteSize(quota - available);
 
 						tmpnspbBusy.Hidden = true;
 						tmpnsflowLayoutPanel1.Hidden = false;
