@@ -3974,7 +3974,7 @@ namespace DravoTia.belsaRen
                             Google.Apis.Drive.v2.Data.File driveFile = files.Items[i];
                             if (driveFile.MimeType.ToString() == "application/vnd.google-apps.folder")
                             {
-                                if (driveFile.Parents[0].IsRoot.ToString().ToUpper().Equals("TRUE") && !tc.dictlAlbums.ContainsKey(driveFile.Title.ToString().ToUpper()))
+                                if (driveFile.Parents != null && driveFile.Parents.Count > 0 && driveFile.Parents[0].IsRoot.ToString().ToUpper().Equals("TRUE") && !tc.dictlAlbums.ContainsKey(driveFile.Title.ToString().ToUpper()))
                                 {
                                     tc.dictlAlbums.Add(driveFile.Title.ToUpper(), driveFile.Id);
                                 }
