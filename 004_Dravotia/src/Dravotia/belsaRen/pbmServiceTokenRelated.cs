@@ -1117,7 +1117,7 @@ namespace DravoTia.belsaRen
         ///     The file path.
         /// </param>
         /// <returns>
-        ///     The response content.
+        ///     The response content; empty when Box refuses the upload (but for a name already taken).
         /// </returns>
         public static string Upload_Doc(string folder_id, string accessToken, string fileName, string filePath)
         {
@@ -1129,6 +1129,8 @@ namespace DravoTia.belsaRen
             byte[] fileBytes = File.ReadAllBytes(filePath);
             request.AddFile("filename", fileBytes, fileName);
             RestSharp.IRestResponse response = client.Execute(request);
+            if (((int)response.StatusCode < 200 || (int)response.StatusCode > 299) && (response.Content == null || !response.Content.Contains("Item with the same name already exists")))
+                return string.Empty;
             return response.Content;
         }
 
@@ -2479,7 +2481,7 @@ namespace DravoTia.belsaRen
             tc.dictlAlbumsNonCap.Clear();
             var boxManager = new BoxApi.V2.BoxManager(tc.auth_Token);
             BoxApi.V2.Model.Folder rootFolder = boxManager.GetFolder("0");
-            int itemCount = rootFolder.ItemCollection.TotalCount;
+            int itemCount = rootFolder.ItemCollection.Entries.Count;
             for (int i = 0; i < itemCount; i++)
             {
                 var item = rootFolder.ItemCollection.Entries[i];
@@ -2659,7 +2661,7 @@ namespace DravoTia.belsaRen
             {
             }
 
-            pbmFile.uploadStatusPassOrFail = true;
+            pbmFile.uploadStatusPassOrFail = response != string.Empty;
             pbmFile.responseString = pbmFile.responseString + DateTime.Now + " > " + response;
             return response;
         }
