@@ -244,7 +244,7 @@ namespace DravoTia
                                 }
                             }
                         }));
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
             catch (Exception ex)
@@ -300,7 +300,7 @@ namespace DravoTia
                     }
                     }));
                     
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
             catch (Exception ex)
@@ -350,7 +350,7 @@ namespace DravoTia
                         }
                     }));
                     
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
             catch (Exception ex)

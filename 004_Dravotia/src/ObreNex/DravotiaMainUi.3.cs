@@ -741,7 +741,7 @@ namespace ObreNex
                     // Convert.ToInt32(start) throws OverflowException once start passes
                     // 2,147,483,647 bytes, and the catch below then logs it, so no sleep happens
                     // for that call.
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
 
             }
@@ -812,7 +812,7 @@ namespace ObreNex
                     // Same sleep as the migrate path and it must also stay off the UI thread. For
                     // offsets past int.MaxValue the conversion throws, the catch logs it and no
                     // sleep is taken.
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
             catch (Exception ex)

@@ -91,7 +91,7 @@ namespace ObreNex
                     // often progress is reported. Convert.ToInt32(start) throws OverflowException
                     // once start passes Int32.MaxValue (about 2 GB). The catch then logs it, and
                     // no sleep happens.
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
             catch (Exception exception)
@@ -148,7 +148,7 @@ namespace ObreNex
                             }
                         }
                     }));
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
             catch (Exception exception)
@@ -204,7 +204,7 @@ namespace ObreNex
                             }
                         }
                     }));
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
             catch (Exception exception)
@@ -260,7 +260,7 @@ namespace ObreNex
                             }
                         }
                     }));
-                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, Convert.ToInt32(start))));
+                    Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
             catch (Exception exception)
