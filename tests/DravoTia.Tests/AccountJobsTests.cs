@@ -1,6 +1,7 @@
 // The DravoTia account jobs of both programs, played as a user would against the product server on the stand-in
-// server: register and be signed in with this month's quota row made from the free plan, a wrong password, log out
-// (Windows), sign in at start from the saved login, a paid account (and its tier on Windows), reset the password.
+// server: register (a password typed with a trailing space, which the sign-in trims) and be signed in with this
+// month's quota row made from the free plan, a wrong password, log out (Windows), sign in at start from the saved
+// login, a paid account (and its tier on Windows), reset the password.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -48,8 +49,8 @@ namespace DravoTia.Tests
                 string email = """ + email + @""";
                 OnMain(() => {
                     Get<NSTextField>(main, ""nstxtbxRegisterEmail"").StringValue = email;
-                    Get<NSTextField>(main, ""nstxtbxRegisterPwd"").StringValue = ""secret1"";
-                    Get<NSTextField>(main, ""nstxtbxRegisterConfPwd"").StringValue = ""secret1"";
+                    Get<NSTextField>(main, ""nstxtbxRegisterPwd"").StringValue = ""secret1 "";
+                    Get<NSTextField>(main, ""nstxtbxRegisterConfPwd"").StringValue = ""secret1 "";
                 });
                 Call(main, ""nsUi_pbRegisterAction"", (NSObject)null);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null, 30);
@@ -111,8 +112,8 @@ namespace DravoTia.Tests
                 string email = """ + email + @""";
                 OnMain(() => {
                     Get<TextBox>(main, ""txtbxRegisterEmail"").Text = email;
-                    Get<TextBox>(main, ""txtbxRegisterPwd"").Text = ""secret1"";
-                    Get<TextBox>(main, ""txtbxRegisterConfPwd"").Text = ""secret1"";
+                    Get<TextBox>(main, ""txtbxRegisterPwd"").Text = ""secret1 "";
+                    Get<TextBox>(main, ""txtbxRegisterConfPwd"").Text = ""secret1 "";
                 });
                 Call(main, ""Ui_pbRegister_Click"", null, EventArgs.Empty);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwLogin"").IsBusy && staticGlobalConst.pbmUserObj != null, 30);
