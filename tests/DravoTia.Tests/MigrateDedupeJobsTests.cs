@@ -193,6 +193,11 @@ namespace DravoTia.Tests
                 Func<string> status = () => Get<Control>(dedupeRow, ""lblUsername"").Text + "" "" + Get<Control>(main, ""lblDedupeStatus1"").Text;") + @"
                 Func<string, int> count = dir => Directory.Exists(dir) ? Directory.GetFiles(dir).Length : 0;
                 Func<bool> idle = () => !Get<BackgroundWorker>(main, ""bgwDedupe"").IsBusy;
+                // The uploads paused just after the click, once the dedupe has started (it waits for the main thread held
+                // here) and before its photos load: the dedupe ends.
+                OnMain(() => { dedupe(); Thread.Sleep(500); staticGlobalConst.pbmUserObj.pauseUpload = true; });
+                Say(""whilePaused"", WaitFor(idle, 20) + "" "" + count(duplicates));
+                staticGlobalConst.pbmUserObj.pauseUpload = false;
                 deleteOrMove(false);
                 dedupe();
                 pauseWhen(() => count(duplicates) > 0, pause);
@@ -237,6 +242,7 @@ namespace DravoTia.Tests
                 Say(""platinum"", count(folder) + "" "" + count(Path.Combine(folder, ""DravoTia DUPLICATES"")));");
             var said = mac ? ProgramRun.Mac(standins, ProgramRun.NewHome(), script) : ProgramRun.Windows(standins, ProgramRun.NewHome(), script);
             string output = said["output"];
+            Assert.True(said["whilePaused"] == "True 0", output);
             int paused = int.Parse(said["paused"]);
             Assert.True(paused > 0 && paused < 12, "the pause left " + paused + " of 12 moved\n" + output);
             Assert.Equal("12", said["moved"]);
