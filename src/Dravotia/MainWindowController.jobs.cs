@@ -272,7 +272,7 @@ namespace DravoTia
 
 		/// <summary>
 		/// One upload pass over liFiles, each file sent to the default account of its service: the Windows
-		/// actualUploadPartVideo (ObreNex/DravoTiaMainUi.2.cs:27) on the Mac controls of kind "photo", "video" or "migrate".
+		/// actualUploadPartVideo (ObreNex/DravotiaMainUi.VideoUploadAndStart.cs) on the Mac controls of kind "photo", "video" or "migrate".
 		/// </summary>
 		void uploadFilesOnePass(string kind, List<pbmFiles> liFiles, List<TokenCl> tcList)
 		{
@@ -401,7 +401,7 @@ namespace DravoTia
 
 		#region Status labels (staticGlobalConst.del2, del2Video, del2Migrate)
 
-		// The Windows updateLblPhotoStatus/VideoStatus/MigrateStatus (ObreNex/DravotiaMainUi.3.cs:582-637) on the Mac labels.
+		// The Windows updateLblPhotoStatus/VideoStatus/MigrateStatus (ObreNex/DravotiaMainUi.ClicksDbLabels.cs) on the Mac labels.
 		void updateLblPhotoStatus(string message)
 		{
 			try
