@@ -94,7 +94,7 @@ namespace DravoTia.Tests
             string target = Path.Combine(standins.cloudDir, "dropbox", dropboxUser, "Trip");
             string[] dropbox = dropboxToken(dropboxUser);
             string script = signedIn(mac ? "Mac" : "Win", "FLICKR", flickrUser, "", "DROPBOX", dropbox[0], dropbox[1]) + "string target = @\"" + target + "\";\n" + (mac ? @"
-                // F0: the source accounts, modal; the nib's check box title names the service.
+                // The source accounts, modal; the nib's check box title names the service.
                 new Thread(() => Call(main, ""nspbAddAccount_photo_Click"", (NSObject)null)) { IsBackground = true }.Start();
                 WaitFor(() => NSApplication.SharedApplication.ModalWindow != null, 20);
                 object sources = NSApplication.SharedApplication.ModalWindow.WindowController;
@@ -184,7 +184,7 @@ namespace DravoTia.Tests
             string duplicates = Path.Combine(standins.cloudDir, "flickr", flickrUser, "DravoTia DUPLICATES");
             string folder = Path.Combine(standins.dataDir, "pictures-" + flickrUser);
             string script = signedIn(mac ? "Mac" : "Win", "FLICKR", flickrUser, "") + "string duplicates = @\"" + duplicates + "\", beach = @\"" + beach + "\";\n" + flickrDedupeOn(mac) + (mac ? @"
-                // G1: dedupe on in the Flickr row (above); G2: move or delete.
+                // Dedupe on in the Flickr row (above); move or delete.
                 Action<bool> deleteOrMove = delete => Call(main, delete ? ""rbDeleteClicked"" : ""rbMoveClicked"", (NSObject)null);
                 Action pause = () => Call(main, ""nspbPauseDedupe_Click"", (NSObject)null);
                 Func<string> status = () => Get<NSTextField>(dedupeRow, ""nslblUsername"").StringValue + "" "" + Get<NSTextField>(main, ""nslblDedupeStatus1"").StringValue;" : @"
@@ -222,7 +222,7 @@ namespace DravoTia.Tests
                 staticGlobalConst.pbmUserObj.loadQuotaInfo();
                 Say(""dedupeUsed"", staticGlobalConst.pbmUserObj.pbmQuotaInfoObj.dedupeUsed);
                 Say(""status"", status());" + (mac ? "" : @"
-                // J14: a local dedupe folder (what the folder dialog adds) is a PLATINUM feature.
+                // A local dedupe folder (what the folder dialog adds) is a PLATINUM feature.
                 string folder = @""" + folder + @""";
                 Directory.CreateDirectory(folder);
                 File.WriteAllBytes(Path.Combine(folder, ""a.jpg""), new byte[] { 0xFF, 0xD8, 5, 5, 0xFF, 0xD9 });

@@ -1,4 +1,4 @@
-// The backup jobs (issue 13): folders to back up, and the photo and video upload to the linked services, run by
+// The backup jobs: folders to back up, and the photo and video upload to the linked services, run by
 // each program's own actions against the library stand-ins (Flickr, Facebook) and the stand-in server.
 using System;
 using System.Drawing;
