@@ -464,7 +464,7 @@ namespace DravoTia
 			foreach (NSView c in controlArray)
 			{
 				RectangleF barFrame = new RectangleF(location.X, location.Y, c.Frame.Width, c.Frame.Height);
-				animateView(c, barFrame);
+				setViewFrame(c, barFrame);
 
 				// Adjust for next subview.
 				location.Y = location.Y - c.Frame.Height;
@@ -486,7 +486,7 @@ namespace DravoTia
 			foreach (NSView c in controlArray)
 			{
 				RectangleF barFrame = new RectangleF(location.X, location.Y, c.Frame.Width, c.Frame.Height);
-				animateView(c, barFrame);
+				setViewFrame(c, barFrame);
 
 				// Adjust for next subview.
 				location.Y = location.Y - c.Frame.Height;
@@ -528,7 +528,7 @@ namespace DravoTia
 			foreach (NSView c in controlArray)
 			{
 				RectangleF barFrame = new RectangleF(location.X, location.Y, c.Frame.Width, c.Frame.Height);
-				animateView(c, barFrame);
+				setViewFrame(c, barFrame);
 
 				// Adjust for next subview.
 				location.Y = location.Y - c.Frame.Height;
@@ -567,7 +567,7 @@ namespace DravoTia
 			foreach (NSView c in controlArray)
 			{
 				RectangleF barFrame = new RectangleF(location.X, location.Y, c.Frame.Width, c.Frame.Height);
-				animateView(c, barFrame);
+				setViewFrame(c, barFrame);
 
 				// Adjust for next subview.
 				location.Y = location.Y - c.Frame.Height;
@@ -588,7 +588,7 @@ namespace DravoTia
 				foreach (NSView c in controlArray)
 				{
 					RectangleF barFrame = new RectangleF(location.X, location.Y, c.Frame.Width, c.Frame.Height);
-					animateView(c, barFrame);
+					setViewFrame(c, barFrame);
 
 					// Adjust for next subview.
 					location.Y = location.Y - c.Frame.Height;
@@ -602,10 +602,10 @@ namespace DravoTia
 			}
 		}
 		/// <summary>
-		/// Frames are set directly, with no animation, despite the name. Every layout method goes
-		/// through this one place.
+		/// Frames are set directly, with no animation. Every layout method goes through this one
+		/// place.
 		/// </summary>
-		private void animateView(NSView subView, RectangleF toFrame)
+		private void setViewFrame(NSView subView, RectangleF toFrame)
 		{
 			subView.Frame = toFrame;
 		}

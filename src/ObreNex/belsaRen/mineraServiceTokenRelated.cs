@@ -863,8 +863,8 @@ namespace ObreNex.belsaRen
 
                 tc.objAlbums.Clear();
 
-                Dictionary<String, String> diTitleObjectId = new Dictionary<String, String>();
-                Dictionary<String, String> diObjectIdTitle = new Dictionary<String, String>();
+                Dictionary<String, String> diIdName = new Dictionary<String, String>();
+                Dictionary<String, String> diChildParent = new Dictionary<String, String>();
 
                 System.Collections.ArrayList arServer = new System.Collections.ArrayList();
 
@@ -888,14 +888,14 @@ namespace ObreNex.belsaRen
                                 Google.Apis.Drive.v2.Data.File file = (Google.Apis.Drive.v2.Data.File)s.Items[iii];
                                 if (file.MimeType.ToString() == "application/vnd.google-apps.folder")
                                 {
-                                    // Despite its name, diTitleObjectId maps folder id to title.
-                                    // diObjectIdTitle maps folder id to its first parent's id.
-                                    diTitleObjectId.Add(file.Id, file.Title);
+                                    // diIdName maps folder id to title, diChildParent folder id to its
+                                    // first parent's id.
+                                    diIdName.Add(file.Id, file.Title);
                                     // A folder with no parents is skipped, since it has no parent
                                     // id to record.
                                     if (file.Parents == null || file.Parents.Count == 0) continue;
                                     arServer.Add(new mineraAlbums(file.Title.ToString(), file.Id.ToString(), file.Parents[0].Id, file.Parents[0].IsRoot.ToString()));
-                                    diObjectIdTitle.Add(file.Id.ToString(), file.Parents[0].Id.ToString());
+                                    diChildParent.Add(file.Id.ToString(), file.Parents[0].Id.ToString());
                                 }
                             }
                         }catch(Exception ex1){}
@@ -915,7 +915,7 @@ namespace ObreNex.belsaRen
                 foreach (mineraAlbums pa in arServer)
                 {
                     
-                    getPathofGdrive(pa, diTitleObjectId, diObjectIdTitle);
+                    getPathofGdrive(pa, diIdName, diChildParent);
 
                     // albumPath[0] is the outermost name found. Folders whose outermost ancestor
                     // is titled "Google Photos" are left out.
