@@ -65,9 +65,9 @@ namespace ObreNex
 
         #region //ui_click
         /// <summary>
-        /// Despite the handler name, this opens the migrate panel and marks the migrate tab active.
+        /// Opens the migrate panel and marks the migrate tab active.
         /// </summary>
-        private void Ui_InviteNEarn_Click(object sender, EventArgs e)
+        private void Ui_pbMigrateTab_Click(object sender, EventArgs e)
         {
             try
             {

@@ -1166,7 +1166,7 @@ namespace ObreNex {
             this.pbMigrateTab.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pbMigrateTab.TabIndex = 76;
             this.pbMigrateTab.TabStop = false;
-            this.pbMigrateTab.Click += new System.EventHandler(this.Ui_InviteNEarn_Click);
+            this.pbMigrateTab.Click += new System.EventHandler(this.Ui_pbMigrateTab_Click);
             this.pbMigrateTab.MouseLeave += new System.EventHandler(this.MouseLeaveNoHand);
             this.pbMigrateTab.MouseHover += new System.EventHandler(this.MouseHoverHand);
             // 

@@ -232,7 +232,7 @@ namespace ObreNex
             this.pbMigrateTab1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pbMigrateTab1.TabIndex = 81;
             this.pbMigrateTab1.TabStop = false;
-            this.pbMigrateTab1.Click += new System.EventHandler(this.Ui_InviteNEarn_Click);
+            this.pbMigrateTab1.Click += new System.EventHandler(this.Ui_pbMigrateTab_Click);
             this.pbMigrateTab1.MouseLeave += new System.EventHandler(this.MouseLeaveNoHand);
             this.pbMigrateTab1.MouseHover += new System.EventHandler(this.MouseHoverHand);
             //
