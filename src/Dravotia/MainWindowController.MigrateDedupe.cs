@@ -389,9 +389,7 @@ namespace DravoTia
                     });
 
 
-                    List<TokenCl> litc = null;
-
-                    litc = staticGlobalConst.pbmUserObj.liTokensDedupe;
+                    List<TokenCl> litc = staticGlobalConst.pbmUserObj.liTokensDedupe;
 
                     // This loop only checks for a missing user or a pause. It returns early,
                     // before any query, if one is found. Its tokens are otherwise unused.

@@ -31,7 +31,7 @@ namespace DravoTia
 			// The Box token provider is created first so later service code finds it set.
 			staticGlobalConst.boxTokenProvider = new TokenProvider (staticGlobalConst.box_clientID, staticGlobalConst.box_clientSecret, null, BoxApi.V2.Model.Enum.BoxManagerOptions.None);
 
-			nswbInvite.PolicyDelegate = (WebPolicyDelegate)new ObreNex.MyWebPolicyDelegate();
+			nswbInvite.PolicyDelegate = new ObreNex.MyWebPolicyDelegate();
 			
 			// Raises the per-host connection limit so many uploads and downloads can run in
 			// parallel instead of queuing behind the default limit.

@@ -88,9 +88,7 @@ namespace DravoTia
 			try
 			{
 				staticGlobalConst.stopWaitHandleLoadHttpUrl.Reset();
-				System.Collections.Generic.List<TokenCl> _liTokensLoadUrl = null;
-				_liTokensLoadUrl = staticGlobalConst.pbmUserObj.liTokensLoadUrl;
-				foreach (TokenCl _objTokenCl in _liTokensLoadUrl)
+				foreach (TokenCl _objTokenCl in staticGlobalConst.pbmUserObj.liTokensLoadUrl)
 				{
 					try
 					{
@@ -161,9 +159,7 @@ namespace DravoTia
 		{
 			try
 			{
-				System.Collections.Generic.List<TokenCl> _liTokensLoadUrl = null;
-				_liTokensLoadUrl = staticGlobalConst.pbmUserObj.liTokensLoadUrl;
-				foreach (TokenCl _objTokenCl in _liTokensLoadUrl)
+				foreach (TokenCl _objTokenCl in staticGlobalConst.pbmUserObj.liTokensLoadUrl)
 				{
 					try
 					{
