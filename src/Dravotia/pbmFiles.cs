@@ -55,7 +55,7 @@ namespace DravoTia
                     string lastSegment = fullPath.Split('/')[fullPath.Split('/').Length - 1];
                     fileExtension = lastSegment.Contains(".") ? lastSegment.Substring(lastSegment.LastIndexOf('.') + 1).ToUpper() : string.Empty;
                     
-                    us_forStatusMsg_loginId_fileName = staticGlobalConst.pbmUserObj.pbmLoginId + "_" + (fullPath.Split('/')[fullPath.Split('/').Length - 1]).ToUpper();
+                    us_forStatusMsg_loginId_fileName = staticGlobalConst.pbmUserObj.pbmLoginId + "_" + lastSegment.ToUpper();
                 }
                 else
                 { 

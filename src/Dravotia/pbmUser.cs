@@ -1140,8 +1140,8 @@ namespace DravoTia
 
         /// <summary>
         /// Adds a linked account. It returns false if an account with the same userId and type is
-        /// already loaded, and false on any exception. The account is validated first so its userId
-        /// is known before the duplicate check.
+        /// already loaded, when the server refuses the insert, and on any exception. The account is
+        /// validated first so its userId is known before the duplicate check.
         /// </summary>
         public bool addUser(TokenCl fc)
         {

@@ -738,9 +738,6 @@ namespace ObreNex
 
                     // Sleeps on the calling thread after the UI update, so this must only run from
                     // a worker thread; called on the UI thread it would freeze the form.
-                    // Convert.ToInt32(start) throws OverflowException once start passes
-                    // 2,147,483,647 bytes, and the catch below then logs it, so no sleep happens
-                    // for that call.
                     Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
 
@@ -809,9 +806,7 @@ namespace ObreNex
                     });
 
 
-                    // Same sleep as the migrate path and it must also stay off the UI thread. For
-                    // offsets past int.MaxValue the conversion throws, the catch logs it and no
-                    // sleep is taken.
+                    // Same sleep as the migrate path and it must also stay off the UI thread.
                     Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }

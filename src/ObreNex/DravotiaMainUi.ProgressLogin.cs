@@ -88,9 +88,7 @@ namespace ObreNex
                         }
                     }));
                     // The sleep runs on the calling thread after Invoke returns, which paces how
-                    // often progress is reported. Convert.ToInt32(start) throws OverflowException
-                    // once start passes Int32.MaxValue (about 2 GB). The catch then logs it, and
-                    // no sleep happens.
+                    // often progress is reported.
                     Thread.Sleep(Convert.ToInt32(utilityFn.calculateSleepDuration(dtStart, start)));
                 }
             }
