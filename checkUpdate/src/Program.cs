@@ -31,7 +31,7 @@ namespace checkUpdate
                 var client = new WebClient();
                 client.DownloadFileCompleted += new AsyncCompletedEventHandler(client_DownloadFileCompleted);
                 client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(DownloadProgressCallback); 
-                client.DownloadFileAsync(new Uri("http://downloads.example/setupfiles/autoupdate/Dravotia.exe"),appPATH);
+                client.DownloadFileAsync(new Uri("https://downloads.example/setupfiles/autoupdate/Dravotia.exe"),appPATH);
                 while (!endApp)
                 { }
             }

@@ -179,7 +179,7 @@ namespace DravoTia
                         try
                         {
                             System.Net.WebClient webClient = new System.Net.WebClient();
-                            webClient.DownloadFile(new System.Uri("http://www.vendor.example/setupfiles/macautoupdate/newPbm/DravoTia.pkg"), System.IO.Path.GetTempPath() + "DravoTia.pkg");
+                            webClient.DownloadFile(new System.Uri("https://www.vendor.example/setupfiles/macautoupdate/newPbm/DravoTia.pkg"), System.IO.Path.GetTempPath() + "DravoTia.pkg");
                             NSWorkspace.SharedWorkspace.OpenFile(System.IO.Path.GetTempPath() + "DravoTia.pkg");
                             InvokeOnMainThread(delegate { NSApplication.SharedApplication.Terminate(this); });
                         }
@@ -250,7 +250,7 @@ namespace DravoTia
                         try
                         {
                             System.Net.WebClient webClient = new System.Net.WebClient();
-                            webClient.DownloadFile(new System.Uri("http://www.vendor.example/setupfiles/macautoupdate/newPbm/DravoTia.pkg"), System.IO.Path.GetTempPath() + "DravoTia.pkg");
+                            webClient.DownloadFile(new System.Uri("https://www.vendor.example/setupfiles/macautoupdate/newPbm/DravoTia.pkg"), System.IO.Path.GetTempPath() + "DravoTia.pkg");
                             NSWorkspace.SharedWorkspace.OpenFile(System.IO.Path.GetTempPath() + "DravoTia.pkg");
                             InvokeOnMainThread(delegate { NSApplication.SharedApplication.Terminate(this); });
                         }

@@ -598,7 +598,7 @@ namespace ObreNex
                         try
                         {
                             WebClient webClient = new WebClient();
-                            webClient.DownloadFile("http://updates.vendor.example/setupfiles/autoupdate/newPbm/downloadDll.exe",   System.IO.Path.GetTempPath() + "downloadDll.exe");
+                            webClient.DownloadFile("https://updates.vendor.example/setupfiles/autoupdate/newPbm/downloadDll.exe",   System.IO.Path.GetTempPath() + "downloadDll.exe");
 
                             if (utilityDravotia.GetOSName() == "Windows Vista")
                             {

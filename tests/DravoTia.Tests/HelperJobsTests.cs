@@ -52,6 +52,7 @@ namespace DravoTia.Tests
             for (int i = 0; i < 100 && !File.Exists(startedMark); i++)
                 Thread.Sleep(100);
             Assert.True(File.Exists(startedMark));
+            Assert.Contains("GET https://downloads.example/setupfiles/autoupdate/Dravotia.exe -> 200", File.ReadAllText(Path.Combine(standins.dataDir, "server.log")));
         }
 
         static readonly Type installAction = Type.GetType("pbmInstallAction.Program, pbmInstallAction");

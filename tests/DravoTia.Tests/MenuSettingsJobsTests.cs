@@ -157,6 +157,7 @@ namespace DravoTia.Tests
                 string opened = Path.GetTempPath() + "DravoTia.pkg";
                 Assert.True(output.Contains("NSWorkspace open: " + opened) && said.ContainsKey("quit"), output);
                 Assert.Equal(File.ReadAllText(package), File.ReadAllText(opened));
+                Assert.Contains("GET https://www.vendor.example/setupfiles/macautoupdate/newPbm/DravoTia.pkg -> 200", File.ReadAllText(Path.Combine(standins.dataDir, "server.log")));
             }
             finally
             {
@@ -193,6 +194,7 @@ namespace DravoTia.Tests
                 for (int i = 0; i < 100 && !File.Exists(started); i++)
                     System.Threading.Thread.Sleep(100);
                 Assert.True(File.Exists(started), "the downloaded downloadDll.exe did not run");
+                Assert.Contains("GET https://updates.vendor.example/setupfiles/autoupdate/newPbm/downloadDll.exe -> 200", File.ReadAllText(Path.Combine(standins.dataDir, "server.log")));
             }
             finally
             {
