@@ -82,7 +82,7 @@ namespace DravoTia
 				DataSet dsLastUser = pbmSqliteHelper.readerQuery(strQuery);
 				string[] strLoginInfo = new string[] {
 					dsLastUser.Tables[0].Rows[0]["loginId"].ToString(),
-					dsLastUser.Tables[0].Rows[0] ["loginPwd"].ToString ()
+					utilityFn.unprotectPassword(dsLastUser.Tables[0].Rows[0] ["loginPwd"].ToString ())
 				};
 				InvokeOnMainThread(new NSAction(() =>
 				{
@@ -109,7 +109,7 @@ namespace DravoTia
 			try
 			{
 				string strSQL = "";
-				strSQL = "update pbmSetting set loginId ='" + sqlEscape(userid) + "' , loginPwd ='" + sqlEscape(pwd) + "' WHERE pbmSettingId=1";
+				strSQL = "update pbmSetting set loginId ='" + sqlEscape(userid) + "' , loginPwd ='" + sqlEscape(utilityFn.protectPassword(pwd)) + "' WHERE pbmSettingId=1";
 				pbmSqliteHelper.insertDeleteUpdateQuery(strSQL);
 
 			} catch (Exception ex)

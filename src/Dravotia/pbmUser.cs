@@ -432,7 +432,7 @@ namespace DravoTia
                     // 1800000, maxUploadCount 5000. Columns not listed here (backupAgain,
                     // showHelpOnStart, the dedupe flags) take the table's own defaults when read
                     // back.
-                    sql = @"insert INTO pbmIndividualSetting(uploadOnIdle,defaultLanguage, allowDuplicate,pauseUpload, pbmLoginId, pbmPwd, pbmLoginEmail, myComputerSavePath, retryFailedUpload, loadOnStartup, throttleSpeed, uploadSpeedKbMb,uploadSpeed,uploadDuration,maxUploadCount ) VALUES ('0','ENGLISH','0','0','" + pbmLoginId + "','" + sqlEscape(pwd) + "','" + sqlEscape(pbmLoginEmail) + "','" + sqlEscape(staticGlobalConst.myComputerSavePath) + "','0','1','0','Kbps','50',1800000,5000)";
+                    sql = @"insert INTO pbmIndividualSetting(uploadOnIdle,defaultLanguage, allowDuplicate,pauseUpload, pbmLoginId, pbmPwd, pbmLoginEmail, myComputerSavePath, retryFailedUpload, loadOnStartup, throttleSpeed, uploadSpeedKbMb,uploadSpeed,uploadDuration,maxUploadCount ) VALUES ('0','ENGLISH','0','0','" + pbmLoginId + "','" + sqlEscape(utilityFn.protectPassword(pwd)) + "','" + sqlEscape(pbmLoginEmail) + "','" + sqlEscape(staticGlobalConst.myComputerSavePath) + "','0','1','0','Kbps','50',1800000,5000)";
                     pbmSqliteHelper.insertDeleteUpdateQuery(sql);
                     // Reads back the row just inserted, so the fields come from the table rather
                     // than from the constants above.

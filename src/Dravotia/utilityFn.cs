@@ -105,6 +105,25 @@ namespace DravoTia
       return fpath;
     }
 
+    // A saved password is kept protected for this user (ProtectedData), not in clear text; an empty one stays
+    // empty, and one saved in clear text before is read as it is.
+    public static string protectPassword(string pwd)
+    {
+      return string.IsNullOrEmpty(pwd) ? pwd : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(pwd), null, DataProtectionScope.CurrentUser));
+    }
+
+    public static string unprotectPassword(string saved)
+    {
+      try
+      {
+        return string.IsNullOrEmpty(saved) ? saved : Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(saved), null, DataProtectionScope.CurrentUser));
+      }
+      catch (Exception)
+      {
+        return saved;
+      }
+    }
+
 
 
 

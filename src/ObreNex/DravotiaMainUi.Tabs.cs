@@ -263,7 +263,7 @@ namespace ObreNex
                 DataSet dsLastUser = pbmSqliteHelper.readerQuery("select loginId, loginPwd FROM pbmSetting WHERE pbmSettingId=1");
                 string[] strLoginInfo = new string[] {
                     dsLastUser.Tables[0].Rows[0]["loginId"].ToString(),
-                    dsLastUser.Tables[0].Rows[0]["loginPwd"].ToString() };
+                    utilityFn.unprotectPassword(dsLastUser.Tables[0].Rows[0]["loginPwd"].ToString()) };
                 this.Invoke((MethodInvoker)delegate
                 {
                     txtbxEmail.Text = strLoginInfo[0];
@@ -283,7 +283,7 @@ namespace ObreNex
             try
             {
                 string strSQL = "update pbmSetting set loginId = @loginId, loginPwd = @pwd WHERE pbmSettingId=1";
-                pbmSqliteHelper.insertDeleteUpdateQuery(strSQL, new SqliteParameter("@loginId", userid), new SqliteParameter("@pwd", pwd));
+                pbmSqliteHelper.insertDeleteUpdateQuery(strSQL, new SqliteParameter("@loginId", userid), new SqliteParameter("@pwd", utilityFn.protectPassword(pwd)));
             }
             catch (Exception ex)
             {

@@ -1,7 +1,7 @@
 // The DravoTia account jobs of both programs, played as a user would against the product server on the stand-in
 // server: register (a password typed with a trailing space, which the sign-in trims) and be signed in with this
 // month's quota row made from the free plan, a wrong password, log out (Windows), sign in at start from the saved
-// login, a paid account (and its tier on Windows), reset the password.
+// login (its password not kept in clear text), a paid account (and its tier on Windows), reset the password.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -94,12 +94,15 @@ namespace DravoTia.Tests
                     Get<NSTextField>(main, ""nstxtbxResetPwdEmail"").StringValue = """ + email + @""";
                 });
                 Say(""saved"", pbmSqliteHelper.scalarQuery(""select loginId from pbmSetting""));
+                Say(""savedPwd"", pbmSqliteHelper.scalarQuery(""select loginPwd from pbmSetting"") + "" "" + pbmSqliteHelper.scalarQuery(""select pbmPwd from pbmIndividualSetting""));
                 Call(main, ""nsUi_pbResetAction"", (NSObject)null);
                 WaitFor(() => !Get<BackgroundWorker>(main, ""bgwResetPwd"").IsBusy, 30);");
             Assert.True(said["user"] == email, said["output"]);
             Assert.Equal("DravoTia Premium", said["title"]);
             Assert.Equal("0 photos backed up this month.", said["quota"]);
             Assert.Equal(email, said["saved"]);
+            // The remembered password that signed the user in is not kept in clear text.
+            Assert.DoesNotContain("secret1", said["savedPwd"]);
             Assert.Contains("NSAlert: Password Reset mail sent", said["output"]);
             Assert.True(mailTo(email));
         }
@@ -153,6 +156,7 @@ namespace DravoTia.Tests
                     Say(""quota"", Get<Label>(main, ""lblPhotoStatus1"").Text);
                     Say(""locked"", Get<CheckBox>(main, ""chkbxRepupload"").Checked + "" "" + Get<CheckBox>(main, ""chkbxRepupload"").Enabled);
                 });
+                Say(""savedPwd"", pbmSqliteHelper.scalarQuery(""select loginPwd from pbmSetting"") + "" "" + pbmSqliteHelper.scalarQuery(""select pbmPwd from pbmIndividualSetting""));
                 Call(main, ""Ui_lnklblReset_LinkClicked"", null, null);
                 foreach (string to in new[] { ""nobody@mail.test"", """ + email + @""" })
                 {
@@ -165,6 +169,7 @@ namespace DravoTia.Tests
             Assert.Equal("DravoTia (PLATINUM)", said["title"]);
             Assert.Equal("0 photos backed up this month.", said["quota"]);
             Assert.Equal("True False", said["locked"]);
+            Assert.DoesNotContain("secret1", said["savedPwd"]);
             Assert.Equal("False", said["reset nobody@mail.test"]);
             Assert.Equal("True", said["reset " + email]);
             Assert.False(mailTo("nobody@mail.test"));
