@@ -132,17 +132,18 @@ namespace DravoTia
 				else
 				{
 					NSButton sender1 = null;
-					// This modal alert runs on the worker thread rather than through
-					// InvokeOnMainThread.
-					NSAlert.WithMessage("You need to log in to <" + accountType + ">  before you can select it.",
-							"OK","",string.Empty,"").RunModal();
-					sender1 = nschkbxDedupeEnableDisable;
-					sender1.Enabled = false;
 					InvokeOnMainThread(delegate
 					{
-						sender1.State = NSCellStateValue.Off;
+						NSAlert.WithMessage("You need to log in to <" + accountType + ">  before you can select it.",
+							"OK","",string.Empty,"").RunModal();
 					});
-					sender1.Enabled = true;
+					sender1 = nschkbxDedupeEnableDisable;
+					InvokeOnMainThread(delegate
+					{
+						sender1.Enabled = false;
+						sender1.State = NSCellStateValue.Off;
+						sender1.Enabled = true;
+					});
 					string accountType2 = string.Empty;
 					// Maps the service to its column in pbmIndividualSetting; an unknown type
 					// leaves the column name empty.
