@@ -1060,7 +1060,8 @@ namespace DravoTia
           sbJSON.Append(" ], ");
         }
       }
-      sbJSON.Remove(sbJSON.Length - 2, 2);
+      if (childNodeNames.Count > 0)
+        sbJSON.Remove(sbJSON.Length - 2, 2);
       sbJSON.Append(" }");
     }
 
@@ -1200,7 +1201,7 @@ namespace DravoTia
 
     public static DirectoryInfo[] getAllSubdirectoriesFromDirectory(string directoryPath)
     {
-      DirectoryInfo[] ImageFiles = null;
+      DirectoryInfo[] ImageFiles = new DirectoryInfo[0];
       try
       {
         DirectoryInfo DirInfo = new DirectoryInfo(directoryPath);
@@ -1214,7 +1215,6 @@ namespace DravoTia
       catch (Exception ex)
       {
         errorLogging(ex);
-        return null;
       }
       return ImageFiles;
     }
@@ -1305,14 +1305,14 @@ namespace DravoTia
 
         string path = absolutePath.Replace(relativeTo, string.Empty);
         string finalString = string.Empty;
-        string[] fis = path.Split('\\');
+        string[] fis = path.Split(Path.DirectorySeparatorChar);
         for (int i = 1; i < fis.Count() - 1; i++)
         {
           if (i == 1)
           {
-            finalString = relativeTo.Split('\\')[relativeTo.Split('\\').Count() - 1];
+            finalString = relativeTo.Split(Path.DirectorySeparatorChar)[relativeTo.Split(Path.DirectorySeparatorChar).Count() - 1];
           }
-          finalString = finalString + "\\" + fis[i];
+          finalString = finalString + Path.DirectorySeparatorChar + fis[i];
         }
 
         return finalString;
@@ -2865,6 +2865,7 @@ namespace DravoTia
       catch (Exception ex)
       {
         errorLogging(ex);
+        stopWaitHandle.Set();
       }
       finally
       {

@@ -51,22 +51,30 @@ namespace DravoTia.Tests
         public void MacBacksUpAPhotoAndAVideoFolderOnceUnlessAskedAgain()
         {
             string home = ProgramRun.NewHome();
-            string photos = folder(home, "Holiday", 3), videos = folder(home, "Clips", 1, "clip.mp4");
+            string photos = folder(home, "Holiday", 3), videos = folder(home, "Clips", 1, "clip.mp4"), gone = folder(home, "Gone", 1);
             var said = ProgramRun.Mac(standins, home, signInAndLink("Mac", "FLICKR", "flickrM", "FACEBOOK", "fbM") + macUpload + @"
 Func<int> stored = () => Directory.GetFiles(Environment.GetEnvironmentVariable(""DRAVOTIA_CLOUD""), ""*"", SearchOption.AllDirectories).Count(f => f.Contains(""/Holiday/"") && u.liTokens.Any(t => f.Contains(""/"" + t.userId + ""/"")));
 // The root folder is refused, as a photo folder and as the My Computer folder.
 NSOpenPanel.Answer = new[] { ""/"" }; Call(main, ""nsML_pbAddFolder_photo"", (NSObject)null); Call(main, ""lblChangePath"", (NSObject)null);
 Say(""savePath"", u.myComputerSavePath);
 NSOpenPanel.Answer = new[] { @""" + photos + @""" }; Call(main, ""nsML_pbAddFolder_photo"", (NSObject)null);
+Func<bool> loaded = () => !Get<BackgroundWorker>(main, ""bgwLoadPhotoTab"").IsBusy && !Get<BackgroundWorker>(main, ""bgwLoadVideoTab"").IsBusy;
+WaitFor(loaded, 20);
+// A folder with its sub-folders, moved away before the upload: the other folders are still backed up.
+NSOpenPanel.Answer = new[] { @""" + gone + @""" }; Call(main, ""nsML_pbAddFolder_photo"", (NSObject)null);
+Func<TempOneNSfolderUcController> goneRow = () => Get<System.Collections.ArrayList>(main, ""arlistFoldersPhoto"").Cast<TempOneNSfolderUcController>().FirstOrDefault(r => r.path.fullPath == @""" + gone + @""");
+WaitFor(() => goneRow() != null, 20);
+Call(goneRow(), ""nspbSubfolder_click"", (NSObject)null);
+WaitFor(loaded, 20);
+Directory.Delete(@""" + gone + @""", true);
 NSOpenPanel.Answer = new[] { @""" + videos + @""" }; Call(main, ""nspbAddFolder_video_Click"", (NSObject)null);
 // The iPhoto button finds no library at first; then one with a photo.
-Func<bool> loaded = () => !Get<BackgroundWorker>(main, ""bgwLoadPhotoTab"").IsBusy && !Get<BackgroundWorker>(main, ""bgwLoadVideoTab"").IsBusy;
 WaitFor(loaded, 20);
 Call(main, ""btnAddIPhotoPath"", (NSObject)null);
 string masters = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), ""iPhoto Library"", ""Masters"", ""Trip2013"");
 Directory.CreateDirectory(masters); File.Copy(Path.Combine(@""" + photos + @""", ""Holiday0.jpg""), Path.Combine(masters, ""ip.jpg""));
 Call(main, ""btnAddIPhotoPath"", (NSObject)null);
-WaitFor(() => loaded() && u.lipathPhoto.Count == 2 && u.lipathVideo.Count == 1, 20);
+WaitFor(() => loaded() && u.lipathPhoto.Count == 3 && u.lipathVideo.Count == 1, 20);
 Say(""folders"", string.Join("","", pbmSqliteHelper.readerQuery(""select uploadInFolder from lPathPhoto"").Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
 // The video folder's row: Facebook unticked.
 var row = (TempOneNSfolderUcController)Get<System.Collections.ArrayList>(main, ""arlistFoldersVideo"")[0];
@@ -92,7 +100,7 @@ upload(""nspbUploadVideo_Click"");
 Say(""videos"", string.Join("","", Directory.GetFiles(Environment.GetEnvironmentVariable(""DRAVOTIA_CLOUD""), ""*"", SearchOption.AllDirectories).Where(f => f.Contains(""/Clips/"") || f.Contains(""/fbM/Videos/"")).Select(f => f.Substring(f.IndexOf(""cloud/"") + 6)).OrderBy(f => f)));
 ");
             Func<string, string> at = key => { Assert.True(said.ContainsKey(key), said["output"]); return said[key]; };
-            Assert.Equal("Holiday,Clips,iPhotos Folder", at("folders"));
+            Assert.Equal("Holiday,Gone,Clips,iPhotos Folder", at("folders"));
             Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(said["output"], "NSAlert: Sorry you cannot select a ROOT directory").Count);
             Assert.NotEqual("/", at("savePath"));
             Assert.Equal("6 8", at("first"));
