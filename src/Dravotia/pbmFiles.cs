@@ -31,8 +31,8 @@ namespace DravoTia
                 isSubfolder = false;
 
                 // For SMUGMUG only the first letter of the folder name is upper-cased, so
-                // "holiday" becomes "Holiday". An empty folder name throws here.
-                if(uploadTo == "SMUGMUG")
+                // "holiday" becomes "Holiday"; an empty folder name stays empty.
+                if(uploadTo == "SMUGMUG" && uploadInFolderL != string.Empty)
                 {
                     uploadInFolderWithoutCaps = char.ToUpper(uploadInFolderL[0]) + uploadInFolderL.Remove(0, 1);
                 }else
@@ -60,7 +60,7 @@ namespace DravoTia
                 else
                 { 
                     fileInfoObj = new FileInfo(fullPath);
-                    sizeOfFile = fileInfoObj.Length;
+                    sizeOfFile = fileInfoObj.Exists ? fileInfoObj.Length : 0;
                     fileExtension = (fileInfoObj.Extension).ToUpper();
 
                     us_forStatusMsg_loginId_fileName = staticGlobalConst.pbmUserObj.pbmLoginId + "_" + (fileInfoObj.Name).ToUpper();
@@ -115,7 +115,7 @@ namespace DravoTia
                 isDedupe = false;
                 isMigrate = false;
 
-                if (uploadTo == "SMUGMUG")
+                if (uploadTo == "SMUGMUG" && uploadInFolderL != string.Empty)
                 {
                     uploadInFolderWithoutCaps = char.ToUpper(uploadInFolderL[0]) + uploadInFolderL.Remove(0, 1);
                 }
@@ -142,7 +142,7 @@ namespace DravoTia
                 else
                 { 
                     fileInfoObj = new FileInfo(fullPath);
-                    sizeOfFile = fileInfoObj.Length;
+                    sizeOfFile = fileInfoObj.Exists ? fileInfoObj.Length : 0;
                     fileExtension = (fileInfoObj.Extension).ToUpper();
 
                     us_forStatusMsg_loginId_fileName = staticGlobalConst.pbmUserObj.pbmLoginId + "_" + (fileInfoObj.Name).ToUpper();
