@@ -263,10 +263,12 @@ namespace StandinServer
             return (b == -1 && sb.Length == 0) ? null : sb.ToString();
         }
 
+        // Each connection serves one request. Through a proxy, Mono's client takes Proxy-Connection, not Connection, for
+        // whether it may send the next request on the same connection: both say close.
         static void writeReply(Stream stream, pbmRequest req, pbmReply reply)
         {
             string head = "HTTP/1.1 " + reply.status + " " + ((HttpStatusCode)reply.status) + "\r\nContent-Type: " + reply.contentType
-                + "\r\nContent-Length: " + reply.body.Length + "\r\nConnection: close\r\n";
+                + "\r\nContent-Length: " + reply.body.Length + "\r\nConnection: close\r\nProxy-Connection: close\r\n";
             foreach (KeyValuePair<string, string> header in reply.headers)
                 head += header.Key + ": " + header.Value + "\r\n";
             head += "\r\n";

@@ -121,20 +121,24 @@ namespace DravoTia.Tests
                 Say(""lMigrate"", pbmSqliteHelper.scalarQuery(""select count(*) from lMigrate where upper(accountType) = 'FLICKR' and pbmActUserId = @id"", new Mono.Data.Sqlite.SqliteParameter(""@id"", """ + flickrUser + @""")));
                 Func<int> copied = () => Directory.Exists(target) ? Directory.GetFiles(target).Length : 0;
                 Func<bool> idle = () => !Get<BackgroundWorker>(main, ""bgwMigrate"").IsBusy;
+                // An upload is recorded in the background; the next click waits for the records, as a user would.
+                Func<int> recorded = () => Convert.ToInt32(pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'""));
                 click();
                 pauseWhen(() => copied() > 0, pause);
                 WaitFor(idle);
                 Say(""paused"", copied());
+                WaitFor(() => recorded() == copied(), 10);
                 click();
                 Thread.Sleep(200);
                 WaitFor(idle);
                 Say(""run"", copied());
+                WaitFor(() => recorded() == copied(), 10);
                 click();
                 Thread.Sleep(200);
                 WaitFor(idle);
                 Say(""again"", copied());
-                WaitFor(() => Convert.ToInt32(pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'"")) == 24, 10);
-                Say(""migrated"", pbmSqliteHelper.scalarQuery(""select count(*) from lUpload where isMigrate = '1' and uploadedTo = 'DROPBOX'""));
+                WaitFor(() => recorded() == 24, 10);
+                Say(""migrated"", recorded());
                 Say(""status"", status());" + flickrDedupeOn(mac) + @"
                 // Dedupe right after the migration: a second copy of a photo in the Flickr album is moved. The photo list
                 // loads as slowly as a real service's (the database held 2 s after the click): dedupe must wait for it.

@@ -62,7 +62,7 @@ Func<bool> loaded = () => !Get<BackgroundWorker>(main, ""bgwLoadPhotoTab"").IsBu
 WaitFor(loaded, 20);
 // A folder with its sub-folders, moved away before the upload: the other folders are still backed up.
 NSOpenPanel.Answer = new[] { @""" + gone + @""" }; Call(main, ""nsML_pbAddFolder_photo"", (NSObject)null);
-Func<TempOneNSfolderUcController> goneRow = () => Get<System.Collections.ArrayList>(main, ""arlistFoldersPhoto"").Cast<TempOneNSfolderUcController>().FirstOrDefault(r => r.path.fullPath == @""" + gone + @""");
+Func<TempOneNSfolderUcController> goneRow = () => { TempOneNSfolderUcController found = null; OnMain(() => found = Get<System.Collections.ArrayList>(main, ""arlistFoldersPhoto"").Cast<TempOneNSfolderUcController>().FirstOrDefault(r => r.path.fullPath == @""" + gone + @""")); return found; };
 WaitFor(() => goneRow() != null, 20);
 Call(goneRow(), ""nspbSubfolder_click"", (NSObject)null);
 WaitFor(loaded, 20);
