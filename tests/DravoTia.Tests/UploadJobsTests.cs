@@ -198,7 +198,7 @@ Action<string, string> upload = (handler, worker) => { Call(main, handler, null,
 addFolder(""pbAddFolder_photo_Click"", @""" + photos + @""");
 addFolder(""pbAddFolder_video_Click"", @""" + videos + @""");
 WaitFor(() => Get<FlowLayoutPanel>(main, ""flpContainer_photo"").Controls.Count == 1 && Get<FlowLayoutPanel>(main, ""flpContainer_video"").Controls.Count == 1
-    && !Get<BackgroundWorker>(main, ""bgwLoadPhotoTab"").IsBusy && !Get<BackgroundWorker>(main, ""bgwLoadVideoTab"").IsBusy, 20);
+    && Idle(""bgwLoadPhotoTab"", ""bgwLoadVideoTab""), 20);
 Say(""folders"", count(""select count(*) from lPathPhoto""));
 // The video folder's row: Facebook unticked (clicked).
 Call(Get<CheckBox>(Get<FlowLayoutPanel>(main, ""flpContainer_video"").Controls[0], ""chkbxFacebook""), ""OnClick"", EventArgs.Empty);
